@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class OffRoadPointer : MonoBehaviour {
+
+    bool isDone;
+    Animator tempAnim;
+    SpriteRenderer tempSprite;
+
+    public int key;
+
+    string tempRoot;
+    void Start() {
+        tempRoot = transform.parent.parent.parent.name;
+        
+        tempAnim = GetComponent<Animator>();
+        tempSprite = GetComponent<SpriteRenderer>();
+
+        tempSprite.enabled = false;
+        tempAnim.enabled = false;
+    }
+
+    internal void SetIsDone(bool flag) {
+        isDone = flag;
+    }
+
+    private void FixedUpdate() {
+
+        if (Constant.OFF_ROAD_POINTER&& transform.childCount == 0 && !tempRoot.Equals(PathDraw_Manager.instance.Point[1])) {
+            tempSprite.enabled = true;
+            GetComponent<BoxCollider>().enabled = true;
+            tempAnim.enabled = true;
+        }
+        else if (!Constant.OFF_ROAD_POINTER|| transform.childCount == 1 || tempRoot.Equals(PathDraw_Manager.instance.Point[1])) {
+            tempSprite.enabled = false;
+            GetComponent<BoxCollider>().enabled = false;
+            tempAnim.enabled = false;
+        }
+    }
+
+    public void SetPointer(bool flag) {
+        isDone = flag;
+        tempSprite.enabled = !flag;
+        tempAnim.enabled = !flag;
+    }
+}

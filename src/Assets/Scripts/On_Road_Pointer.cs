@@ -1,0 +1,53 @@
+using UnityEngine;
+
+public class OnRoadPointer : MonoBehaviour {
+
+    bool isDone;
+    Animator tempAnim;
+    SpriteRenderer tempSprite;
+
+    public int key;
+
+    string startNodeId;
+    string tempRoot;
+    void Start() {
+        
+        
+        tempRoot = transform.parent.parent.parent.name;
+        isDone = false;
+
+        tempAnim = GetComponent<Animator>();
+        tempSprite = GetComponent<SpriteRenderer>();
+
+        tempSprite.enabled = false;
+        tempAnim.enabled = false;
+
+        startNodeId = PathDraw_Manager.instance.Point[1];
+    }
+
+    internal void SetIsDone(bool flag) {
+        isDone = flag;
+    }
+
+    private void FixedUpdate() {
+
+        if (Constant.ON_ROAD_POINTER && transform.childCount == 0 && !tempRoot.Equals(startNodeId)) {
+            isDone = true;
+            tempSprite.enabled = true;
+            GetComponent<BoxCollider>().enabled = true;
+            tempAnim.enabled = true;
+        }
+        else if (!Constant.ON_ROAD_POINTER || transform.childCount == 1 || tempRoot.Equals(startNodeId)) {
+            isDone = true;
+            tempSprite.enabled = false;
+            GetComponent<BoxCollider>().enabled = false;
+            tempAnim.enabled = false;
+        }
+    }
+
+    public void SetPointer(bool flag) {
+        isDone = flag;
+        tempSprite.enabled = !flag;
+        tempAnim.enabled = !flag;
+    }
+}

@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public enum TurretLookType { RotateInX, RotateInY, RotateInX_Y, RotateInNullAxis };

@@ -1,0 +1,59 @@
+using UnityEngine;
+public class RedGreenSheetLogic : MonoBehaviour {
+    private float DELAY = .3f;
+    public Sprite[] sheet;
+    SpriteRenderer temp;
+    int COUNT;
+    bool isRed;
+    void Start () {
+        isRed = true;
+        temp = transform.GetComponent<SpriteRenderer>();
+        Red(); 
+    }
+	public void Red()
+    {
+        if (isRed)
+        {
+            isRed = false;
+            RedLogic();
+        }
+    }
+    public void Green()
+    {
+        if (!isRed)
+        {
+            isRed = true;
+            GreenLogic();
+        }
+    }
+
+    void RedLogic()
+    {
+        CancelInvoke("GreenLogic");
+        if (COUNT % 2 == 0)
+        {
+            temp.sprite = sheet[2];
+        }
+        else
+        {
+            temp.sprite = sheet[3];
+        }
+        COUNT++;
+        Invoke("RedLogic", DELAY);
+    }
+    void GreenLogic()
+    {
+        CancelInvoke("RedLogic");
+
+        if (COUNT % 2 == 0)
+        {
+            temp.sprite = sheet[0];
+        }
+        else
+        {
+            temp.sprite = sheet[1];
+        }
+        COUNT++;
+        Invoke("GreenLogic", DELAY);
+    }
+}
