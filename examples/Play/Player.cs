@@ -1,0 +1,108 @@
+// The host's steps: frames, call, click, mouse, key, show, prefs and load, each followed by the scene
+// that is loaded and any exception the game raised.
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class Player
+{
+    public const string FirstScene = "Splash";
+
+    /// <summary>A fresh player: registers the scene builders and loads the splash scene.</summary>
+    public string Start()
+    {
+        Host.Reset();
+        Scenes.Register();
+        SceneManager.LoadScene(FirstScene);
+        Host.ProcessLoads();
+        return Step("frames 1");
+    }
+
+    public string Step(string line)
+    {
+        var output = new StringBuilder();
+        string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        try
+        {
+            switch (words[0])
+            {
+                case "frames": Frames(int.Parse(words[1])); break;
+                case "call": Call(words[1], words[2], words.Length > 3 ? string.Join(" ", words.Skip(3)) : null, output); break;
+                case "click": Click(words[1], output); break;
+                case "mouse":
+                    Input.SetMouse(Number(words[1]), Number(words[2]), words[3]);
+                    Frames(1);
+                    break;
+                case "key":
+                    Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true));
+                    Frames(1);
+                    break;
+                case "show": Show(words[1], output); break;
+                case "prefs":
+                    foreach (var pair in PlayerPrefs.All().OrderBy(p => p.Key)) output.AppendLine("  " + pair.Key + " = " + pair.Value);
+                    break;
+                case "load":
+                    SceneManager.LoadScene(words[1]);
+                    Host.ProcessLoads();
+                    break;
+                default: output.AppendLine("unknown step: " + words[0]); break;
+            }
+        }
+        catch (Exception e) when (!(e is OutOfMemoryException))
+        {
+            output.AppendLine("step failed: " + e.Message);
+        }
+        output.AppendLine("[scene " + Application.loadedLevelName + "]");
+        foreach (string error in Host.Errors) output.AppendLine("exception: " + error);
+        Host.Errors.Clear();
+        return output.ToString();
+    }
+
+    static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+    public static void Frames(int n) { for (int i = 0; i < n; i++) Host.Frame(); }
+
+    static GameObject Find(string path)
+    {
+        GameObject go = GameObject.Find(path);
+        if (go == null) throw new ArgumentException("no active object at " + path);
+        return go;
+    }
+
+    static void Call(string path, string method, string arg, StringBuilder output)
+    {
+        GameObject go = Find(path);
+        foreach (MonoBehaviour script in go.GetComponents<MonoBehaviour>())
+        {
+            if (!script.GetType().GetMethods().Any(m => m.Name == method && m.GetParameters().Length == (arg == null ? 0 : 1))) continue;
+            object value = arg;
+            if (arg != null && int.TryParse(arg, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i)) value = i;
+            else if (arg != null && float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float f)) value = f;
+            else if (arg != null && bool.TryParse(arg, out bool b)) value = b;
+            Host.CallPublic(script, method, value, arg != null);
+            return;
+        }
+        output.AppendLine("no script on " + path + " has a public " + method);
+    }
+
+    static void Click(string path, StringBuilder output)
+    {
+        Button button = Find(path).GetComponent<Button>();
+        if (button == null) output.AppendLine("no Button at " + path);
+        else if (!button.interactable || !button.enabled) output.AppendLine("the Button at " + path + " can't be pressed now");
+        else button.onClick.Invoke();
+    }
+
+    static void Show(string path, StringBuilder output)
+    {
+        GameObject go = GameObject.Find(path) ?? Host.FindAny(path);
+        if (go == null) { output.AppendLine("nothing at " + path); return; }
+        output.AppendLine("  " + go.name + (go.activeInHierarchy ? " (active)" : " (inactive)"));
+        foreach (Text text in go.GetComponentsInChildren<Text>(true))
+            output.AppendLine("    " + text.name + ": " + text.text + (text.gameObject.activeInHierarchy ? "" : " (hidden)"));
+    }
+}
