@@ -97,12 +97,19 @@ public class Player
         else button.onClick.Invoke();
     }
 
+    static string PathFrom(Transform top, Transform t)
+    {
+        string path = t.name;
+        for (Transform p = t.parent; t != top && p != null && p != top; p = p.parent) path = p.name + "/" + path;
+        return path;
+    }
+
     static void Show(string path, StringBuilder output)
     {
         GameObject go = GameObject.Find(path) ?? Host.FindAny(path);
         if (go == null) { output.AppendLine("nothing at " + path); return; }
         output.AppendLine("  " + go.name + (go.activeInHierarchy ? " (active)" : " (inactive)"));
         foreach (Text text in go.GetComponentsInChildren<Text>(true))
-            output.AppendLine("    " + text.name + ": " + text.text + (text.gameObject.activeInHierarchy ? "" : " (hidden)"));
+            output.AppendLine("    " + PathFrom(go.transform, text.transform) + ": " + text.text + (text.gameObject.activeInHierarchy ? "" : " (hidden)"));
     }
 }

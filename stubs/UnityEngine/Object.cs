@@ -253,7 +253,7 @@ namespace UnityEngine
         public Transform GetChild(int index)
         {
             if (index >= children.Count && gameObject.isPlaceholder && index >= 0)
-                while (children.Count <= index) new GameObject(name + "_" + children.Count, true).transform.SetParent(this, false);
+                while (children.Count <= index) new GameObject(children.Count.ToString(), true).transform.SetParent(this, false);
             if (index < 0 || index >= children.Count) throw new UnityException("Transform child out of bounds");
             return children[index];
         }

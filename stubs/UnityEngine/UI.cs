@@ -1,6 +1,4 @@
-// Stand-in for UnityEngine.UI and UnityEngine.Events: the UI components as data holders (no drawing);
-// a Button's onClick runs its listeners when the host presses it.
-using System;
+// Stand-in for UnityEngine.UI, UnityEngine.Events and UnityEngine.EventSystems: UI components as data holders, no drawing.
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
@@ -32,22 +30,78 @@ namespace UnityEngine.UI
 {
     using UnityEngine.Events;
 
-    public class Text : Behaviour
+    public class Graphic : Behaviour
     {
-        public string text = "";
         public Color color = Color.white;
     }
 
+    public class Text : Graphic
+    {
+        public string text = "";
+        public int fontSize = 14;
+    }
+
+    public class Image : Graphic
+    {
+        public Sprite sprite;
+        float fillAmountValue = 1f;
+        public float fillAmount { get { return fillAmountValue; } set { fillAmountValue = Mathf.Clamp01(value); } }
+    }
+
+    // Events are readonly fields: Instantiate does not copy the listeners added in code, as in Unity.
     public class Button : Behaviour
     {
-        public class Text : Behaviour
-    {
-        public string text = "";
-        public Color color = Color.white;
+        public class ButtonClickedEvent : UnityEvent { }
+        public readonly ButtonClickedEvent onClick = new ButtonClickedEvent();
+        public bool interactable = true;
+        public Image image { get { return GetComponent<Image>(); } }
     }
 
-    public class ButtonClickedEvent : UnityEvent { }
-        public ButtonClickedEvent onClick = new ButtonClickedEvent();
+    public class Toggle : Behaviour
+    {
+        public bool isOn;
         public bool interactable = true;
     }
+
+    public class Slider : Behaviour
+    {
+        public float minValue;
+        public float maxValue = 1f;
+        float valueValue;
+        public float value { get { return valueValue; } set { valueValue = Mathf.Clamp(value, minValue, maxValue); } }
+    }
+
+    public class Dropdown : Behaviour
+    {
+        public int value;
+    }
+
+    public class InputField : Behaviour
+    {
+        public string text = "";
+        public readonly UnityEvent<string> onEndEdit = new UnityEvent<string>();
+    }
+}
+
+namespace UnityEngine
+{
+    /// <summary>Holds a UI element's size only; it is an extra component beside the object's Transform.</summary>
+    public class RectTransform : Component
+    {
+        public Vector2 sizeDelta;
+    }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public class PointerEventData
+    {
+        public Vector2 position;
+    }
+
+    public interface IEventSystemHandler { }
+    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
+    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
+    public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
+    public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
 }

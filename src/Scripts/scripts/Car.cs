@@ -589,7 +589,7 @@ public class Car : MonoBehaviour
         audioLaser.Stop();
         audioFlame.Stop();
     }
-    internal void TakeDamage(float damage, GameObject Player, bool IsPlayer, bool IsCar)
+    internal void TakeDamage(float damage, GameObject Player, bool IsPlayer, bool IsCar = false)
     {
         if (!isCrash && !Invincible)
         {
