@@ -263,6 +263,20 @@ public partial class Roads_Manager : MonoBehaviour
        _PrevPrevNode = PathDraw_Manager.instance.PrevPrev_node;
 
     }
+    // the path closed by releasing next to the start (PathDraw_Manager.PathMatcher): every cell takes the start
+    // as its current node, as when the drag reaches it, the last cell turns to the start (Path_Creator),
+    // and Update's completion then fixes the start tile (Checker) and adds the last direction
+    public void PathCompleteManager()
+    {
+        foreach (Transform node in PathDraw_Manager.instance.TrackNode)
+        {
+            Roads_Manager road = node.GetComponent<Roads_Manager>();
+            road._PrevPrevNode = road._PreviousNode;
+            road._PreviousNode = road._CurrentNode;
+            road._CurrentNode = PathDraw_Manager.instance.Point[1];
+        }
+        Path_Creator();
+    }
     void Crossroads_Flags()
     {
         Is_Straight_N_E_W_S = Is_Diagonal_N_E_W_S = Is_Strt_EW_Dignl_NE_SW = Is_Strt_NS_Dignl_NW_SE = Is_Strt_E_Dignl_NW_NE_SW = Is_Strt_N_Dignl_NW_SW_SE = Is_Strt_W_Dignl_NE_SE_SW

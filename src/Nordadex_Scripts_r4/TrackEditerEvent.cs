@@ -1612,6 +1612,10 @@ public class TrackEditerEvent : MonoBehaviour {
 
 	}
 
+	void ShowTopScreen () {
+		tempPannelTop.GetComponent<Animator> ().SetTrigger ("SHOW");
+	}
+
 
 
 	public void BtnTemplate () {

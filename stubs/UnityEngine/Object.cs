@@ -95,6 +95,17 @@ namespace UnityEngine
         }
         internal GameObject(string name, bool placeholder) : this(name) { isPlaceholder = placeholder; }
 
+        /// <summary>Unity makes a component without asking for a parameterless constructor.</summary>
+        internal static object Create(Type type)
+        {
+            const BindingFlags any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            if (type.GetConstructor(any, null, Type.EmptyTypes, null) != null) return Activator.CreateInstance(type, true);
+            object o = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
+            Type t = type.BaseType;
+            while (t.GetConstructor(any, null, Type.EmptyTypes, null) == null) t = t.BaseType;
+            t.GetConstructor(any, null, Type.EmptyTypes, null).Invoke(o, null);
+            return o;
+        }
         internal void Attach(Component c) { c.gameObject = this; components.Add(c); }
 
         public Transform transform { get { return (Transform)components[0]; } }
@@ -122,7 +133,7 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type type)
         {
-            var c = (Component)Activator.CreateInstance(type, true);
+            var c = (Component)Create(type);
             Attach(c);
             Host.ComponentAdded(c);
             return c;
@@ -415,7 +426,7 @@ namespace UnityEngine
             foreach (Component c in src.components)
             {
                 if (c is Transform || c.destroyed) continue;
-                var nc = (Component)Activator.CreateInstance(c.GetType(), true);
+                var nc = (Component)GameObject.Create(c.GetType());
                 if (c is Behaviour b) ((Behaviour)nc).enabledValue = b.enabledValue;
                 go.Attach(nc);
                 map[c] = nc;

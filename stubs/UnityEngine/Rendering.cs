@@ -216,6 +216,7 @@ namespace UnityEngine
         bool playing;
         public AudioClip clip;
         public float volume = 1f;
+        public bool loop;
 
         public bool isPlaying { get { return playing; } }
         public void Play() { playing = true; }

@@ -69,7 +69,7 @@ public class TrackRank : MonoBehaviour
             node = int.Parse(itemData["ONROADKEY"][i].ToString());
             if (node > 0)
             {
-                hurdle = Constant.ON_ROAD_HURDLE_INFO[node];
+                hurdle = (Hurdle)Constant.ON_ROAD_HURDLE_INFO[node];
                 level = hurdle.GetLevel(node);
                 totalonRoad = (totalonRoad + hurdle.GetTotalHitPoint(level));
             }
@@ -78,7 +78,7 @@ public class TrackRank : MonoBehaviour
             node = int.Parse(itemData["OFFROADKEY"][i].ToString());
             if (node > 0)
             {
-                hurdle = Constant.OFF_ROAD_HURDLE_INFO[node];
+                hurdle = (Hurdle)Constant.OFF_ROAD_HURDLE_INFO[node];
                 level = hurdle.GetLevel(node);
                 totaloffRoad = (totaloffRoad + hurdle.GetTotalHitPoint(level));
             }
@@ -123,7 +123,7 @@ public class TrackRank : MonoBehaviour
             node = int.Parse(onRoadHurdle[i]);
             if (node > 0)
             {
-                hurdle = Constant.ON_ROAD_HURDLE_INFO[node];
+                hurdle = (Hurdle)Constant.ON_ROAD_HURDLE_INFO[node];
                 level = hurdle.GetLevel(node);
                 totalonRoad = (totalonRoad + hurdle.GetTotalHitPoint(level));
             }
@@ -134,7 +134,7 @@ public class TrackRank : MonoBehaviour
             node = int.Parse(offRoadHurdle[i]);
             if (node > 0)
             {
-                hurdle = Constant.OFF_ROAD_HURDLE_INFO[node];
+                hurdle = (Hurdle)Constant.OFF_ROAD_HURDLE_INFO[node];
                 level = hurdle.GetLevel(node);
                 totaloffRoad = (totaloffRoad + hurdle.GetTotalHitPoint(level));
             }

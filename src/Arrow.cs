@@ -1,0 +1,20 @@
+// On a navigation arrow of the race track: scrolls its texture so the arrows seem to run along the way.
+using UnityEngine;
+
+public class Arrow : MonoBehaviour
+{
+    private const float ScrollSpeed = 1f;
+    private Material arrowMaterial;
+
+    void Start()
+    {
+        arrowMaterial = GetComponent<MeshRenderer>().material;
+    }
+
+    void Update()
+    {
+        Vector2 offset = arrowMaterial.mainTextureOffset;
+        offset.y = Mathf.Repeat(offset.y - Time.deltaTime * ScrollSpeed, 1f);
+        arrowMaterial.mainTextureOffset = offset;
+    }
+}

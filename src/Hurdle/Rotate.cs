@@ -1,0 +1,16 @@
+// On the rotating-log hurdle of the track builder: spins it once it is placed on the grid (isReady).
+using UnityEngine;
+
+public class Rotate : MonoBehaviour
+{
+    private const float RotateSpeed = 120f;
+    public bool isReady;
+
+    void Update()
+    {
+        if (isReady)
+        {
+            transform.Rotate(Vector3.forward * RotateSpeed * Time.deltaTime, Space.Self);
+        }
+    }
+}
