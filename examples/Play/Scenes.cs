@@ -1,16 +1,38 @@
 // The scenes: for each scene the game loads by name, which of the game's scripts it holds and on which
-// objects. Missing art and content are blank placeholders (the engine stand-in's rules).
+// objects. Missing art and content are blank placeholders (the engine stand-in's rules); Host.ArraySizes
+// says how many blanks an array field gets.
 using UnityEngine;
 
-public static class Scenes
+public static partial class Scenes
 {
     public static void Register()
     {
         Host.Register("Splash", Splash);
+        Host.Register("Home", Home);
+        Host.Register("TelePort", TelePort);
+        Host.Register("UserProfile", UserProfile);
+        Host.Register("Garage", Garage);
+        Host.Register("DrawPath", DrawPath);
+        Host.Register("PreDesignTrack", PreDesignTrack);
+        Host.Register("PlanetView", PlanetView);
+        Host.Register("GamePlay", GamePlay);
+        Host.Register("Shop", Shop);
     }
 
+    /// <summary>An object holding one of the game's scripts.</summary>
+    static T Script<T>(string name) where T : MonoBehaviour { return new GameObject(name).AddComponent<T>(); }
+
+    static void Sizes(int count, params string[] fields) { foreach (string f in fields) Host.ArraySizes[f] = count; }
+
+    /// <summary>The first scene: the logo, and the objects that live on through DontDestroyOnLoad.</summary>
     static void Splash()
     {
-        new GameObject("Logo").AddComponent<LogoLogic>();
+        Script<LogoLogic>("Logo");
+        Script<UserRecord>("UserRecord");
+        Script<SoundManager>("SoundManager");
+        Script<LeaderBoard>("LeaderBoard");
+        Script<IAP>("IAP");
+        Script<TrackRank>("TrackRank");
+        Sizes(3, "tempLoadSprite");
     }
 }

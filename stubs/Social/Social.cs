@@ -63,8 +63,12 @@ namespace UnityEngine.SocialPlatforms
 
         public void Authenticate(Action<bool> callback)
         {
-            authenticated = Application.internetReachability != NetworkReachability.NotReachable;
-            callback?.Invoke(authenticated);
+            // the answer comes back after a network round trip, as on a device
+            Host.After(3f, () =>
+            {
+                authenticated = Application.internetReachability != NetworkReachability.NotReachable;
+                callback?.Invoke(authenticated);
+            });
         }
     }
 }

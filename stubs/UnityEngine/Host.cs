@@ -21,6 +21,7 @@ namespace UnityEngine
         static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
         static readonly Dictionary<GameObject, List<GameObject>> placeholdersOf = new Dictionary<GameObject, List<GameObject>>();
         static readonly List<Pending> loads = new List<Pending>();
+        static readonly List<KeyValuePair<float, Action>> later = new List<KeyValuePair<float, Action>>();
         static int deferDepth;
         static string building;
 
@@ -41,7 +42,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (GameObject g in roots.ToList()) DestroyNow(g);
-            roots.Clear(); components.Clear(); deferred.Clear(); destroyQueue.Clear(); placeholdersOf.Clear(); loads.Clear();
+            roots.Clear(); components.Clear(); deferred.Clear(); destroyQueue.Clear(); placeholdersOf.Clear(); loads.Clear(); later.Clear();
             Errors.Clear(); ActiveScene = ""; building = null; deferDepth = 0;
             Time.Reset(); Input.EndFrame();
         }
@@ -62,6 +63,9 @@ namespace UnityEngine
             if (type == typeof(GameObject)) return AllObjects().Where(g => g.activeInHierarchy).Cast<Object>();
             return components.Where(c => !c.destroyed && type.IsInstanceOfType(c) && c.gameObject.activeInHierarchy).Cast<Object>();
         }
+
+        /// <summary>A blank placeholder object for scene content the game looks up (the placeholder rules apply to it).</summary>
+        public static GameObject Blank(string name) { return new GameObject(name, true); }
 
         /// <summary>Finds an object by name or path from a root, inactive ones included.</summary>
         public static GameObject FindAny(string path)
@@ -120,6 +124,9 @@ namespace UnityEngine
             if (!(b is MonoBehaviour mb) || deferDepth > 0) return;
             if (enabled) Activate(mb); else if (mb.awoken) Call(mb, "OnDisable");
         }
+
+        /// <summary>Runs an outside service's answer after t seconds (unscaled), as a callback from the device would.</summary>
+        internal static void After(float t, Action a) { later.Add(new KeyValuePair<float, Action>(Time.unscaledTime + t, a)); }
 
         internal static void ScheduleDestroy(Object obj, float t) { destroyQueue.Add(new KeyValuePair<Object, float>(obj, Time.time + t)); }
 
@@ -276,6 +283,12 @@ namespace UnityEngine
                 }
                 foreach (Coroutine co in mb.coroutines.ToList()) if (Ready(co)) Step(co);
             }
+            foreach (var l in later.ToList())
+                if (l.Key <= Time.unscaledTime + Time.Epsilon)
+                {
+                    later.Remove(l);
+                    try { l.Value(); } catch (Exception e) { Report(e); }
+                }
             foreach (MonoBehaviour mb in Live()) if (Runs(mb) && mb.started) Call(mb, "LateUpdate");
             foreach (MonoBehaviour mb in Live())
             {

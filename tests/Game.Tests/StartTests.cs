@@ -7,7 +7,7 @@ public class StartTests
     {
         Player player = Fresh.Start(out string output);
         Assert.Contains("[scene Splash]", output);
-        Assert.DoesNotContain("Home", player.Step("frames 98"));
-        Assert.Contains("'Home'", player.Step("frames 2"));
+        Assert.Contains("[scene Splash]", player.Step("frames 98"));
+        Assert.Contains("[scene Home]", player.Step("frames 2"));
     }
 }
