@@ -1,4 +1,4 @@
-// The host's steps: frames, call, click, mouse, key, show, prefs and load, each followed by the scene
+// The host's steps: frames, call, click, mouse, key, show, prefs, network and load, each followed by the scene
 // that is loaded and any exception the game raised.
 using System;
 using System.Globalization;
@@ -45,6 +45,7 @@ public class Player
                 case "prefs":
                     foreach (var pair in PlayerPrefs.All().OrderBy(p => p.Key)) output.AppendLine("  " + pair.Key + " = " + pair.Value);
                     break;
+                case "network": Application.internetReachability = (NetworkReachability)Enum.Parse(typeof(NetworkReachability), words[1], true); break;
                 case "load":
                     SceneManager.LoadScene(words[1]);
                     Host.ProcessLoads();

@@ -30,7 +30,7 @@ public static partial class Scenes
         Script<LogoLogic>("Logo");
         Script<UserRecord>("UserRecord");
         Script<SoundManager>("SoundManager");
-        Script<LeaderBoard>("LeaderBoard");
+        Script<LeaderBoard>("LeaderBoard").defalutSprite = new Sprite { name = "avtar_default" };
         Script<IAP>("IAP");
         Script<TrackRank>("TrackRank");
         Sizes(3, "tempLoadSprite");

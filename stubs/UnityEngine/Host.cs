@@ -45,6 +45,7 @@ namespace UnityEngine
             roots.Clear(); components.Clear(); deferred.Clear(); destroyQueue.Clear(); placeholdersOf.Clear(); loads.Clear(); later.Clear();
             Errors.Clear(); ActiveScene = ""; building = null; deferDepth = 0;
             Time.Reset(); Input.EndFrame();
+            Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         }
 
         // ---- objects ----
