@@ -1,10 +1,12 @@
-// The Shop scene.
+// The Shop scene: the coin packs (ShopEvent, its buttons' On Click call BtnCoin80 ... BtnCoin12000 and
+// BtnHome) under the HUD that shows the coins.
 using UnityEngine;
 
 public static partial class Scenes
 {
     static void Shop()
     {
-        Host.Errors.Add("Scene 'Shop' has no builder yet.");
+        Script<ShopEvent>("Shop");
+        Script<MainHud>("HUD");
     }
 }

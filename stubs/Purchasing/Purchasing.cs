@@ -143,7 +143,11 @@ namespace UnityEngine.Purchasing
                 StandInStore.NextPurchasePaid = false;
                 listener.ProcessPurchase(new PurchaseEventArgs(product));
             }
-            else listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
+            else
+            {
+                System.Console.WriteLine("[store] " + product.definition.id + ": not paid");
+                listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
+            }
         }
     }
 }
