@@ -540,7 +540,10 @@ namespace UnityEngine
     public static class Random
     {
         private static readonly object s_Lock = new object();
-        private static readonly System.Random s_Rng = new System.Random(Environment.TickCount);
+        private static System.Random s_Rng = new System.Random(Environment.TickCount);
+
+        /// <summary>Seeds the generator, so that a run can be repeated.</summary>
+        public static void InitState(int seed) { lock (s_Lock) s_Rng = new System.Random(seed); }
 
         // min inclusive, max exclusive; if max == min returns min; if max < min returns a value in (max, min].
         public static int Range(int minInclusive, int maxExclusive)
