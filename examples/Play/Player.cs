@@ -1,4 +1,4 @@
-// The host's steps: frames, call, click, mouse, key, show, prefs and load, each followed by the scene
+// The host's steps: frames, call, click, set, mouse, key, show, prefs and load, each followed by the scene
 // that is loaded and any exception the game raised.
 using System;
 using System.Globalization;
@@ -33,6 +33,7 @@ public class Player
                 case "frames": Frames(int.Parse(words[1])); break;
                 case "call": Call(words[1], words[2], words.Length > 3 ? string.Join(" ", words.Skip(3)) : null, output); break;
                 case "click": Click(words[1], output); break;
+                case "set": Set(words[1], string.Join(" ", words.Skip(2)), output); break;
                 case "mouse":
                     Input.SetMouse(Number(words[1]), Number(words[2]), words[3]);
                     Frames(1);
@@ -97,6 +98,35 @@ public class Player
         else button.onClick.Invoke();
     }
 
+    /// <summary>What the player's typing or dragging does to the control at PATH; an InputField then ends its edit.</summary>
+    static void Set(string path, string value, StringBuilder output)
+    {
+        GameObject go = Find(path);
+        if (go.GetComponents<InputField>().FirstOrDefault() is InputField input) { input.text = value; input.onEndEdit.Invoke(value); }
+        else if (go.GetComponents<Slider>().FirstOrDefault() is Slider slider) slider.value = Number(value);
+        else if (go.GetComponents<Toggle>().FirstOrDefault() is Toggle toggle) toggle.isOn = bool.Parse(value);
+        else if (go.GetComponents<Dropdown>().FirstOrDefault() is Dropdown dropdown) dropdown.value = int.Parse(value);
+        else output.AppendLine("no InputField, Slider, Toggle or Dropdown at " + path);
+    }
+
+    /// <summary>The state of the controls on the object itself, as the player sees them.</summary>
+    static string State(GameObject go)
+    {
+        var parts = new System.Collections.Generic.List<string>();
+        foreach (Component c in go.GetComponents<Component>())
+        {
+            if (c is Button b) parts.Add(b.interactable ? "button on" : "button off");
+            else if (c is Toggle t) parts.Add("toggle " + (t.isOn ? "on" : "off") + (t.interactable ? "" : " (fixed)"));
+            else if (c is Slider s) parts.Add("slider " + s.value.ToString(CultureInfo.InvariantCulture));
+            else if (c is Dropdown d) parts.Add("dropdown " + d.value);
+            else if (c is InputField i) parts.Add("input \"" + i.text + "\"");
+            else if (c is Image im && im.sprite != null) parts.Add("sprite " + im.sprite.name);
+            if (c is Image fill && fill.fillAmount < 1f) parts.Add("fill " + fill.fillAmount.ToString(CultureInfo.InvariantCulture));
+            if (c is AudioSource a) parts.Add(a.isPlaying ? "playing" : "stopped");
+        }
+        return parts.Count == 0 ? "" : " [" + string.Join(", ", parts) + "]";
+    }
+
     static string PathFrom(Transform top, Transform t)
     {
         string path = t.name;
@@ -108,7 +138,7 @@ public class Player
     {
         GameObject go = GameObject.Find(path) ?? Host.FindAny(path);
         if (go == null) { output.AppendLine("nothing at " + path); return; }
-        output.AppendLine("  " + go.name + (go.activeInHierarchy ? " (active)" : " (inactive)"));
+        output.AppendLine("  " + go.name + (go.activeInHierarchy ? " (active)" : " (inactive)") + State(go));
         foreach (Text text in go.GetComponentsInChildren<Text>(true))
             output.AppendLine("    " + PathFrom(go.transform, text.transform) + ": " + text.text + (text.gameObject.activeInHierarchy ? "" : " (hidden)"));
     }

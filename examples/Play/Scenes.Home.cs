@@ -1,19 +1,39 @@
 // Home, with its additive TelePort and UserProfile scenes.
 using UnityEngine;
+using UnityEngine.UI;
 
 public static partial class Scenes
 {
     static void Home()
     {
-        GameObject loading = Script<LoadingScreen>("Loading").gameObject;
-        loading.SetActive(false);
+        GameObject loading = Hidden("Loading");
+        loading.AddComponent<LoadingScreen>();
         MenuEvent menu = Script<MenuEvent>("Menu");
         menu.tempLoadingBar = loading;
-        Script<MainHud>("HUD");
+        menu.tempSetting = Hidden("tempSetting");
+        menu.tempSetting.transform.GetChild(1).gameObject.SetActive(false);
+        menu.tempCustomLap = Hidden("tempCustomLap");
+        menu.tipsOne = Hidden("tipsOne");
+        menu.tipsTwo = Hidden("tipsTwo");
+        menu.tipsThree = Hidden("tipsThree");
+        MainHud hud = Script<MainHud>("HUD");
+        hud.tempHUD = Host.Blank("tempHUD").transform;
+        foreach (Transform tips in new[] { hud.tempHUD.GetChild(4).GetChild(3), hud.tempHUD.GetChild(3).GetChild(2), hud.tempHUD.GetChild(2).GetChild(2), hud.tempHUD.GetChild(1).GetChild(1).GetChild(2) })
+            tips.gameObject.SetActive(false);
+        hud.tempGameLevelUpgrade = Hidden("tempGameLevelUpgrade").transform;
+        hud.tempGameLevelUpgrade.GetComponent<Button>().interactable = false;
         Host.Blank("PlayerPic");
         Sizes(5, "spriteArenaTitle", "spritePlant", "spriteBadge", "spriteBg");
         Sizes(4, "spriteControlOption", "tempLap");
         Sizes(2, "spriteControlCamera");
+    }
+
+    /// <summary>A blank object that the scene holds hidden until the game shows it.</summary>
+    static GameObject Hidden(string name)
+    {
+        GameObject go = Host.Blank(name);
+        go.SetActive(false);
+        return go;
     }
 
     static void TelePort()

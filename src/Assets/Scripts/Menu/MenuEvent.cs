@@ -88,12 +88,12 @@ public class MenuEvent : MonoBehaviour
         int tempAcc = 0;
         int tempDur = 0;
         int tempCon = 0;
-        for (int i = 0; i < carIndex; i++)
+        for (int i = 0; i <= carIndex; i++)
         {
-            tempSpeed = UserRecord.GetCarSpeedUpgrade(carIndex) - UserRecord.GetCarSpeedCurrent(carIndex);
-            tempAcc = UserRecord.GetCarAccUpgrade(carIndex) - UserRecord.GetCarAccCurrent(carIndex);
-            tempDur = UserRecord.GetCarDurUpgrade(carIndex) - UserRecord.GetCarDurCurrent(carIndex);
-            tempCon = UserRecord.GetCarControlUpgrade(carIndex) - UserRecord.GetCarControlCurrent(carIndex);
+            tempSpeed += UserRecord.GetCarSpeedUpgrade(i) - UserRecord.GetCarSpeedCurrent(i);
+            tempAcc += UserRecord.GetCarAccUpgrade(i) - UserRecord.GetCarAccCurrent(i);
+            tempDur += UserRecord.GetCarDurUpgrade(i) - UserRecord.GetCarDurCurrent(i);
+            tempCon += UserRecord.GetCarControlUpgrade(i) - UserRecord.GetCarControlCurrent(i);
         }
         count += tempSpeed + tempAcc + tempDur + tempCon;
 
