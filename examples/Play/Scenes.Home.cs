@@ -16,14 +16,6 @@ public static partial class Scenes
         Sizes(2, "spriteControlCamera");
     }
 
-    static void TelePort()
-    {
-        Script<PortManager>("TelePort");
-        Sizes(3, "tempTrack");
-        Sizes(5, "spriteArena", "spriteBg");
-        Sizes(15, "spriteTrack");
-    }
-
     static void UserProfile()
     {
         Script<UserProfile>("UserProfile");
