@@ -263,6 +263,7 @@ namespace UnityEngine
         }
         public Transform GetChild(int index)
         {
+            if (destroyed) throw new MissingReferenceException("The object of type 'Transform' has been destroyed but you are still trying to access it.");
             if (index >= children.Count && gameObject.isPlaceholder && index >= 0)
                 while (children.Count <= index) new GameObject(children.Count.ToString(), true).transform.SetParent(this, false);
             if (index < 0 || index >= children.Count) throw new UnityException("Transform child out of bounds");
@@ -384,6 +385,7 @@ namespace UnityEngine
     }
 
     public class UnityException : Exception { public UnityException(string message) : base(message) { } }
+    public class MissingReferenceException : Exception { public MissingReferenceException(string message) : base(message) { } }
 
     /// <summary>Instantiate: clones an object's hierarchy and components; references inside the clone point into the clone.</summary>
     static class Cloner
