@@ -21,6 +21,7 @@ public class TracksTests
     public void LockedTrackCantStartAndOpenOneLoadsIntoARace()
     {
         Player player = AtPredesignedTracks();
+        player.Step("frames 60"); // the sign-in answers meanwhile, Home already left
         Assert.True(GameObject.Find("Tracks/Track4/Lock").activeSelf);
         Assert.Contains("can't be pressed now", player.Step("click Tracks/Track4"));
         Assert.False(GameObject.Find("Tracks/Track2").transform.Find("Lock").gameObject.activeSelf);
