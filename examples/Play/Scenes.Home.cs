@@ -28,22 +28,6 @@ public static partial class Scenes
         Sizes(2, "spriteControlCamera");
     }
 
-    /// <summary>A blank object that the scene holds hidden until the game shows it.</summary>
-    static GameObject Hidden(string name)
-    {
-        GameObject go = Host.Blank(name);
-        go.SetActive(false);
-        return go;
-    }
-
-    static void TelePort()
-    {
-        Script<PortManager>("TelePort");
-        Sizes(3, "tempTrack");
-        Sizes(5, "spriteArena", "spriteBg");
-        Sizes(15, "spriteTrack");
-    }
-
     static void UserProfile()
     {
         Script<UserProfile>("UserProfile");

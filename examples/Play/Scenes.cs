@@ -22,6 +22,14 @@ public static partial class Scenes
     /// <summary>An object holding one of the game's scripts.</summary>
     static T Script<T>(string name) where T : MonoBehaviour { return new GameObject(name).AddComponent<T>(); }
 
+    /// <summary>A blank object that the scene holds hidden until the game shows it.</summary>
+    static GameObject Hidden(string name)
+    {
+        GameObject go = Host.Blank(name);
+        go.SetActive(false);
+        return go;
+    }
+
     static void Sizes(int count, params string[] fields) { foreach (string f in fields) Host.ArraySizes[f] = count; }
 
     /// <summary>The first scene: the logo, and the objects that live on through DontDestroyOnLoad.</summary>
