@@ -36,6 +36,7 @@ public class Player
                 case "set": Set(words[1], string.Join(" ", words.Skip(2)), output); break;
                 case "mouse":
                     Input.SetMouse(Number(words[1]), Number(words[2]), words[3]);
+                    Pointer(words[3], words.Length > 4 ? words[4] : null);
                     Frames(1);
                     break;
                 case "key":
@@ -99,6 +100,30 @@ public class Player
         else button.onClick.Invoke();
     }
 
+    static GameObject pressed;
+
+    /// <summary>What the EventSystem does for the UI object at PATH that the finger goes down on (named, as the stand-in
+    /// lays out no UI): OnPointerDown to it, and OnPointerUp to it when the finger lifts, wherever that is.</summary>
+    static void Pointer(string action, string path)
+    {
+        var data = new UnityEngine.EventSystems.PointerEventData { position = Input.mousePosition };
+        try
+        {
+            if (action == "down" && path != null)
+            {
+                pressed = Find(path);
+                foreach (var h in pressed.GetComponents<UnityEngine.EventSystems.IPointerDownHandler>()) h.OnPointerDown(data);
+            }
+            else if (action == "up" && pressed != null)
+            {
+                GameObject target = pressed;
+                pressed = null;
+                foreach (var h in target.GetComponents<UnityEngine.EventSystems.IPointerUpHandler>()) h.OnPointerUp(data);
+            }
+        }
+        catch (Exception e) when (!(e is ArgumentException)) { Host.Report(e); }
+    }
+
     /// <summary>What the player's typing or dragging does to the control at PATH; an InputField then ends its edit.</summary>
     static void Set(string path, string value, StringBuilder output)
     {
@@ -122,6 +147,7 @@ public class Player
             else if (c is Dropdown d) parts.Add("dropdown " + d.value);
             else if (c is InputField i) parts.Add("input \"" + i.text + "\"");
             else if (c is Image im && im.sprite != null) parts.Add("sprite " + im.sprite.name);
+            else if (c is SpriteRenderer sr && sr.enabled && sr.sprite != null) parts.Add("sprite " + sr.sprite.name);
             if (c is Image fill && fill.fillAmount < 1f) parts.Add("fill " + fill.fillAmount.ToString(CultureInfo.InvariantCulture));
             if (c is AudioSource a) parts.Add(a.isPlaying ? "playing" : "stopped");
         }

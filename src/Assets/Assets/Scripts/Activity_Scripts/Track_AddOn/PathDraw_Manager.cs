@@ -228,14 +228,15 @@ public class PathDraw_Manager : MonoBehaviour {
         int up_2 = int.Parse(Current_node);
         if (Current_node == "0" || Current_node == "4" || Current_node == "15" || Current_node == "19")
         {
-            DiagAdj4 = up_2 - 4;
-            RowAdj1 = up_2 + 1;
-            ColumnAdj2 = up_2 - 5;
-            RowAdj2 = -1;
-            ColumnAdj1 = -1;
-            DiagAdj1 = -1;
-            DiagAdj2 = -1;
-            DiagAdj3 = -1;
+            bool left = up_2 % 5 == 0, bottom = up_2 < 5;
+            DiagAdj4 = left && !bottom ? up_2 - 4 : -1;
+            RowAdj1 = left ? up_2 + 1 : -1;
+            ColumnAdj2 = bottom ? -1 : up_2 - 5;
+            RowAdj2 = left ? -1 : up_2 - 1;
+            ColumnAdj1 = bottom ? up_2 + 5 : -1;
+            DiagAdj1 = left && bottom ? up_2 + 6 : -1;
+            DiagAdj2 = !left && !bottom ? up_2 - 6 : -1;
+            DiagAdj3 = !left && bottom ? up_2 + 4 : -1;
         }
         else if (Current_node == "1" || Current_node == "2" || Current_node == "3")
         {
@@ -551,7 +552,7 @@ public class PathDraw_Manager : MonoBehaviour {
             {
                 foreach (Collider C in c.GetComponents<Collider>())
                 {
-                    C.enabled = true;
+                    C.enabled = c.name != Current_node;
                 }
             }
         }
