@@ -8,11 +8,12 @@ using Xunit;
 public class TrackBuilderTests
 {
     /// <summary>A new player in the track builder, reached from Home's Track builder button, ready to draw (the first tip closed).</summary>
-    internal static Player Builder(bool tutorialDone = false)
+    internal static Player Builder(bool tutorialDone = false, System.Action before = null)
     {
         Player player = Fresh.Start(out _);
         player.Step("frames 110");
         if (tutorialDone) UserRecord.SetHelp(4, 1);
+        before?.Invoke();
         Steps(player, "call Menu BtnTrackBuilder", "frames 30");
         if (!tutorialDone) Steps(player, "call TrackEditer BtnTips 0", "frames 2");
         return player;
