@@ -31,6 +31,7 @@ public class HurdleTests
     public void HurdlesAreDraggedOntoFreeSlotsAndSaved()
     {
         Player player = Track();
+        float roadsOnly = UserRecord.GetTrackRank();
         TrackBuilderTests.Steps(player, "mouse 1200 300 down " + OnRoad1, "mouse 784 288 move", "frames 1");
         Assert.Matches(@"\[sprite sheet[01]\]", player.Step("show Grid/Row1/8/RedSheet"));   // green over a free slot
         TrackBuilderTests.Steps(player, "mouse 352 576 move", "frames 1");
@@ -42,6 +43,7 @@ public class HurdleTests
         Assert.Equal(1, UserRecord.GetOnRoadHurdleCountUse(1));
         Assert.Contains("3: 1 / 2", player.Step("show " + OnRoad1));
         Assert.Equal("1", Session()["ONROADKEY"][8].ToString());
+        Assert.Equal(roadsOnly + ((Hurdle)Constant.ON_ROAD_HURDLE_INFO[1]).GetTotalHitPoint(1) / 10000f, UserRecord.GetTrackRank(), 4);   // placing raises the rank
 
         TrackBuilderTests.Steps(player, "call TrackEditer BtnOffRoadHurdle", "frames 5");
         Place(player, OffRoad1, 834, 482);

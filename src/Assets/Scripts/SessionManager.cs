@@ -77,12 +77,14 @@ public class SessionManager : MonoBehaviour
     {
         KeepTrack(SESSION);
         IsSessionActivate = true;
+        TrackRank.instance.CalculateTrackRankUpgrade(false, 0);
     }
 
     // the loaded template ("Template") or default track ("Default") with the hurdles now on it
     public void SaveHudleData_OnTemplate(string fileName)
     {
         KeepTrack(fileName);
+        TrackRank.instance.CalculateTrackRankUpgrade(false, 0);
     }
 
     // template index (Track_Managers' Template<index>.json) is being loaded: it becomes the kept track,
