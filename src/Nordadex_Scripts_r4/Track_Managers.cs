@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using System.Text;
 using LitJson;
 using UnityEngine;
 
@@ -116,39 +115,14 @@ public class Track_Managers : MonoBehaviour {
 			index++;
 		}
 		if (index < MAX_TEMPLATE) {
-			Get_PathNode ();
-			Get_PathDirection ();
-			Track_SpriteID.Clear ();
-			HurdleGroup.instance.ClearOnOffRoadData ();
-			Constant.ROAD_LIST.Clear ();
-			GridManager._Instance.FatchID ();
-			HurdleData_Manager keys = HurdleData_Manager.Instnce;
-			StringBuilder json = new StringBuilder ("{");
-			AddArray (json, "TrackSpriteId", Track_SpriteID);
-			AddArray (json, "TrackNodes", TrackNodes);
-			AddArray (json, "Direction", TrackDirections);
-			AddArray (json, "ONROADKEY", keys.OnRoadKey);
-			AddArray (json, "ONROADROTATION", keys.OnRoadRotation);
-			AddArray (json, "OFFROADKEY", keys.OffRoadKey);
-			AddArray (json, "OFFROADROTATION", keys.OffRoadRotation);
-			json.Length--;
-			json.Append ("}");
-			File.WriteAllText (TemplatePath (index), json.ToString ());
+			SessionManager.instance.KeepTrack ("Template" + index);
 		}
 		AddTrack_Screen.SetActive (false);
 		TrackEditerEvent.instance.Clear_Track ();
 	}
 
-	void AddArray (StringBuilder json, string key, List<string> values) {
-		json.Append ("\"" + key + "\":[");
-		for (int i = 0; i < values.Count; i++) {
-			json.Append ((i > 0 ? "," : "") + "\"" + values [i] + "\"");
-		}
-		json.Append ("],");
-	}
-
 	// draws a saved track on the grid, without its hurdles, as the track PathDraw_Manager would have drawn
-	void ShowTrack (string json) {
+	internal void ShowTrack (string json) {
 		JsonData data = JsonMapper.ToObject (json);
 		PathDraw_Manager draw = PathDraw_Manager.instance;
 		Delete_TrackPoints ();

@@ -42,17 +42,17 @@ public class SessionManager : MonoBehaviour
         if (File.Exists(PathOf(SESSION)))
         {
             IsSessionActivate = true;
-            ShowTrack(ReadTrack(PathOf(SESSION)));
+            Show(PathOf(SESSION));
         }
         else if (File.Exists(PathOf(TEMPLATE)))
         {
             IsTemplateActivate = true;
-            ShowTrack(ReadTrack(PathOf(TEMPLATE)));
+            Show(PathOf(TEMPLATE));
         }
         else if (File.Exists(PathOf(DEFAULT)))
         {
             IsDefaultTrackActivate = true;
-            ShowTrack(ReadTrack(PathOf(DEFAULT)));
+            Show(PathOf(DEFAULT));
         }
     }
 
@@ -159,7 +159,7 @@ public class SessionManager : MonoBehaviour
     }
 
     // the track on the grid, gathered as for the race (GridManager.FatchID), written as <fileName>.json
-    void KeepTrack(string fileName)
+    internal void KeepTrack(string fileName)
     {
         SessionTrack_SpriteID.Clear();
         HurdleGroup.instance.ClearOnOffRoadData();
@@ -178,22 +178,10 @@ public class SessionManager : MonoBehaviour
     }
 
     // draws a kept track on the grid as Track_Managers draws a template, and puts its hurdles back on their cells
-    void ShowTrack(Dictionary<string, List<string>> track)
+    void Show(string path)
     {
-        PathDraw_Manager draw = PathDraw_Manager.instance;
-        Track_Managers.instance.Delete_TrackPoints();
-        draw.ActiveSprite.AddRange(track["TrackSpriteId"]);
-        draw.Point.AddRange(track["TrackNodes"]);
-        draw.Directions.AddRange(track["Direction"]);
-        Track_Managers.instance.Get_PathNode();
-        Track_Managers.instance.Get_PathDirection();
-        GridManager._Instance.ActiveRoadBlock();
-        draw.NonGridPathCheckers();
-        draw.IsHanddrawn = false;
-        draw.Startpoint = draw.Point[1];
-        draw.StartCoroutine(draw.Activate_StartPoint(0f));
-        EventManager.instance.ButtonActivate();
-
+        Track_Managers.instance.ShowTrack(File.ReadAllText(path));
+        Dictionary<string, List<string>> track = ReadTrack(path);
         for (int i = 0; i < track["ONROADKEY"].Count; i++)
         {
             Transform cell = GridManager._Instance.GetRoadBlock(i);
