@@ -208,18 +208,24 @@ namespace UnityEngine
             }
 
             List<Collider> live = Live();
-            touching.RemoveWhere(p => !live.Contains(p.Item1) || !live.Contains(p.Item2));
+            var alive = new HashSet<Collider>(live);
+            touching.RemoveWhere(p => !alive.Contains(p.Item1) || !alive.Contains(p.Item2));
+            // each box and body once a step (they don't move within it)
+            var mins = new Vector3[live.Count];
+            var maxs = new Vector3[live.Count];
+            var bodies = new Rigidbody[live.Count];
+            for (int i = 0; i < live.Count; i++) { live[i].WorldBox(out mins[i], out maxs[i]); bodies[i] = live[i].attachedRigidbody; }
             var entered = new List<(Collider, Collider)>();
             for (int i = 0; i < live.Count; i++)
                 for (int j = i + 1; j < live.Count; j++)
                 {
                     Collider a = live[i], b = live[j];
                     if (a.gameObject == b.gameObject) continue;
-                    Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-                    if (ra != null && ra == rb) continue;
-                    a.WorldBox(out Vector3 min, out Vector3 max);
+                    if (bodies[i] != null && bodies[i] == bodies[j]) continue;
                     var pair = (a, b);
-                    if (!Overlap(b, min, max)) { touching.Remove(pair); continue; }
+                    Vector3 min = mins[i], max = maxs[i], bmin = mins[j], bmax = maxs[j];
+                    bool overlap = bmin.x < max.x && min.x < bmax.x && bmin.y < max.y && min.y < bmax.y && bmin.z < max.z && min.z < bmax.z;
+                    if (!overlap) { touching.Remove(pair); continue; }
                     if (touching.Add(pair)) entered.Add(pair);
                 }
             foreach (var (a, b) in entered)

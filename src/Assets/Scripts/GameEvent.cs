@@ -9,8 +9,8 @@ public class GameEvent : MonoBehaviour {
     public static GameEvent instance;
     GameObject tempPlayer;
 
-	internal GameObject btnAttack;
-	internal GameObject btnNitro;
+	public GameObject btnAttack;
+	public GameObject btnNitro;
 
 	internal Image nitroFill;
 	internal Image attackFill;

@@ -393,6 +393,7 @@ public class Car : MonoBehaviour
 
             playerTotalTime = DateTime.Now.Subtract(raceTime);
             playerTotalTime = playerTotalTime - Constant.PAUSE_TIME_SPAN;
+            driveForward = carControl.gasInput >= 0f;
             CarWrongDirectionIndicater();
             if (isPlayer)
             {

@@ -47,6 +47,7 @@ public class CarManager : MonoBehaviour
             avatars.Add(i);
         }
 
+        GameEvent.instance.InitNitroBtn();
         for (int slot = 0; slot < Constant.MAX_CAR; slot++)
         {
             bool isPlayer = slot == Constant.MAX_CAR - 1;
@@ -107,7 +108,6 @@ public class CarManager : MonoBehaviour
         {
             OnInit();
         }
-        GameEvent.instance.InitNitroBtn();
         if (UserRecord.GetHelp(0) == 0)
         {
             GameEvent.instance.HelpRaceStart();
