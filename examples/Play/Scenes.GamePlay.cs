@@ -3,6 +3,7 @@
 // result. The prefabs are kept under an inactive "Prefabs" object, as assets outside the scene; their art is blank.
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static partial class Scenes
 {
@@ -60,7 +61,7 @@ public static partial class Scenes
         MainHud hud = Script<MainHud>("HUD");
         hud.tempHUD = Host.Blank("tempHUD").transform;
         hud.tempGameLevelUpgrade = Hidden("tempGameLevelUpgrade").transform;
-        Script<UpgradeManager>("UpgradeManager");
+        Script<UpgradeManager>("UpgradeManager").textXp = Child(Host.Blank("tempXp"), "textXp", Vector3.zero).AddComponent<Text>();
         Script<MiniMap>("MiniMap");
         Script<LightingSetting>("Light").gameObject.AddComponent<Light>();
         Host.Blank("RCCCamera").AddComponent<RCC_Camera>();

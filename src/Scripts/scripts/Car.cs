@@ -43,6 +43,7 @@ public class Car : MonoBehaviour
     public bool raceFinish = false;
 
     private bool termination;
+    private IEnumerator terminateSession;
     private GameObject tempCam;
     private DateTime raceTime;
     internal bool checkTermination;
@@ -145,6 +146,7 @@ public class Car : MonoBehaviour
 
 
         isPerfactRun = true;
+        terminateSession = TerminateSession();
 
         #region HealthBar
 
@@ -220,7 +222,7 @@ public class Car : MonoBehaviour
                         {
                             if (currentLap >= Constant.TOTAL_LAP && !stateSet)
                             {
-                                StopCoroutine(TerminateSession());
+                                StopCoroutine(terminateSession);
                                 GamePlayUI.instance.TerminateLogic(1, 0);
                                 SetMaxDistance();
                                 raceFinish = true;
@@ -238,7 +240,7 @@ public class Car : MonoBehaviour
                             {
                                 if (!raceFinish && !stateSet)
                                 {
-                                    StopCoroutine(TerminateSession());
+                                    StopCoroutine(terminateSession);
                                     SetMaxDistance();
                                     raceFinish = true;
                                     tempHealtHolder.gameObject.SetActive(false);
@@ -402,11 +404,11 @@ public class Car : MonoBehaviour
                 if (Constant.RESULT_STATE.Count == Constant.MAX_CAR - 1 && isPlayer && !checkTermination && Constant.GAME_MODE != 0)
                 {
                     checkTermination = true;
-                    StartCoroutine(TerminateSession());
+                    StartCoroutine(terminateSession);
                 }
                 else if (raceFinish)
                 {
-                    StopCoroutine(TerminateSession());
+                    StopCoroutine(terminateSession);
                 }
             }
         }

@@ -1215,7 +1215,7 @@ public class UpgradeManager : MonoBehaviour {
 			delay = 2.5f;
 			UserRecord.SetGamePoint(0);
 			UserRecord.SetOffRoadHurdleUpgrade(1,3);
-			UserRecord.SetOffRoadHurdleCountAvil(7,3);
+			UserRecord.SetOffRoadHurdleCountAvil(1,3);
 			Hurdle temp = (Hurdle)Constant.OFF_ROAD_HURDLE_INFO[1];
 			SetUpgradeUIOnOffRoadHurdle(false,temp,1,3);//isUnlock,hudle,Index,UpgradeLevel
 		}
