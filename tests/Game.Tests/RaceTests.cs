@@ -61,7 +61,7 @@ public class RaceTests
     [Fact]
     public void RewardsAfterTheRaceAreShownAndKept()
     {
-        Player player = Race("GAME_POINT=8");
+        Player player = Race("GAME_POINT=8 GAME_XP=90");
         player.Step("frames 2200");
         Assert.True(PlayerCar().raceFinish);
         int place = Constant.RESULT_STATE.Cast<ResultState>().ToList().FindIndex(r => r.GetIsPlayer()) + 1;
@@ -78,6 +78,9 @@ public class RaceTests
         Assert.Contains("textCoin: +" + coins, shown);
         Assert.Contains("textTrophy: +" + trophies, shown);
         Assert.Contains("4/1: " + (1000 + coins), shown);
+        Assert.Contains("3/0/1: 2", shown);                           // the unlock's 20 XP made 110 of 100: level 2
+        Assert.Contains("tempGameLevelUpgrade (active)", player.Step("show tempGameLevelUpgrade"));
+        Assert.Equal(0, PlayerPrefs.GetInt("GAME_XP"));
         player.Step("call GameEvent BtnContinue");
         Assert.Contains("[scene Home]", player.Step("frames 5"));
         Assert.Contains("4/1: " + (1000 + coins), player.Step("show tempHUD"));
