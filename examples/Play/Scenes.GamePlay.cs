@@ -28,6 +28,7 @@ public static partial class Scenes
 
         PathCreater path = Script<PathCreater>("PathCreater");
         path.roadPrefab = Enumerable.Range(0, RoadKinds).Select(kind => RoadPrefab(kind, prefabs)).ToArray();
+        Hurdles(path, prefabs);
         path.wayPointRCC = Enumerable.Range(0, 3).Select(i => Script<RCC_AIWaypointsContainer>("Lane" + i)).ToArray();
 
         CarManager cars = Script<CarManager>("CarManager");

@@ -1,5 +1,5 @@
 // Stand-in for Unity's physics and camera: colliders as boxes, raycasts and overlap tests against them,
-// enter messages when boxes begin to overlap, rigidbodies moved by their velocity, an orthographic camera.
+// enter messages when boxes begin to overlap (and trigger stay messages while they do), rigidbodies moved by their velocity, an orthographic camera.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -102,7 +102,8 @@ namespace UnityEngine
         public Collider collider;
         public Vector3 point;
         public float distance;
-        public Transform transform { get { return collider != null ? collider.transform : null; } }
+        // As in Unity: the rigidbody's transform if the collider has one, else the collider's.
+        public Transform transform { get { return collider == null ? null : collider.attachedRigidbody != null ? collider.attachedRigidbody.transform : collider.transform; } }
     }
 
     public struct ContactPoint
@@ -241,6 +242,13 @@ namespace UnityEngine
                     Send(b, "OnCollisionEnter", Describe(b, a));
                 }
             }
+            // as in Unity, OnTriggerStay each step for every pair touching a trigger
+            foreach (var (a, b) in touching.ToList())
+                if (a.isTrigger || b.isTrigger)
+                {
+                    Send(a, "OnTriggerStay", b);
+                    Send(b, "OnTriggerStay", a);
+                }
         }
 
         /// <summary>The collision as self sees it: the other side, one contact on the other's box nearest self.</summary>

@@ -8,14 +8,14 @@ public class RaceTests
 {
     /// <summary>Home's Attack on a session track kept as SessionManager keeps it (Session.json): the closed loop over
     /// cells 7, 8, 13, 12, drawn from 12, with GridManager.GetId's kinds (curves 5, 6, 8, 7) and
-    /// Roads_Manager.PathDirection_Getter's ways. prefs are set at Home; the race tips are dismissed unless kept.</summary>
-    static Player Race(string prefs = "", bool keepTips = false)
+    /// Roads_Manager.PathDirection_Getter's ways (or the session given). prefs are set at Home; the race tips are dismissed unless kept.</summary>
+    internal static Player Race(string prefs = "", bool keepTips = false, string session = null)
     {
         string dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         string zeros = string.Join(",", Enumerable.Repeat("\"0\"", 20));
         string ids = string.Join(",", Enumerable.Range(0, 20).Select(i => i == 7 ? "\"5\"" : i == 8 ? "\"6\"" : i == 13 ? "\"8\"" : i == 12 ? "\"7\"" : "\"0\""));
-        File.WriteAllText(Path.Combine(dir, "Session.json"), "{\"TrackSpriteId\":[" + ids + "],\"TrackNodes\":[\"12\",\"7\",\"8\",\"13\",\"12\",\"7\"]," +
+        File.WriteAllText(Path.Combine(dir, "Session.json"), session ?? "{\"TrackSpriteId\":[" + ids + "],\"TrackNodes\":[\"12\",\"7\",\"8\",\"13\",\"12\",\"7\"]," +
             "\"Direction\":[\"U_R\",\"L_U\",\"D_L\",\"R_D\"],\"ONROADKEY\":[" + zeros + "],\"ONROADROTATION\":[" + zeros + "],\"OFFROADKEY\":[" + zeros + "],\"OFFROADROTATION\":[" + zeros + "]}");
         Player player = Fresh.Start(out _, dir);
         player.Step("frames 100");

@@ -29,13 +29,13 @@ public class Offroad_laser : MonoBehaviour {
 		Range = hurdle1.GetTotalRange (upgradeKey);
 		switch (upgradeKey) {
 		case 1:
-			damageCount = hurdle1.GetTotalDamage (upgradeKey)/60;
+			damageCount = hurdle1.GetTotalDamage (upgradeKey)/60f;
 			break;
 		case 2:
-			damageCount = hurdle1.GetTotalDamage (upgradeKey)/60;
+			damageCount = hurdle1.GetTotalDamage (upgradeKey)/60f;
 			break;
 		case 3:
-			damageCount = hurdle1.GetTotalDamage (upgradeKey)/60;
+			damageCount = hurdle1.GetTotalDamage (upgradeKey)/60f;
 			break;
 		}
 	}
