@@ -34,6 +34,7 @@ public static partial class Scenes
         cars.playerCars = Enumerable.Range(0, 8).Select(i => CarPrefab("Car" + i, prefabs)).ToArray();
         cars.aiCars = Enumerable.Range(0, 3).Select(i => CarPrefab("AICar" + i, prefabs)).ToArray();
         foreach (GameObject ai in cars.aiCars) ai.AddComponent<RCC_AICarController>();
+        Weapons(path, cars, prefabs);
         Script<RaceManager>("RaceManager");
         Script<GameController>("GameController");
 

@@ -9,7 +9,7 @@ public class RaceTests
     /// <summary>Home's Attack on a session track kept as SessionManager keeps it (Session.json): the closed loop over
     /// cells 7, 8, 13, 12, drawn from 12, with GridManager.GetId's kinds (curves 5, 6, 8, 7) and
     /// Roads_Manager.PathDirection_Getter's ways. prefs are set at Home; the race tips are dismissed unless kept.</summary>
-    static Player Race(string prefs = "", bool keepTips = false)
+    internal static Player Race(string prefs = "", bool keepTips = false)
     {
         string dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
@@ -26,7 +26,7 @@ public class RaceTests
         return player;
     }
 
-    static Car PlayerCar() { return GameObject.Find("PlayerCar").GetComponent<Car>(); }
+    internal static Car PlayerCar() { return GameObject.Find("PlayerCar").GetComponent<Car>(); }
 
     [Fact]
     public void RaceFromAttackRunsThroughAPauseToTheResultScreen()
