@@ -146,7 +146,7 @@ public class WeaponsTests
 
         target.GetComponent<RCC_CarControllerV3>().engineRunning = false;
         TargetAhead(12f);
-        TakeBox(player);
+        Assert.Contains("tempInGameWeapon (active)", TakeBox(player));
         player.Step("key M");
         player.Step("frames 50");
         Assert.Equal(target.maxhealth, target.health);             // shielded for 3 s after it comes back
