@@ -26,7 +26,7 @@ public class RaceTests
         return player;
     }
 
-    static Car PlayerCar() { return GameObject.Find("PlayerCar").GetComponent<Car>(); }
+    internal static Car PlayerCar() { return GameObject.Find("PlayerCar").GetComponent<Car>(); }
 
     [Fact]
     public void RaceFromAttackRunsThroughAPauseToTheResultScreen()
@@ -61,7 +61,8 @@ public class RaceTests
     [Fact]
     public void RewardsAfterTheRaceAreShownAndKept()
     {
-        Player player = Race("GAME_POINT=8 GAME_XP=90");
+        // no weapon unlocked: the mystery boxes give nothing, and the place comes from driving alone
+        Player player = Race("GAME_POINT=8 GAME_XP=90 " + string.Join(" ", Enumerable.Range(0, 10).Select(i => "WEAPONS_LOCK_" + i + "=0")));
         player.Step("frames 2200");
         Assert.True(PlayerCar().raceFinish);
         int place = Constant.RESULT_STATE.Cast<ResultState>().ToList().FindIndex(r => r.GetIsPlayer()) + 1;
