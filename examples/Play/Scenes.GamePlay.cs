@@ -7,14 +7,23 @@ using UnityEngine.UI;
 
 public static partial class Scenes
 {
-    const float Half = 98.8f, Lane = 5f;
-    const int RoadKinds = 61, WaypointsPerRoad = 5;
+    const float Half = 98.8f, Lane = 5f, BridgeHeight = 8f;
+    const int RoadKinds = 99, WaypointsPerRoad = 5;
 
-    // the two sides each road kind joins (GridManager.GetId's kinds 1-28): L, R = the cells -1, +1; D, U = -5, +5;
-    // corners as two sides. Crossings (29 and up) are laid as straight roads.
-    static readonly string[] RoadSides = { "", "L R", "U D", "LD RU", "RD LU", "U R", "U L", "R D", "L D",
-        "L LU", "L LD", "U RU", "U LU", "D RD", "D LD", "R RU", "R RD", "R LD", "R LU", "U LD", "U RD", "D LU", "D RU",
-        "L RD", "L RU", "LD RD", "LU LD", "RU RD", "LU RU" };
+    // the two sides each road kind joins (GridManager.GetId's kinds 1-28, as Roads_Manager.Path_Creator sets them from
+    // the drawn moves): L, R = the cells -1, +1; D, U = -5, +5; corners as two sides
+    static readonly string[] RoadSides = { "", "L R", "U D", "LD RU", "RD LU", "U R", "U L", "D R", "L D",
+        "L LU", "L LD", "U LU", "U RU", "D LD", "D RD", "R RU", "R RD", "L RD", "L RU", "U RD", "U LD", "D RU", "D LU",
+        "R LD", "R LU", "LD RD", "RD RU", "LD LU", "LU RU" };
+
+    // the crossings 29-98: the two kinds Roads_Manager.Crossroads_Activator joins on one cell, the one that runs on the
+    // road and the one that passes over the bridge (the way MenuEvent.CheckIsRoad takes for the bridge)
+    static readonly int[] CrossingRoad = { 2, 4, 3, 4, 24, 20, 17, 21, 20, 17, 21, 24, 4, 3, 23, 19, 18, 22, 19, 18, 22, 23,
+        24, 21, 17, 20, 18, 22, 19, 23, 24, 21, 20, 17, 6, 5, 8, 7, 7, 8, 6, 5, 8, 7, 6, 5, 2, 2, 1, 1, 21, 22, 18, 24, 20,
+        19, 17, 23, 7, 8, 6, 5, 5, 6, 8, 7, 21, 24, 20, 17 };
+    static readonly int[] CrossingBridge = { 1, 3, 1, 2, 3, 4, 3, 4, 1, 2, 1, 2, 1, 2, 4, 3, 4, 3, 1, 2, 1, 2, 20, 24, 21,
+        17, 19, 18, 23, 22, 19, 23, 18, 22, 22, 21, 23, 19, 17, 20, 24, 18, 3, 4, 4, 3, 25, 28, 27, 26, 25, 25, 27, 26, 28,
+        28, 27, 26, 25, 25, 27, 26, 28, 28, 27, 26, 19, 18, 22, 23 };
 
     // the entries and exits PathCreater.SetArrowNavigationMaterial takes a road's waypoints in reverse for
     static readonly string[] ReversedWays = { "L_R", "R_D", "D_L", "U_R", "L_U", "D_U", "RD_LU", "LU_LD", "RU_LU", "LD_RD",
@@ -78,8 +87,8 @@ public static partial class Scenes
     }
 
     /// <summary>A road block: the arena grounds (children 0-4), Road with its arrow, the pillar (6), the hurdle and
-    /// mystery box spots, and three lanes of waypoints from one joined side to the other, in the order the game takes
-    /// unreversed; the centre ones are the triggers the cars count.</summary>
+    /// mystery box spots, and three lanes of waypoints across the block; a crossing adds the Bridge with its arrow and
+    /// its own three lanes over the road.</summary>
     static GameObject RoadPrefab(int kind, Transform prefabs)
     {
         GameObject road = Host.Blank("Road" + kind);
@@ -95,10 +104,26 @@ public static partial class Scenes
         Child(road, "GameObject_F", new Vector3(Half * 0.8f, 0.5f, Half * 0.8f));
         Child(road, "box", new Vector3(0f, 1f, -20f));
 
-        string[] sides = (kind < RoadSides.Length && kind > 0 ? RoadSides[kind] : "L R").Split(' ');
+        bool crossing = kind >= (int)Ingame.NODE_TYPE.RIGHT_TO_LEFT_BRDIGE;
+        Lanes(road, crossing ? CrossingRoad[kind - 29] : kind > 0 ? kind : 1, "WaypointsLeft", "WaypointsCenter", "WaypointsRight", 0f);
+        if (crossing)
+        {
+            Child(Child(road, "Bridge", new Vector3(0f, BridgeHeight - 0.5f, 0f)), "Arrow", Vector3.zero);
+            // PathCreater.FineWayPoint takes a bridge's outer lanes the other way round from a road's
+            Lanes(road, CrossingBridge[kind - 29], "WaypointsRightBridge", "WaypointsCenterBridge", "WaypointsLeftBridge", BridgeHeight);
+        }
+        return road;
+    }
+
+    /// <summary>Three lanes of waypoints from one side the kind joins to the other, in the order the game takes
+    /// unreversed (PathCreater.SetArrowNavigationMaterial's ways are taken reversed), rising to height mid-block; the
+    /// centre ones are the triggers the cars count.</summary>
+    static void Lanes(GameObject road, int kind, string left, string center, string right, float height)
+    {
+        string[] sides = RoadSides[kind].Split(' ');
         if (ReversedWays.Contains(sides[0] + "_" + sides[1])) sides = new[] { sides[1], sides[0] };
         Vector3 a = Side(sides[0]), b = Side(sides[1]);
-        foreach (var lane in new[] { ("WaypointsLeft", Lane), ("WaypointsCenter", 0f), ("WaypointsRight", -Lane) })
+        foreach (var lane in new[] { (left, Lane), (center, 0f), (right, -Lane) })
         {
             GameObject holder = Child(road, lane.Item1, Vector3.zero);
             for (int k = 0; k < WaypointsPerRoad; k++)
@@ -107,7 +132,8 @@ public static partial class Scenes
                 // through the block's centre: a line between opposite sides, a curve between others
                 Vector3 point = (1 - t) * (1 - t) * a + t * t * b;
                 Vector3 along = (2 * t * b - 2 * (1 - t) * a).normalized;
-                GameObject waypoint = Child(holder, "Waypoint", point + new Vector3(-along.z, 0f, along.x) * lane.Item2 + Vector3.up * 0.5f);
+                Vector3 up = Vector3.up * (0.5f + height * 4f * t * (1 - t));
+                GameObject waypoint = Child(holder, "Waypoint", point + new Vector3(-along.z, 0f, along.x) * lane.Item2 + up);
                 if (lane.Item2 == 0f)
                 {
                     BoxCollider trigger = waypoint.AddComponent<BoxCollider>();
@@ -116,7 +142,6 @@ public static partial class Scenes
                 }
             }
         }
-        return road;
     }
 
     static Vector3 Side(string side)
