@@ -12,7 +12,7 @@ public static partial class Scenes
 
     // the two sides each road kind joins (GridManager.GetId's kinds 1-28, as Roads_Manager.Path_Creator sets them from
     // the drawn moves): L, R = the cells -1, +1; D, U = -5, +5; corners as two sides
-    static readonly string[] RoadSides = { "", "L R", "U D", "LD RU", "RD LU", "U R", "U L", "D R", "L D",
+    static readonly string[] RoadSides = { "", "L R", "U D", "LD RU", "RD LU", "U R", "U L", "R D", "L D",
         "L LU", "L LD", "U LU", "U RU", "D LD", "D RD", "R RU", "R RD", "L RD", "L RU", "U RD", "U LD", "D RU", "D LU",
         "R LD", "R LU", "LD RD", "RD RU", "LD LU", "LU RU" };
 
