@@ -19,12 +19,16 @@ public class RaceTests
             "\"Direction\":[\"U_R\",\"L_U\",\"D_L\",\"R_D\"],\"ONROADKEY\":[" + zeros + "],\"ONROADROTATION\":[" + zeros + "],\"OFFROADKEY\":[" + zeros + "],\"OFFROADROTATION\":[" + zeros + "]}");
         Player player = Fresh.Start(out _, dir);
         player.Step("frames 100");
-        foreach (string pref in prefs.Split(' ', StringSplitOptions.RemoveEmptyEntries))
+        foreach (string pref in (NoWeapons + " " + prefs).Split(' ', StringSplitOptions.RemoveEmptyEntries))
             PlayerPrefs.SetInt(pref.Split('=')[0], int.Parse(pref.Split('=')[1]));
         Assert.Contains("[scene GamePlay]", player.Step("call Menu BtnAttack") + player.Step("frames 2"));
         if (!keepTips) foreach (int tip in new[] { 0, 1, 2 }) player.Step("call GameEvent BtnTips " + tip);
         return player;
     }
+
+    /// <summary>No weapon unlocked (unless the prefs unlock one): the mystery boxes give nothing, and places and
+    /// health come from driving alone.</summary>
+    internal static readonly string NoWeapons = string.Join(" ", Enumerable.Range(0, 10).Select(i => "WEAPONS_LOCK_" + i + "=0"));
 
     internal static Car PlayerCar() { return GameObject.Find("PlayerCar").GetComponent<Car>(); }
 
@@ -61,8 +65,7 @@ public class RaceTests
     [Fact]
     public void RewardsAfterTheRaceAreShownAndKept()
     {
-        // no weapon unlocked: the mystery boxes give nothing, and the place comes from driving alone
-        Player player = Race("GAME_POINT=8 GAME_XP=90 " + string.Join(" ", Enumerable.Range(0, 10).Select(i => "WEAPONS_LOCK_" + i + "=0")));
+        Player player = Race("GAME_POINT=8 GAME_XP=90");
         player.Step("frames 2200");
         Assert.True(PlayerCar().raceFinish);
         int place = Constant.RESULT_STATE.Cast<ResultState>().ToList().FindIndex(r => r.GetIsPlayer()) + 1;
