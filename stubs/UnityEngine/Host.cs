@@ -188,7 +188,7 @@ namespace UnityEngine
         /// <summary>Sends a message by name, as Unity does; an exception is reported and the game goes on.</summary>
         internal static object Call(MonoBehaviour mb, string name, object arg = null, bool withArg = false)
         {
-            MethodInfo m = Find(mb.GetType(), name, withArg ? 1 : 0) ?? (withArg ? null : null);
+            MethodInfo m = Find(mb.GetType(), name, withArg ? 1 : 0);
             if (m == null && withArg) m = Find(mb.GetType(), name, 0);
             if (m == null) return null;
             try
