@@ -1,4 +1,4 @@
-// Stand-in for LitJson (JsonMapper.ToObject, JsonData): the parsing is handed on to System.Text.Json.
+// Stand-in for LitJson (JsonMapper.ToObject, JsonMapper.ToJson, JsonData): the parsing and writing are handed on to System.Text.Json.
 using System.Collections.Generic;
 using System.Text.Json;
 using System.Text.Json.Nodes;
@@ -11,6 +11,11 @@ namespace LitJson
         {
             var options = new JsonDocumentOptions { AllowTrailingCommas = true, CommentHandling = JsonCommentHandling.Skip };
             return new JsonData(JsonNode.Parse(json, null, options));
+        }
+
+        public static string ToJson(object obj)
+        {
+            return JsonSerializer.Serialize(obj);
         }
     }
 

@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using System.Text.Json;
+using LitJson;
 using UnityEngine;
 
 // The track the builder keeps between visits, with the hurdles placed on it, under Application.persistentDataPath:
@@ -265,32 +265,30 @@ public class SessionManager : MonoBehaviour
     static Dictionary<string, List<string>> ReadTrack(string path)
     {
         Dictionary<string, List<string>> track = new Dictionary<string, List<string>>();
-        using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(path)))
+        JsonData data = JsonMapper.ToObject(File.ReadAllText(path));
+        foreach (string key in TRACK_KEYS)
         {
-            foreach (string key in TRACK_KEYS)
-            {
-                track[key] = Values(doc.RootElement.GetProperty(key));
-            }
-            foreach (string key in HURDLE_KEYS)
-            {
-                track[key] = Values(doc.RootElement.GetProperty(key));
-            }
+            track[key] = Values(data[key]);
+        }
+        foreach (string key in HURDLE_KEYS)
+        {
+            track[key] = Values(data[key]);
         }
         return track;
     }
 
-    static List<string> Values(JsonElement array)
+    static List<string> Values(JsonData array)
     {
         List<string> values = new List<string>();
-        foreach (JsonElement e in array.EnumerateArray())
+        for (int i = 0; i < array.Count; i++)
         {
-            values.Add(e.ValueKind == JsonValueKind.String ? e.GetString() : e.GetRawText());
+            values.Add(array[i].ToString());
         }
         return values;
     }
 
     static void WriteTrack(string path, Dictionary<string, List<string>> track)
     {
-        File.WriteAllText(path, JsonSerializer.Serialize(track));
+        File.WriteAllText(path, JsonMapper.ToJson(track));
     }
 }
