@@ -77,11 +77,8 @@ namespace GooglePlayGames
 {
     public class PlayGamesPlatform
     {
-        public static bool Activated { get; private set; }
-
         public static void Activate()
         {
-            Activated = true;
         }
     }
 }

@@ -35,9 +35,7 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Console.WriteLine("[log] " + message); }
-        public static void LogWarning(object message) { Console.WriteLine("[warning] " + message); }
         public static void LogError(object message) { Host.Errors.Add("LogError: " + message); }
-        public static void LogException(Exception e) { Host.Report(e); }
         public static void DrawLine(Vector3 start, Vector3 end) { }
         public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
         public static void DrawRay(Vector3 start, Vector3 dir) { }
@@ -87,10 +85,6 @@ namespace UnityEngine
         {
             return Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.String ? e.GetString() : defaultValue;
         }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { if (Values.Remove(key)) File.WriteAllText(FilePath, JsonSerializer.Serialize(values)); }
-        public static void DeleteAll() { Values.Clear(); File.WriteAllText(FilePath, "{}"); }
-        public static void Save() { }
         /// <summary>Every key and its value, for the host's `prefs` step.</summary>
         public static IEnumerable<KeyValuePair<string, JsonElement>> All() { return Values; }
     }
@@ -126,7 +120,6 @@ namespace UnityEngine
 namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode { Single, Additive }
-    public struct Scene { public string name; }
 
     public static class SceneManager
     {
@@ -135,6 +128,5 @@ namespace UnityEngine.SceneManagement
         public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) { return Host.RequestLoad(sceneName, mode == LoadSceneMode.Additive); }
         public static bool UnloadScene(string sceneName) { Host.Unload(sceneName); return true; }
-        public static Scene GetActiveScene() { return new Scene { name = Host.ActiveScene }; }
     }
 }

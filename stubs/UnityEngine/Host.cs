@@ -326,7 +326,6 @@ namespace UnityEngine
                 {
                     foreach (GameObject g in roots.ToList()) if (g.scene != DontDestroyScene) DestroyNow(g);
                     ActiveScene = p.scene;
-                    Time.LevelLoaded();
                 }
                 Build(p.scene, builder);
                 p.op.isDone = true;
@@ -416,7 +415,6 @@ namespace UnityEngine
     {
         public bool isDone { get; internal set; }
         public float progress { get { return isDone ? 1f : 0f; } }
-        public bool allowSceneActivation = true;
     }
 
     public static class Time
@@ -428,14 +426,9 @@ namespace UnityEngine
         public static float time { get { return (float)now; } }
         public static float deltaTime { get { return Step * timeScale; } }
         public static float fixedDeltaTime = Step;
-        public static float unscaledDeltaTime { get { return Step; } }
         public static float unscaledTime { get { return (float)unscaledNow; } }
-        public static float realtimeSinceStartup { get { return unscaledTime; } }
-        public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
         public static int frameCount { get; private set; }
-        static float levelLoadTime;
         internal static void Advance() { frameCount++; now += (double)Step * timeScale; unscaledNow += Step; }
-        internal static void LevelLoaded() { levelLoadTime = time; }
-        internal static void Reset() { now = 0; unscaledNow = 0; frameCount = 0; timeScale = 1f; levelLoadTime = 0; }
+        internal static void Reset() { now = 0; unscaledNow = 0; frameCount = 0; timeScale = 1f; }
     }
 }

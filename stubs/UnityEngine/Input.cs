@@ -21,11 +21,9 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         static readonly List<Touch> touchList = new List<Touch>();
 
-        public static bool GetMouseButton(int button) { return button == 0 && held; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
         public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
-        public static bool GetKey(KeyCode key) { return keysDown.Contains(key); }
         public static float GetAxis(string axis)
         {
             if (axis == "Mouse X") return (mousePosition.x - lastMouse.x) * 0.1f;
@@ -34,7 +32,6 @@ namespace UnityEngine
         }
         public static Touch[] touches { get { return touchList.ToArray(); } }
         public static int touchCount { get { return touchList.Count; } }
-        public static Touch GetTouch(int index) { return touchList[index]; }
 
         /// <summary>The host moves the mouse (and one touch) to a screen point: "down", "move" or "up".</summary>
         public static void SetMouse(float x, float y, string action)

@@ -17,19 +17,15 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public class RequireComponent : Attribute { public RequireComponent(Type type) { } }
 
-    public enum HideFlags { None = 0 }
-
     public class Object
     {
         string nameValue;
         public virtual string name { get { return nameValue; } set { nameValue = value; } }
-        public HideFlags hideFlags;
         internal bool destroyed;
         /// <summary>A blank stand-in for missing scene content (see Host's placeholder rules).</summary>
         public bool isPlaceholder;
 
         public override string ToString() { return name + " (" + GetType().Name + ")"; }
-        public int GetInstanceID() { return RuntimeHelpers.GetHashCode(this); }
 
         static bool IsNull(Object o) { return (object)o == null || o.destroyed; }
         public static bool operator ==(Object a, Object b)
@@ -52,7 +48,6 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
         public static void Destroy(Object obj, float t) { if (!IsNull(obj)) Host.ScheduleDestroy(obj, t); }
-        public static void DestroyImmediate(Object obj) { if (!IsNull(obj)) Host.DestroyNow(obj); }
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target is Component c ? c.gameObject : target as GameObject;
@@ -279,11 +274,6 @@ namespace UnityEngine
             }
             return t;
         }
-        public Transform FindChild(string path) { return Find(path); }
-        public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parentValue) if (t == p) return true; return false; }
-        public int GetSiblingIndex() { return parentValue == null ? 0 : parentValue.children.IndexOf(this); }
-        public void SetAsLastSibling() { if (parentValue != null) { parentValue.children.Remove(this); parentValue.children.Add(this); } }
-        public void SetAsFirstSibling() { if (parentValue != null) { parentValue.children.Remove(this); parentValue.children.Insert(0, this); } }
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
         public Vector3 position
@@ -316,7 +306,6 @@ namespace UnityEngine
         }
         static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
         public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
         public void Translate(Vector3 t) { Translate(t, Space.Self); }
         public void Translate(Vector3 t, Space relativeTo) { position += relativeTo == Space.Self ? TransformDirection(t) : t; }
@@ -357,7 +346,6 @@ namespace UnityEngine
                 if (gameObject != null && gameObject.activeInHierarchy) Host.EnabledChanged(this, value);
             }
         }
-        public bool isActiveAndEnabled { get { return enabledValue && gameObject.activeInHierarchy; } }
     }
 
     public class Coroutine { internal IEnumerator routine; internal bool done, endOfFrame; internal MonoBehaviour owner; internal float resumeAt; internal object waitFor; }
@@ -368,7 +356,6 @@ namespace UnityEngine
         internal readonly List<Host.Invocation> invokes = new List<Host.Invocation>();
         internal readonly List<Coroutine> coroutines = new List<Coroutine>();
 
-        public bool useGUILayout = true;
         public void Invoke(string methodName, float time) { invokes.Add(new Host.Invocation { method = methodName, due = Time.time + time, repeat = -1f }); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { invokes.Add(new Host.Invocation { method = methodName, due = Time.time + time, repeat = repeatRate }); }
         public void CancelInvoke() { invokes.Clear(); }
