@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class Arrow : MonoBehaviour
 {
-    private const float ScrollSpeed = 1f;
+    private const float SCROLL_SPEED = 1f;
     private Material arrowMaterial;
 
     void Start()
@@ -14,7 +14,7 @@ public class Arrow : MonoBehaviour
     void Update()
     {
         Vector2 offset = arrowMaterial.mainTextureOffset;
-        offset.y = Mathf.Repeat(offset.y - Time.deltaTime * ScrollSpeed, 1f);
+        offset.y = Mathf.Repeat(offset.y - Time.deltaTime * SCROLL_SPEED, 1f);
         arrowMaterial.mainTextureOffset = offset;
     }
 }

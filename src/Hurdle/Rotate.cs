@@ -3,14 +3,14 @@ using UnityEngine;
 
 public class Rotate : MonoBehaviour
 {
-    private const float RotateSpeed = 120f;
+    private const float ROTATE_SPEED = 120f;
     public bool isReady;
 
     void Update()
     {
         if (isReady)
         {
-            transform.Rotate(Vector3.forward * RotateSpeed * Time.deltaTime, Space.Self);
+            transform.Rotate(Vector3.forward * ROTATE_SPEED * Time.deltaTime, Space.Self);
         }
     }
 }

@@ -4,9 +4,9 @@ using UnityEngine;
 
 public class CameraShake : MonoBehaviour
 {
-    private const float RecoilDistance = 0.15f;
-    private const float RecoilTime = 0.15f;
-    private const float ShakeSpeed = 40f;
+    private const float RECOIL_DISTANCE = 0.15f;
+    private const float RECOIL_TIME = 0.15f;
+    private const float SHAKE_SPEED = 40f;
 
     private Transform pivot;
     private Vector3 restPosition;
@@ -18,7 +18,7 @@ public class CameraShake : MonoBehaviour
     public void RecoilEffect(Transform pivot)
     {
         Begin(pivot);
-        recoilTimer = RecoilTime;
+        recoilTimer = RECOIL_TIME;
     }
 
     public void NitroEffectOn(Transform pivot, bool state, float shakevalue)
@@ -53,12 +53,12 @@ public class CameraShake : MonoBehaviour
         Vector3 offset = Vector3.zero;
         if (recoilTimer > 0f)
         {
-            offset += Vector3.back * RecoilDistance * (recoilTimer / RecoilTime);
+            offset += Vector3.back * RECOIL_DISTANCE * (recoilTimer / RECOIL_TIME);
             recoilTimer -= Time.deltaTime;
         }
         if (isNitro)
         {
-            float t = Time.time * ShakeSpeed;
+            float t = Time.time * SHAKE_SPEED;
             offset += new Vector3(Mathf.Sin(t), Mathf.Cos(t * 1.3f), 0f) * shakeValue;
         }
         pivot.localPosition = restPosition + offset;

@@ -4,10 +4,10 @@ using UnityEngine;
 
 public class HomingMissile : MonoBehaviour
 {
-    private const float SearchDelay = 0.2f;
-    private const float TurnSpeed = 240f;
-    private const float SearchRange = 50f;
-    private const float SearchAngle = 60f;
+    private const float SEARCH_DELAY = 0.2f;
+    private const float TURN_SPEED = 240f;
+    private const float SEARCH_RANGE = 50f;
+    private const float SEARCH_ANGLE = 60f;
 
     private string owner;
     private float speed;
@@ -42,7 +42,7 @@ public class HomingMissile : MonoBehaviour
         CancelInvoke("ActiveTargetSearch");
         if (isTarget)
         {
-            Invoke("ActiveTargetSearch", SearchDelay);
+            Invoke("ActiveTargetSearch", SEARCH_DELAY);
         }
         else
         {
@@ -66,7 +66,7 @@ public class HomingMissile : MonoBehaviour
             if (target != null)
             {
                 Quaternion look = Quaternion.LookRotation(target.position - transform.position);
-                transform.rotation = Quaternion.RotateTowards(transform.rotation, look, TurnSpeed * Time.deltaTime);
+                transform.rotation = Quaternion.RotateTowards(transform.rotation, look, TURN_SPEED * Time.deltaTime);
             }
         }
         transform.position += transform.forward * speed * Time.deltaTime;
@@ -81,11 +81,11 @@ public class HomingMissile : MonoBehaviour
     private Transform FindTarget()
     {
         Transform nearest = null;
-        float nearestDistance = SearchRange;
+        float nearestDistance = SEARCH_RANGE;
         foreach (Car car in FindObjectsOfType<Car>())
         {
             Vector3 toCar = car.transform.position - transform.position;
-            if (IsTarget(car) && toCar.magnitude < nearestDistance && Vector3.Angle(transform.forward, toCar) < SearchAngle)
+            if (IsTarget(car) && toCar.magnitude < nearestDistance && Vector3.Angle(transform.forward, toCar) < SEARCH_ANGLE)
             {
                 nearest = car.transform;
                 nearestDistance = toCar.magnitude;

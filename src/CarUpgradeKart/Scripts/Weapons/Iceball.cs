@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class Iceball : MonoBehaviour
 {
-    private const float FreezeTime = 3f;
+    private const float FREEZE_TIME = 3f;
     public GameObject prefabIceDecal;
 
     private int damageCount;
@@ -53,7 +53,7 @@ public class Iceball : MonoBehaviour
         GameObject ice = Instantiate(prefabIceDecal, car.transform.position, car.transform.rotation, car.transform);
         ice.AddComponent<IceDecalDestroy>();
         // on the car, so that its Resetweapon (CancelInvoke, UnFreezeOnReset) ends the freeze on a respawn
-        car.Invoke("UnFreeze", FreezeTime);
+        car.Invoke("UnFreeze", FREEZE_TIME);
     }
 
     // Back to the pool

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class Oilspill : MonoBehaviour
 {
-    private const float SettleTime = 0.5f;
+    private const float SETTLE_TIME = 0.5f;
     public GameObject prefabOilDecal;
 
     private int slipTime;
@@ -16,7 +16,7 @@ public class Oilspill : MonoBehaviour
     {
         slipTime = time;
         isActive = false;
-        Invoke("ActiveOil", SettleTime);
+        Invoke("ActiveOil", SETTLE_TIME);
     }
 
     // Not at once, so that the car dropping it does not slip on it
