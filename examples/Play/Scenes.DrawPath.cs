@@ -71,8 +71,7 @@ public static partial class Scenes
         events.Pointer = Hidden("Pointer");
         events.Buttons = new[] { 2, 3, 4 }.Select(i => left.transform.GetChild(i).GetComponent<Button>()).ToArray();
 
-        GameObject hudObject = Host.Blank("HUD");
-        hudObject.AddComponent<MainHud>().tempHUD = Host.Blank("tempHUD").transform;
+        Hud();
 
         // the right panel's sliders: on-road hurdles 1-7, off-road hurdles 1-10, templates
         GameObject right = Host.Blank("PannelRight");

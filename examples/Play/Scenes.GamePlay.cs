@@ -69,9 +69,7 @@ public static partial class Scenes
         ui.tempGlassBreak = Hidden("tempGlassBreak");
         ui.tempCellList = Host.Blank("tempCellList").transform;
         ui.tempCellList.SetParent(ui.resultScreen, false);
-        MainHud hud = Script<MainHud>("HUD");
-        hud.tempHUD = Host.Blank("tempHUD").transform;
-        hud.tempGameLevelUpgrade = Hidden("tempGameLevelUpgrade").transform;
+        Hud();
         Script<UpgradeManager>("UpgradeManager").textXp = Child(Host.Blank("tempXp"), "textXp", Vector3.zero).AddComponent<Text>();
         Script<MiniMap>("MiniMap");
         Script<LightingSetting>("Light").gameObject.AddComponent<Light>();

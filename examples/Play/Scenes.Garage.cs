@@ -6,7 +6,7 @@ public static partial class Scenes
 {
     static void Garage()
     {
-        Script<MainHud>("HUD");
+        Hud();
         Script<GarageCam>("Main Camera");
         Transform cars = Script<GarageCarManager>("Cars").transform;
         for (int i = 0; i < 8; i++)
@@ -20,8 +20,15 @@ public static partial class Scenes
         garage.pannelUpgradeOption = Children("pannelUpgradeOption", 4);
         garage.tempTyreUpgrade = Children("tempTyreUpgrade", 20);
         garage.tempDecalUpgrade = Children("tempDecalUpgrade", 10);
-        garage.tabWeapon = Host.Blank("tabWeapon").transform;
+        garage.tabWeapon = Hidden("tabWeapon").transform; // 0: the weapons list, shown first; 1, 2: a weapon's name and info
         garage.tabWeapon.GetChild(3).GetChild(2); // 3: the weapon's three level buttons
+        Hide(garage.tabWeapon.GetChild(1), garage.tabWeapon.GetChild(2), garage.tabWeapon.GetChild(3));
+        garage.pannelDecor = Hidden("pannelDecor").transform; // 0, 1: the tyre and decal tabs (tyres first), 2, 3: their lists, 4: buy
+        Hide(garage.pannelDecor.GetChild(0), garage.pannelDecor.GetChild(1), garage.pannelDecor.GetChild(1).GetChild(0), garage.pannelDecor.GetChild(3), garage.pannelDecor.GetChild(4));
+        garage.tempUpgradeConfram = Popup("tempUpgradeConfram");
+        garage.tempUpgradeClam = Popup("tempUpgradeClam");
+        garage.tempNoCoinPopup = Hidden("tempNoCoinPopup");
+        garage.tipsOne = Hidden("tipsOne");
         garage.tempSlider = new GameObject[4];
         for (int i = 0; i < 4; i++)
         {

@@ -16,12 +16,7 @@ public static partial class Scenes
         menu.tipsOne = Hidden("tipsOne");
         menu.tipsTwo = Hidden("tipsTwo");
         menu.tipsThree = Hidden("tipsThree");
-        MainHud hud = Script<MainHud>("HUD");
-        hud.tempHUD = Host.Blank("tempHUD").transform;
-        foreach (Transform tips in new[] { hud.tempHUD.GetChild(4).GetChild(3), hud.tempHUD.GetChild(3).GetChild(2), hud.tempHUD.GetChild(2).GetChild(2), hud.tempHUD.GetChild(1).GetChild(1).GetChild(2) })
-            tips.gameObject.SetActive(false);
-        hud.tempGameLevelUpgrade = Hidden("tempGameLevelUpgrade").transform;
-        hud.tempGameLevelUpgrade.GetComponent<Button>().interactable = false;
+        Hud();
         Host.Blank("PlayerPic");
         Sizes(5, "spriteArenaTitle", "spritePlant", "spriteBadge", "spriteBg");
         Sizes(4, "spriteControlOption", "tempLap");

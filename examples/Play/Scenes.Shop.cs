@@ -7,6 +7,6 @@ public static partial class Scenes
     static void Shop()
     {
         Script<ShopEvent>("Shop");
-        Script<MainHud>("HUD");
+        Hud();
     }
 }

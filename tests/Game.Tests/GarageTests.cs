@@ -125,6 +125,7 @@ public class GarageTests
         });
         string[] steps = presses.Split('|');
         foreach (string step in steps.Take(steps.Length - 1)) player.Step("call Garage " + step);
+        Assert.Contains("tempNoCoinPopup (inactive)", player.Step("show tempNoCoinPopup"));
         string before = Prefs();
         player.Step("call Garage " + steps.Last());
         Assert.Contains("tempNoCoinPopup (active)", player.Step("show tempNoCoinPopup"));
