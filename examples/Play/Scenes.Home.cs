@@ -13,6 +13,8 @@ public static partial class Scenes
         menu.tempSetting = Hidden("tempSetting");
         menu.tempSetting.transform.GetChild(1).gameObject.SetActive(false);
         menu.tempCustomLap = Hidden("tempCustomLap");
+        menu.tempLapDropDown = Host.Blank("tempLapDropDown").AddComponent<Dropdown>();
+        menu.tempLapDropDown.onValueChanged.AddListener(delegate { menu.BtnEnterLapCount(); }); // its On Value Changed, set in the editor
         menu.tipsOne = Hidden("tipsOne");
         menu.tipsTwo = Hidden("tipsTwo");
         menu.tipsThree = Hidden("tipsThree");

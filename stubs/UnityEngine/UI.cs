@@ -73,7 +73,10 @@ namespace UnityEngine.UI
 
     public class Dropdown : Behaviour
     {
-        public int value;
+        public class DropdownEvent : UnityEvent<int> { }
+        public readonly DropdownEvent onValueChanged = new DropdownEvent();
+        int valueValue;
+        public int value { get { return valueValue; } set { if (value == valueValue) return; valueValue = value; onValueChanged.Invoke(value); } }
     }
 
     public class InputField : Behaviour

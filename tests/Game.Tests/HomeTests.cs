@@ -62,7 +62,7 @@ public class HomeTests
         Steps(player, "call Menu BtnSetting", "call Menu BtnChangeName", "set tempInputname Racer One", "call Menu BtnChangeNameSave",
             "call Menu ArrowLeftControl", "set tempControlAuto false", "call Menu BtnContorlAuto", "call Menu BtnChangeCamera",
             "set tempSteer 0.8", "call Menu BtnSteer", "set tempSound 0.2", "call Menu BtnSound", "set tempMusic 0", "call Menu BtnMusic",
-            "call Menu BtnLapCount 3", "set tempLapDropDown 3", "call Menu BtnEnterLapCount", "call Menu BtnSettingCross");
+            "call Menu BtnLapCount 3", "set tempLapDropDown 3", "call Menu BtnSettingCross");
         Assert.Equal(("Racer One", 0, 0, 1, 7), (UserRecord.GetPlayerName(), UserRecord.GetControlOption(), UserRecord.GetControlAuto(), UserRecord.GetControlCamera(), UserRecord.GetLap()));
 
         string shown = Steps(player, "load Home", "frames 1", "show tempHUD/1/0", "show tempControlOption", "show tempControlAuto", "show arrowSettingLeft",
@@ -73,6 +73,9 @@ public class HomeTests
 
         Assert.Contains("[toggle on (fixed)]", Steps(player, "call Menu ArrowRightControl", "show tempControlAuto"));
         Assert.Equal(1, UserRecord.GetControlAuto());
+
+        player.Step("set tempLapDropDown 1"); // the first choice after the reload counts too
+        Assert.Equal(5, UserRecord.GetLap());
     }
 
     [Fact]
