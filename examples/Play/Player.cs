@@ -11,6 +11,7 @@ using UnityEngine.UI;
 public class Player
 {
     public const string FirstScene = "Splash";
+    int printed;
 
     /// <summary>A fresh player: registers the scene builders and loads the splash scene.</summary>
     public string Start()
@@ -60,8 +61,8 @@ public class Player
             output.AppendLine("step failed: " + e.Message);
         }
         output.AppendLine("[scene " + Application.loadedLevelName + "]");
-        foreach (string error in Host.Errors) output.AppendLine("exception: " + error);
-        Host.Errors.Clear();
+        foreach (string error in Host.Errors.Skip(printed)) output.AppendLine("exception: " + error);
+        printed = Host.Errors.Count;
         return output.ToString();
     }
 

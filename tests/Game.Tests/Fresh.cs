@@ -1,8 +1,12 @@
 using System;
 using System.IO;
+using System.Reflection;
+using UnityEngine;
 using Xunit;
+using Xunit.Sdk;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: Fresh.NoGameExceptions]
 
 /// <summary>A new player on an empty GAME_DATA_DIR, started as examples/Play starts the game.</summary>
 public static class Fresh
@@ -11,8 +15,16 @@ public static class Fresh
     {
         dataDir = dataDir ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
+        UnityEngine.Random.InitState(1); // races repeat: the same mystery-box weapons and AI shots each run
         var player = new Player();
         output = player.Start();
         return player;
+    }
+
+    /// <summary>Fails a test when the game raised an exception (the start prints each as "exception:").</summary>
+    [AttributeUsage(AttributeTargets.Assembly)]
+    public class NoGameExceptionsAttribute : BeforeAfterTestAttribute
+    {
+        public override void After(MethodInfo methodUnderTest) { Assert.Empty(Host.Errors); }
     }
 }

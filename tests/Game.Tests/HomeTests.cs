@@ -125,7 +125,10 @@ public class HomeTests
         Assert.Contains("tempNotifyHanddraw (inactive)", player.Step("show tempNotifyHanddraw"));
         UserRecord.SetCarSpeedUpgrade(0, UserRecord.GetCarSpeedCurrent(0) + 1);
         Assert.Contains("tempNotifyGarage (active)", Steps(player, "load Home", "frames 1", "show tempNotifyGarage"));
-        UserRecord.SetCarLock(1, 2);
+        UserRecord.SetCarSpeedUpgrade(0, UserRecord.GetCarSpeedCurrent(0));
+        UserRecord.SetCarLock(1, 2);                                 // cars 1 and 2 bought: only car 1, not the last, has one pending
+        UserRecord.SetCarLock(2, 2);
+        UserRecord.SetCarAccUpgrade(1, UserRecord.GetCarAccCurrent(1) + 1);
         Assert.Contains("tempNotifyGarage (active)", Steps(player, "load Home", "frames 1", "show tempNotifyGarage"));
         UserRecord.SetOffRoadHurdleUpgrade(2, 2);
         Assert.Contains("tempNotifyHanddraw (active)", Steps(player, "load Home", "frames 1", "show tempNotifyHanddraw"));

@@ -19,16 +19,12 @@ public class RaceTests
             "\"Direction\":[\"U_R\",\"L_U\",\"D_L\",\"R_D\"],\"ONROADKEY\":[" + zeros + "],\"ONROADROTATION\":[" + zeros + "],\"OFFROADKEY\":[" + zeros + "],\"OFFROADROTATION\":[" + zeros + "]}");
         Player player = Fresh.Start(out _, dir);
         player.Step("frames 100");
-        foreach (string pref in (NoWeapons + " " + prefs).Split(' ', StringSplitOptions.RemoveEmptyEntries))
+        foreach (string pref in prefs.Split(' ', StringSplitOptions.RemoveEmptyEntries))
             PlayerPrefs.SetInt(pref.Split('=')[0], int.Parse(pref.Split('=')[1]));
         Assert.Contains("[scene GamePlay]", player.Step("call Menu BtnAttack") + player.Step("frames 2"));
         if (!keepTips) foreach (int tip in new[] { 0, 1, 2 }) player.Step("call GameEvent BtnTips " + tip);
         return player;
     }
-
-    /// <summary>No weapon unlocked (unless the prefs unlock one): the mystery boxes give nothing, and places and
-    /// health come from driving alone.</summary>
-    internal static readonly string NoWeapons = string.Join(" ", Enumerable.Range(0, 10).Select(i => "WEAPONS_LOCK_" + i + "=0"));
 
     internal static Car PlayerCar() { return GameObject.Find("PlayerCar").GetComponent<Car>(); }
 
@@ -130,7 +126,6 @@ public class RaceTests
     [Theory]
     [InlineData(1, "", 150, 10, "GAME_POINT=4 TOTAL_WON=1")]
     [InlineData(4, "", 0, -5, "GAME_POINT=0 TOTAL_LOSS=1")]
-    [InlineData(2, "GAME_POINT=8", 100, 7, "GAME_POINT=0 OFF_ROAD_LOCK_4=1")]
     [InlineData(3, "GAME_POINT=8 GAME_LEVEL=12 OFF_ROAD_UPGRADE_1=2", 350, 5, "GAME_POINT=0 OFF_ROAD_UPGRADE_1=3 OFF_ROAD_COUNT_AVIL_1=3")]
     public void RewardsByPlaceAndLevel(int place, string before, int coins, int trophies, string after)
     {

@@ -16,7 +16,6 @@ public class RaceTracksTests
         Player player = Fresh.Start(out _);
         player.Step("frames 110");
         UserRecord.SetTrackLock(7, 1); // as the promotion to arena 2 opens it
-        foreach (string pref in RaceTests.NoWeapons.Split(' ')) PlayerPrefs.SetInt(pref.Split('=')[0], 0);
         player.Step("call Menu BtnPreDesignTrack");
         player.Step("frames 2");
         player.Step("click Tracks/Track8");

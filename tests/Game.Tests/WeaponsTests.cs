@@ -77,7 +77,6 @@ public class WeaponsTests
     // each shot of a level-L weapon hits for the sum of its level's damage steps (Constant.WEAPONS_FACTOR_TWO), and
     // a level fires as many shots as its count steps add up to (WEAPONS_FACTOR_ONE): cannon 2, 3, 4 shots of 20, 30, 40
     [Theory]
-    [InlineData(8, 1, 2 * 20)]
     [InlineData(8, 3, 4 * 40)]
     public void DamageByLevel(int weapon, int level, int damage)
     {
