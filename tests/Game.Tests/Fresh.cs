@@ -15,7 +15,7 @@ public static class Fresh
     {
         dataDir = dataDir ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
-        UnityEngine.Random.InitState(1); // races repeat: the same mystery-box weapons and AI shots each run
+        UnityEngine.Random.InitState(2); // races repeat: the same mystery-box weapons and AI shots each run
         var player = new Player();
         output = player.Start();
         return player;
