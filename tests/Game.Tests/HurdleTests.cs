@@ -50,6 +50,12 @@ public class HurdleTests
         Assert.Equal(1, Cell(13).offRoadKey);
         Assert.Equal(1, UserRecord.GetOffRoadHurdleCountUse(1));
         Assert.Equal("1", Session()["OFFROADKEY"][13].ToString());
+
+        TrackBuilderTests.Steps(player, "mouse 784 288 down", "mouse 784 288 up");          // a tap on the placed box: its options
+        Assert.True(GameObject.Find("HurdleOption"));
+        TrackBuilderTests.Steps(player, "call TrackEditer BtnHurdleOptionRemove");
+        Assert.Equal((0, "NO", 0), (Cell(8).onRoadKey, GameObject.Find("Grid/Row1/8/G1/CurveCenter_North_East/onRoad").tag, UserRecord.GetOnRoadHurdleCountUse(1)));
+        Assert.Equal(("0", "1"), (Session()["ONROADKEY"][8].ToString(), Session()["OFFROADKEY"][13].ToString()));
     }
 
     [Fact]
