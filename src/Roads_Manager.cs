@@ -243,7 +243,7 @@ public partial class Roads_Manager : MonoBehaviour
             }
         }
 
-        if (!PathDraw_Manager.instance.IsCrossroads && IsmousePressed)
+        if (!PathDraw_Manager.instance.IsCrossroads && (IsmousePressed || Input.GetMouseButtonUp(0)))
         {
             if (PathDraw_Manager.instance.IsDrwline && PathDraw_Manager.instance.IsHanddrawn)
             {

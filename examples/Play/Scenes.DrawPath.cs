@@ -3,6 +3,7 @@
 // and y 144, 288, 432, 576 for rows 0-3), so that the mouse drags the DrawCar over the cells under it.
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 public static partial class Scenes
@@ -69,6 +70,7 @@ public static partial class Scenes
         GameObject left = Host.Blank("PannelLeft");
         EventManager events = Script<EventManager>("EventManager");
         events.Pointer = Hidden("Pointer");
+        events.Pointer.AddComponent<PointerTap>().draw = draw;
         events.Buttons = new[] { 2, 3, 4 }.Select(i => left.transform.GetChild(i).GetComponent<Button>()).ToArray();
 
         GameObject hudObject = Host.Blank("HUD");
@@ -112,6 +114,14 @@ public static partial class Scenes
         Sizes(33, "tempOffRoadSprite");
         Sizes(10, "BtnSprite");
         Sizes(4, "sheet");
+    }
+
+    /// <summary>The Pointer's tap as set in the editor: the finger lifting on it calls PathDraw_Manager.Crossroad_Calculation,
+    /// as the event system does within that frame, before the scripts' Update.</summary>
+    class PointerTap : MonoBehaviour, IPointerUpHandler
+    {
+        public PathDraw_Manager draw;
+        public void OnPointerUp(PointerEventData data) { draw.Crossroad_Calculation(); }
     }
 
     /// <summary>Cell i: its road sprites (each with a start mark and an on-road and off-road hurdle slot), child 7 the red/green sheet.</summary>

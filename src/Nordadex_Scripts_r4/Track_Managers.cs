@@ -88,6 +88,7 @@ public class Track_Managers : MonoBehaviour {
 		TemplateIndex = index;
 		SessionManager.instance.IsDefaultTrackActivate = false;
 		ShowTrack (File.ReadAllText (TemplatePath (index)));
+		TrackRank.instance.CalculateTrackRank (PathDraw_Manager.instance.ActiveSprite.ToArray ());
 	}
 
 	// a default track from the game's data (Resources/Track/<name>), kept as Default.json
@@ -97,6 +98,7 @@ public class Track_Managers : MonoBehaviour {
 		IsRoadTemplateActivate = false;
 		SessionManager.instance.IsDefaultTrackActivate = true;
 		ShowTrack (json);
+		TrackRank.instance.CalculateTrackRank (PathDraw_Manager.instance.ActiveSprite.ToArray ());
 	}
 
 	public void DeleteFile (int index) {

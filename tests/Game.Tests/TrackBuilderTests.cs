@@ -88,6 +88,7 @@ public class TrackBuilderTests
 
         Steps(player, "call TrackEditer BtnTemplate", "call TrackEditer BtnLoadTemplate 0", "frames 60");
         Assert.True(Track_Managers.instance.IsRoadTemplateActivate);
+        Assert.Contains("[fill 0.1]", player.Step("show tempHUD/1/1/0"));   // its rank: 8 roads and a bridge
         Assert.True(Lit("Grid/Row1/7/G6/Straight_N_E_W_S"));
         Assert.True(File.Exists(Saved("Template.json")));
         Steps(player, "call TrackEditer BtnContinue");
@@ -124,9 +125,10 @@ public class TrackBuilderTests
         player.Step("frames 3");
         Assert.True(PathDraw_Manager.instance.CompletePath);
         Assert.Equal("0", Point().Last());
+        Assert.True(Lit("Grid/Row1/7/G1/CurveCenter_North_East"));    // 12 -> 7 -> 6 turns, though the finger lifted at once
 
         player = Builder();
-        Drag(player, "d 11 m 6 m 7 m 8 m 13 u 13");               // too far from the start: continue
+        Assert.DoesNotContain("exception", Drag(player, "d 11 m 6 m 7 m 8 m 13 u 13"));   // too far from the start: continue
         Assert.True(Lit("ContinueTrack"));
         Assert.False(PathDraw_Manager.instance.CompletePath);
 
@@ -141,10 +143,27 @@ public class TrackBuilderTests
     }
 
     [Fact]
-    public void CrossingACurveIsAnErrorThatCanBeUndone()
+    public void ClosingOnTheStartAsTheFingerLiftsKeepsTheSameTrack()
+    {
+        var kept = new List<string>();
+        foreach (string wait in new[] { "frames 1", "frames 0" })
+        {
+            Player player = Builder();
+            Drag(player, "d 6 m 11 m 12 m 17 m 16 m 15 m 10 m 11");
+            Steps(player, wait);
+            Drag(player, "u 11");
+            player.Step("frames 3");
+            kept.Add(File.ReadAllText(Saved("Session.json")));
+        }
+        Assert.Equal(kept[0], kept[1]);
+        Assert.True(Lit("Grid/Row2/10/G1/CurveCenter_North_West"));   // the corner 15 -> 10 -> 11
+    }
+
+    [Fact]
+    public void CrossingACurveIsAnErrorThatATapOnThePointerUndoes()
     {
         Player player = Builder();
-        Drag(player, "d 1 m 6 m 7 m 8 m 13 m 14 m 9 m 8 m 3");
+        Drag(player, "d 10 m 11 m 12 m 7 m 8 m 13 m 12 m 17");
         player.Step("frames 3");
         Assert.True(PathDraw_Manager.instance.IsCrossroads);
         Assert.True(Lit("Pointer"));
@@ -152,9 +171,29 @@ public class TrackBuilderTests
         Assert.Contains("[button off]", player.Step("show PannelLeft/2"));
         Assert.True(SoundManager.instance.WEP_DRAW_ERROR.isPlaying);
 
-        Steps(player, "call PathDraw Crossroad_Calculation");
+        Drag(player, "u 17");
+        Steps(player, "mouse 784 432 down Pointer", "mouse 784 432 up");   // the finger lifts, then taps the Pointer on cell 13
         Assert.False(PathDraw_Manager.instance.IsCrossroads);
-        Assert.Equal("1 6 7 8 13 14".Split(' '), Point());
-        Assert.False(Lit("Grid/Row0/3/G0/Straight_N_S"));
+        Assert.Equal("10 11 12 7 8 13".Split(' '), Point());
+        Assert.False(Lit("Grid/Row3/17/G0/Straight_N_S"));
+        Steps(player, "call PathDraw ContinueMsgDeactive");
+        Drag(player, "d 13 m 18 m 17 m 16 m 11 u 11");                      // on from cell 13 back to the start
+        player.Step("frames 3");
+        Assert.True(PathDraw_Manager.instance.CompletePath);
+        Assert.Contains("\"TrackNodes\":[\"10\",\"11\",\"12\",\"7\",\"8\",\"13\",\"18\",\"17\",\"16\",\"11\"]", File.ReadAllText(Saved("Session.json")));
+    }
+
+    [Fact]
+    public void AKeptTrackOrADefaultTrackComesBackWithItsRank()
+    {
+        string Cells(int one) => "[" + string.Join(",", Enumerable.Range(0, 20).Select(i => i == one ? "\"1\"" : "\"0\"")) + "]";
+        string eight = "{\"TrackSpriteId\":[\"0\",\"0\",\"5\",\"6\",\"0\",\"0\",\"5\",\"29\",\"8\",\"0\",\"0\",\"7\",\"8\",\"0\",\"0\",\"0\",\"0\",\"0\",\"0\",\"0\"],"
+            + "\"TrackNodes\":[\"11\",\"6\",\"7\",\"8\",\"3\",\"2\",\"7\",\"12\",\"11\",\"6\"],\"Direction\":[\"U_R\",\"L_R\",\"L_D\",\"U_L\",\"R_U\",\"D_U\",\"D_L\",\"R_D\"],"
+            + "\"ONROADKEY\":" + Cells(8) + ",\"ONROADROTATION\":" + Cells(-1) + ",\"OFFROADKEY\":" + Cells(-1) + ",\"OFFROADROTATION\":" + Cells(-1) + "}";
+        Player player = Builder(true, () => File.WriteAllText(Saved("Default.json"), eight));   // a kept default track with a hurdle on cell 8
+        float box = ((Hurdle)Constant.ON_ROAD_HURDLE_INFO[1]).GetTotalHitPoint(1);
+        Assert.Equal((6 * 100 + 200 + box) / 10000f, UserRecord.GetTrackRank(), 4);
+        Steps(player, "call TrackEditer BtnLoadDefaultTrack Track8", "frames 60");   // the default track, without hurdles
+        Assert.Equal(0.08f, UserRecord.GetTrackRank(), 4);
     }
 }

@@ -216,6 +216,7 @@ public class SessionManager : MonoBehaviour
                 }
             }
         }
+        TrackRank.instance.CalculateTrackRank(track["TrackSpriteId"].ToArray(), track["ONROADKEY"].ToArray(), track["OFFROADKEY"].ToArray());
     }
 
     // as HurdleManager drops a hurdle on a slot (the slot's pointer hides itself while it holds one):

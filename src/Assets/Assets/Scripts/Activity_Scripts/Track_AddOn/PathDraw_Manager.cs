@@ -431,7 +431,7 @@ public class PathDraw_Manager : MonoBehaviour {
         grid.transform.GetChild(5).gameObject.SetActive(false);
         grid.transform.GetChild(6).gameObject.SetActive(false);
         grid.transform.GetChild(7).gameObject.SetActive(false);
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < 4; i++)
         {
             foreach (Transform c in grid.transform.GetChild(i).GetComponentInChildren<Transform>())
             {               
@@ -905,7 +905,6 @@ public class PathDraw_Manager : MonoBehaviour {
         {
             Directions.RemoveAt(Directions.Count - 1);
             Directions.RemoveAt(Directions.Count - 1);
-            Point.RemoveAt(Point.Count - 1);
             Point.RemoveAt(Point.Count - 1);
             Point.RemoveAt(Point.Count - 1);
             crossRoad_4 = true;
