@@ -109,6 +109,8 @@ public class TracksTests
         player.Step("call TelePort BtnTelePortCross true");
         player.Step("frames 10");
         Assert.Null(GameObject.Find("TelePort"));
+        player.Step("call Menu BtnPlanet");                         // the new arena at once, without a new Home
+        Assert.Contains("River/4/0: Enter", player.Step("frames 2") + player.Step("show Planets"));
 
         UserRecord.SetTrophy(50);
         player.Step("load Home");

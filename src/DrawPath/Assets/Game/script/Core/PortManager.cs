@@ -337,6 +337,7 @@ public class PortManager : MonoBehaviour
 
     void BackToHome() {
         Constant.IS_NAVIGATION = 0;
+        Constant.ARENA = UserRecord.GetArena();
         MenuEvent.instance.SetArenaTitle();
         SceneManager.UnloadScene("TelePort");
     }
