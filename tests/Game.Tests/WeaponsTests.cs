@@ -100,6 +100,17 @@ public class WeaponsTests
     }
 
     [Fact]
+    public void KeyMLeavesARunningLaserAlone()
+    {
+        Player player = Standing(Only(1, 2));                       // lasers only
+        Assert.Contains("LASER LOADED", TakeBox(player));
+        player.Step("key M");
+        Assert.Contains("[button off]", player.Step("show btnAttack"));
+        player.Step("key M");                                       // as the button is off: no second laser
+        Assert.Equal(1, PlayerPrefs.GetInt("WEAPONS_USE_2"));
+    }
+
+    [Fact]
     public void AShieldedCarTakesNoHit()
     {
         Player player = Standing(Only(1, 1, 3));                    // the player's boxes give 1 shield or 3 mine
@@ -150,5 +161,7 @@ public class WeaponsTests
         player.Step("key M");
         player.Step("frames 50");
         Assert.Equal(target.maxhealth, target.health);             // shielded for 3 s after it comes back
+        target.SetRaceState();                                      // its result row: no perfect run after a wreck
+        Assert.False(Constant.RESULT_STATE.Cast<ResultState>().Single().GetPerfactRun());
     }
 }

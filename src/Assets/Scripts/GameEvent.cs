@@ -137,7 +137,7 @@ public class GameEvent : MonoBehaviour {
         }
 
         if (Input.GetKeyDown (KeyCode.M)) {
-			if (btnAttack.activeInHierarchy) {
+			if (btnAttack.activeInHierarchy && btnAttack.GetComponent<Button> ().interactable) {
 				BtnAttack ();
 			}
 		}

@@ -26,6 +26,7 @@ public class GameController : MonoBehaviour
     {
         Car tempCar = car.GetComponent<Car>();
         tempCar.SetIsCrash(true);
+        tempCar.isPerfactRun = false;
         Explode(car);
         if (isPlayer && isCar)
         {
