@@ -25,6 +25,6 @@ public static class Fresh
     [AttributeUsage(AttributeTargets.Assembly)]
     public class NoGameExceptionsAttribute : BeforeAfterTestAttribute
     {
-        public override void After(MethodInfo methodUnderTest) { Assert.Empty(Host.Errors); }
+        public override void After(MethodInfo methodUnderTest) { Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors)); }
     }
 }

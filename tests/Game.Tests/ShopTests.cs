@@ -6,7 +6,7 @@ public class ShopTests
     static Player ToShop()
     {
         Player player = Fresh.Start(out _);
-        player.Step("frames 100");
+        player.Step("frames 110");
         Assert.Contains("[scene Shop]", player.Step("click tempHUD/4/2") + player.Step("frames 1"));
         return player;
     }

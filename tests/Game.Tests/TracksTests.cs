@@ -11,7 +11,7 @@ public class TracksTests
     static Player AtPredesignedTracks()
     {
         Player player = Fresh.Start(out _);
-        player.Step("frames 100");
+        player.Step("frames 110");
         player.Step("call Menu BtnPreDesignTrack");
         player.Step("frames 2");
         return player;

@@ -197,7 +197,7 @@ public class LeaderBoard : MonoBehaviour
                         name += "...";
                     }
                     UserRecord.SetPlayerName(name);
-                    MainHud.instance.SetPlayerName();
+                    if (MainHud.instance) MainHud.instance.SetPlayerName(); // the player may have left the HUD's scene meanwhile
                     if (Constant.USER_PIC.name.Equals("avtar_default"))
                     {
                         StartCoroutine(LoadPic());

@@ -22,7 +22,7 @@ public class OnRoadPointer : MonoBehaviour {
         tempSprite.enabled = false;
         tempAnim.enabled = false;
 
-        startNodeId = PathDraw_Manager.instance.Point[1];
+        startNodeId = PathDraw_Manager.instance.Point.Count > 1 ? PathDraw_Manager.instance.Point[1] : null; // none while a redraw clears the path
     }
 
     internal void SetIsDone(bool flag) {
