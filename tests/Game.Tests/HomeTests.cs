@@ -105,7 +105,8 @@ public class HomeTests
     public void AttackNeedsASavedTrack()
     {
         Player player = Home(out string dataDir);
-        Assert.Contains("can't be pressed now", player.Step("click btnAttack"));
+        File.Delete(Path.Combine(dataDir, "Default.json"));   // the first run's default track, dropped as drawing anew drops it
+        Assert.Contains("can't be pressed now", Steps(player, "load Home", "frames 1", "click btnAttack"));
         string cells = "[" + string.Join(",", new int[20]) + "]";
         File.WriteAllText(Path.Combine(dataDir, "Session.json"), "{\"TrackSpriteId\":" + cells + ",\"TrackNodes\":[0,0,1,5,4,0],\"Direction\":[\"L_R\",\"U_D\",\"R_L\",\"D_U\"],"
             + "\"ONROADKEY\":" + cells + ",\"ONROADROTATION\":" + cells + ",\"OFFROADKEY\":" + cells + ",\"OFFROADROTATION\":" + cells + "}");

@@ -1,3 +1,5 @@
+using System.Linq;
+using UnityEngine;
 using Xunit;
 
 public class StartTests
@@ -25,5 +27,24 @@ public class StartTests
         player = Fresh.Start(out _, UnityEngine.Application.persistentDataPath);
         Assert.Contains("1/0: Racer", player.Step("frames 101") + player.Step("show tempHUD"));
         Assert.Equal(1000, UserRecord.GetCoin());
+    }
+
+    /// <summary>A new player's tips end in Attack: the first run kept Track1 as Default.json, and the race on it runs to the result screen.</summary>
+    [Fact]
+    public void FirstRunTipsRaceOnTheDefaultTrackToItsResult()
+    {
+        Player player = Fresh.Start(out _);
+        string output = player.Step("frames 110") + string.Concat(new[] { 0, 1, 2 }.Select(tip => player.Step("call Menu BtnTips " + tip))) + player.Step("frames 2");
+        Assert.Contains("[scene GamePlay]", output);
+        Assert.Equal((1, "5 1 6 0 0 7 1 8 0", 6), (UserRecord.GetDefaultPath(), string.Join(" ", Constant.Id_List.Take(9)), Constant.ROAD_LIST.Count));
+        foreach (int tip in new[] { 0, 1, 2 }) output += player.Step("call GameEvent BtnTips " + tip);
+        Car car = RaceTests.PlayerCar();
+        car.GetComponent<RCC_CarControllerV3>().engineRunning = false;
+        Transform[] waypoints = Constant.WAY_POINT_COLLIDER_LIST.Cast<Transform>().ToArray();
+        for (int i = 0; i < 2 * waypoints.Length + 6; i++) { car.transform.position = waypoints[i % waypoints.Length].position; output += player.Step("frames 1"); }
+        Assert.True(car.raceFinish);
+        output += player.Step("frames 100");
+        Assert.Contains("resultScreen (active)", player.Step("show resultScreen"));
+        Assert.DoesNotContain("exception", output);
     }
 }

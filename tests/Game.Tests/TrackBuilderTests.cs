@@ -7,11 +7,12 @@ using Xunit;
 
 public class TrackBuilderTests
 {
-    /// <summary>A new player in the track builder, reached from Home's Track builder button, ready to draw (the first tip closed).</summary>
+    /// <summary>A new player in the track builder, reached from Home's Track builder button, ready to draw on the empty grid (the first tip closed).</summary>
     internal static Player Builder(bool tutorialDone = false, System.Action before = null)
     {
         Player player = Fresh.Start(out _);
         player.Step("frames 110");
+        File.Delete(Saved("Default.json"));   // without the first run's default track, which the builder would show
         if (tutorialDone) UserRecord.SetHelp(4, 1);
         before?.Invoke();
         Steps(player, "call Menu BtnTrackBuilder", "frames 30");

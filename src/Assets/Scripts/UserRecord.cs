@@ -427,6 +427,11 @@ public class UserRecord : MonoBehaviour {
           SetIntialData();
 
         }
+        if (GetDefaultPath() == 0)
+        {
+            SetDefaultPath(1);
+            File.WriteAllText(Application.persistentDataPath + "/Default.json", Resources.Load<TextAsset>("Track/" + Constant.PD_TRACK[0]).text);
+        }
     }
 
     void SetIntialData()
