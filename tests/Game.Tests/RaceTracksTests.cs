@@ -9,7 +9,7 @@ public class RaceTracksTests
     static void SkipTips(Player player) { foreach (int tip in new[] { 0, 1, 2 }) player.Step("call GameEvent BtnTips " + tip); }
 
     /// <summary>Track8, the small figure eight (3 laps), crosses itself on cell 7: one prefab there, its bridge lanes
-    /// taken first from the start on cell 6, its road lanes under them later in the lap.</summary>
+    /// taken first from the start on cell 6, its road lanes under them later in the lap; its hurdles hit the cars.</summary>
     [Fact]
     public void PredesignedTrackWithABridgeRacesToTheEnd()
     {
@@ -25,15 +25,21 @@ public class RaceTracksTests
         Transform[] waypoints = Constant.WAY_POINT_COLLIDER_LIST.Cast<Transform>().ToArray();
         Assert.Equal(new[] { "ROAD_7 UP", "ROAD_7 DOWN" }, new[] { 7, 27 }.Select(i => waypoints[i].parent.parent.name + " " + waypoints[i].tag));
         Assert.NotNull(GameObject.Find("PathCreater/ROAD_7/Bridge"));
+        // its hurdles, each on its road's spot: a barrel on 8, a box on 11, a machine gun on 3, a spring box on 12
+        Component[] hurdles = { UnityEngine.Object.FindObjectOfType<OnRoadWoodenBarrel>(), UnityEngine.Object.FindObjectOfType<OnRoadWoodenBox>(),
+            UnityEngine.Object.FindObjectOfType<OffRoadMachineGun>(), UnityEngine.Object.FindObjectOfType<OffRoadSpringBox>() };
+        Vector3[] spots = new[] { "8/GameObject_O", "11/GameObject_O", "3/GameObject_F", "12/GameObject_F" }.Select(s => GameObject.Find("PathCreater").transform.Find("ROAD_" + s).position).ToArray();
+        Assert.Equal(spots, hurdles.Select(h => h.transform.position));
 
         Car[] cars = UnityEngine.Object.FindObjectsOfType<Car>();
         float[] top = new float[cars.Length];
-        for (int k = 0; k < 16; k++)
+        for (int k = 0; k < 22; k++)
         {
             player.Step("frames 50");
             for (int c = 0; c < cars.Length; c++) top[c] = Math.Max(top[c], cars[c].transform.position.y);
         }
         Assert.All(top, y => Assert.True(y > waypoints[27].position.y + 6f, "every car drove over the bridge: " + y));
+        Assert.True(!hurdles[0] || hurdles[0].transform.position != spots[0], "a car ran into the barrel");
 
         Car car = GameObject.Find("PlayerCar").GetComponent<Car>();
         car.GetComponent<RCC_CarControllerV3>().engineRunning = false;

@@ -25,10 +25,11 @@ public class TracksTests
         Assert.True(GameObject.Find("Tracks/Track4/Lock").activeSelf);
         Assert.Contains("can't be pressed now", player.Step("click Tracks/Track4"));
         Assert.False(GameObject.Find("Tracks/Track2").transform.Find("Lock").gameObject.activeSelf);
-        // rank: 12 road cells; the small figure eight: 6 roads and a bridge
+        // rank: 12 road cells; the small figure eight: 6 roads, a bridge, a barrel, a box, a machine gun and a spring box
         Assert.Equal(0.12f, GameObject.Find("Tracks/Track2/Rank").transform.GetChild(0).GetComponent<Image>().fillAmount, 4);
-        Assert.Equal(0.08f, Constant.PD_TRACK_RANK[7], 4);
+        Assert.Equal((600 + 200 + 125 + 100 + 200 + 400) / 10000f, Constant.PD_TRACK_RANK[7], 4);
         Assert.Equal("spriteLight0", GameObject.Find("Tracks/Track2/Light").GetComponent<Image>().sprite.name);
+        Assert.Equal(("spriteLight1", 15), (GameObject.Find("Tracks/Track15/Light").GetComponent<Image>().sprite.name, Constant.PD_TRACK_RANK.Distinct().Count()));   // hurdles from arena 2 on
 
         player.Step("click Tracks/Track2");
         Assert.Contains("[scene GamePlay]", player.Step("frames 1"));
