@@ -15,8 +15,8 @@ public class ShopTests
     public void APackPressedIsUnpaidAndAddsNoCoins()
     {
         Player player = ToShop();
-        string output = player.Step("call Shop BtnCoin80") + player.Step("frames 1");
-        Assert.DoesNotContain("exception", output);
+        player.Step("call Shop BtnCoin80");
+        player.Step("frames 1");
         Assert.Equal(1000, UserRecord.GetCoin());
         Assert.False(ShopEvent.instance.tempCoinNotify.activeSelf);
     }

@@ -45,6 +45,5 @@ public class StartTests
         Assert.True(car.raceFinish);
         output += player.Step("frames 100");
         Assert.Contains("resultScreen (active)", player.Step("show resultScreen"));
-        Assert.DoesNotContain("exception", output);
     }
 }

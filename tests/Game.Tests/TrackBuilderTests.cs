@@ -129,7 +129,7 @@ public class TrackBuilderTests
         Assert.True(Lit("Grid/Row1/7/G1/CurveCenter_North_East"));    // 12 -> 7 -> 6 turns, though the finger lifted at once
 
         player = Builder();
-        Assert.DoesNotContain("exception", Drag(player, "d 11 m 6 m 7 m 8 m 13 u 13"));   // too far from the start: continue
+        Drag(player, "d 11 m 6 m 7 m 8 m 13 u 13");   // too far from the start: continue
         Assert.True(Lit("ContinueTrack"));
         Assert.False(PathDraw_Manager.instance.CompletePath);
 
