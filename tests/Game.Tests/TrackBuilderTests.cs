@@ -12,8 +12,7 @@ public class TrackBuilderTests
     {
         Player player = Fresh.Start(out _);
         player.Step("frames 110");
-        File.Delete(Saved("Default.json"));   // without the first run's default track, which the builder would show
-        if (tutorialDone) UserRecord.SetHelp(4, 1);
+        if (tutorialDone) { UserRecord.SetHelp(4, 1); File.Delete(Saved("Default.json")); }   // no default track: dropped as drawing anew drops it
         before?.Invoke();
         Steps(player, "call Menu BtnTrackBuilder", "frames 30");
         if (!tutorialDone) Steps(player, "call TrackEditer BtnTips 0", "frames 2");

@@ -49,7 +49,7 @@ public class SessionManager : MonoBehaviour
             IsTemplateActivate = true;
             Show(PathOf(TEMPLATE));
         }
-        else if (File.Exists(PathOf(DEFAULT)))
+        else if (File.Exists(PathOf(DEFAULT)) && UserRecord.GetHelp(4) != 0) // the first visit's tips draw on the empty grid
         {
             IsDefaultTrackActivate = true;
             Show(PathOf(DEFAULT));
