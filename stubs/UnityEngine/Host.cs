@@ -29,7 +29,7 @@ namespace UnityEngine
         public static readonly Dictionary<string, Action> Builders = new Dictionary<string, Action>();
         /// <summary>How many blanks an array field (by field name) gets when a scene is built.</summary>
         public static readonly Dictionary<string, int> ArraySizes = new Dictionary<string, int>();
-        /// <summary>Exceptions and errors since the host last took them.</summary>
+        /// <summary>Exceptions and errors since the last Reset (the host prints each once).</summary>
         public static readonly List<string> Errors = new List<string>();
         public static string ActiveScene { get; private set; } = "";
         internal static string SceneForNewObjects { get { return building ?? ActiveScene; } }

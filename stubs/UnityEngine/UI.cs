@@ -74,8 +74,8 @@ namespace UnityEngine.UI
     {
         public class DropdownEvent : UnityEvent<int> { }
         public readonly DropdownEvent onValueChanged = new DropdownEvent();
-        int valueValue;
-        public int value { get { return valueValue; } set { if (value == valueValue) return; valueValue = value; onValueChanged.Invoke(value); } }
+        int selected;
+        public int value { get { return selected; } set { if (value == selected) return; selected = value; onValueChanged.Invoke(value); } }
     }
 
     public class InputField : Behaviour

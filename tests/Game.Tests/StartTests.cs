@@ -37,13 +37,12 @@ public class StartTests
         string output = player.Step("frames 110") + string.Concat(new[] { 0, 1, 2 }.Select(tip => player.Step("call Menu BtnTips " + tip))) + player.Step("frames 2");
         Assert.Contains("[scene GamePlay]", output);
         Assert.Equal((1, "5 1 6 0 0 7 1 8 0", 6), (UserRecord.GetDefaultPath(), string.Join(" ", Constant.Id_List.Take(9)), Constant.ROAD_LIST.Count));
-        foreach (int tip in new[] { 0, 1, 2 }) output += player.Step("call GameEvent BtnTips " + tip);
+        foreach (int tip in new[] { 0, 1, 2 }) player.Step("call GameEvent BtnTips " + tip);
         Car car = RaceTests.PlayerCar();
         car.GetComponent<RCC_CarControllerV3>().engineRunning = false;
         Transform[] waypoints = Constant.WAY_POINT_COLLIDER_LIST.Cast<Transform>().ToArray();
-        for (int i = 0; i < 2 * waypoints.Length + 6; i++) { car.transform.position = waypoints[i % waypoints.Length].position; output += player.Step("frames 1"); }
+        for (int i = 0; i < 2 * waypoints.Length + 6; i++) { car.transform.position = waypoints[i % waypoints.Length].position; player.Step("frames 1"); }
         Assert.True(car.raceFinish);
-        output += player.Step("frames 100");
-        Assert.Contains("resultScreen (active)", player.Step("show resultScreen"));
+        Assert.Contains("resultScreen (active)", player.Step("frames 100") + player.Step("show resultScreen"));
     }
 }
