@@ -91,10 +91,15 @@ public class Track_Managers : MonoBehaviour {
 		TrackRank.instance.CalculateTrackRank (PathDraw_Manager.instance.ActiveSprite.ToArray ());
 	}
 
-	// a default track from the game's data (Resources/Track/<name>), kept as Default.json
-	public void Read_DefaultTrackData (string fileName) {
+	// a default track from the game's data (Resources/Track/<name>), kept as Default.json; its json
+	internal static string KeepDefaultTrack (string fileName) {
 		string json = Resources.Load<TextAsset> ("Track/" + fileName).text;
 		File.WriteAllText (Application.persistentDataPath + "/Default.json", json);
+		return json;
+	}
+
+	public void Read_DefaultTrackData (string fileName) {
+		string json = KeepDefaultTrack (fileName);
 		IsRoadTemplateActivate = false;
 		SessionManager.instance.IsDefaultTrackActivate = true;
 		ShowTrack (json);

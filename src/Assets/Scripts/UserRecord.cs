@@ -430,7 +430,7 @@ public class UserRecord : MonoBehaviour {
         if (GetDefaultPath() == 0)
         {
             SetDefaultPath(1);
-            File.WriteAllText(Application.persistentDataPath + "/Default.json", Resources.Load<TextAsset>("Track/" + Constant.PD_TRACK[0]).text);
+            Track_Managers.KeepDefaultTrack(Constant.PD_TRACK[0]);
         }
     }
 
