@@ -233,6 +233,7 @@ public class HurdleManager : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
 	public void OnPointerUp(PointerEventData eventData)
 	{
 		isPressing = false;
+		Constant.isObstacleDragging = false;
 		if (tempRedSheet != null)
 		{
 			tempRedSheet.GetComponent<SpriteRenderer>().enabled = false;

@@ -2062,6 +2062,8 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
+		tempUpgradeClam.GetComponent<Button> ().interactable = false;
+
 		tempUpgradeClam.SetActive (false);
 
 

@@ -68,7 +68,7 @@ public class HurdleTests
         Place(player, "PannelRight/OnRoad/OnRoadList/2", 784, 288);                      // that slot is taken
         Assert.Equal((1, 0), (Cell(8).onRoadKey, UserRecord.GetOnRoadHurdleCountUse(2)));
         Place(player, OnRoad1, 496, 288);                                                // the start cell has no slot
-        Assert.Equal((0, 1), (Cell(6).onRoadKey, UserRecord.GetOnRoadHurdleCountUse(1)));
+        Assert.Equal((0, 1, false), (Cell(6).onRoadKey, UserRecord.GetOnRoadHurdleCountUse(1), Constant.isObstacleDragging));
 
         TrackBuilderTests.Steps(player, "call TrackEditer BtnOffRoadHurdle", "frames 5");
         Place(player, OffRoad1, 834, 482);

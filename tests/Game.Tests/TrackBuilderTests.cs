@@ -46,13 +46,18 @@ public class TrackBuilderTests
     public void DrawingCellsBuildsAClosedTrack()
     {
         Player player = Builder();
-        Drag(player, "d 11 m 6 m 7 m 8 m 9");
+        Drag(player, "d 11 m 6 m 7 m 8 m 7");                 // back from the fourth cell
+        Assert.Equal(new[] { "11", "6", "7" }, Point());
+        Drag(player, "m 8 m 9");
         Assert.Equal(new[] { "11", "6", "7", "8", "9" }, Point());
         Drag(player, "m 8");
         Assert.Equal(new[] { "11", "6", "7", "8" }, Point());
         Drag(player, "m 13 u 13");
         Assert.True(Lit("ContinueTrack"));
         Steps(player, "call PathDraw ContinueMsgDeactive");
+        Vector3 car = GameObject.Find("DrawCar").transform.position;
+        Steps(player, "mouse 640 432 move");                   // the finger lifted: the car stays on cell 13
+        Assert.Equal(car, GameObject.Find("DrawCar").transform.position);
         Drag(player, "d 13 m 12 m 7 m 2 m 1 m 0 m 5 m 6");
         player.Step("frames 30");
 
@@ -140,6 +145,10 @@ public class TrackBuilderTests
         Assert.Contains("[scene DrawPath]", Steps(player, "frames 110"));
         Assert.Equal(1, UserRecord.GetPathDraw());
         Assert.True(PathDraw_Manager.instance.IsHanddrawn);
+
+        player = Builder();
+        Drag(player, "d 11 m 6 m 7 m 6 m 7");                    // back onto the start cell, then on: redraw
+        Assert.True(Lit("RedrawTrack(Clone)"));
     }
 
     [Fact]

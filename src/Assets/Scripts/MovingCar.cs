@@ -32,7 +32,7 @@ public class MovingCar : MonoBehaviour
             transform.position = Camera.main.ScreenToWorldPoint(new Vector3(tempVector.x, tempVector.y, 10));
             IsTarget = true;
         }
-        if (target != null)
+        if (target != null && Input.GetMouseButton(0))
             isMouseDrag = true;
         if (Physics.Raycast(ray, out hit, 5000))
         {

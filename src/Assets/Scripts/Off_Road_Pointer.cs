@@ -25,12 +25,12 @@ public class OffRoadPointer : MonoBehaviour {
 
     private void FixedUpdate() {
 
-        if (Constant.OFF_ROAD_POINTER&& transform.childCount == 0 && !tempRoot.Equals(PathDraw_Manager.instance.Point[1])) {
+        if (Constant.OFF_ROAD_POINTER&& transform.childCount == 0 && !tempRoot.Equals(PathDraw_Manager.instance.Point.Count > 1 ? PathDraw_Manager.instance.Point[1] : null)) {
             tempSprite.enabled = true;
             GetComponent<BoxCollider>().enabled = true;
             tempAnim.enabled = true;
         }
-        else if (!Constant.OFF_ROAD_POINTER|| transform.childCount == 1 || tempRoot.Equals(PathDraw_Manager.instance.Point[1])) {
+        else if (!Constant.OFF_ROAD_POINTER|| transform.childCount == 1 || tempRoot.Equals(PathDraw_Manager.instance.Point.Count > 1 ? PathDraw_Manager.instance.Point[1] : null)) {
             tempSprite.enabled = false;
             GetComponent<BoxCollider>().enabled = false;
             tempAnim.enabled = false;

@@ -21,8 +21,6 @@ public class OnRoadPointer : MonoBehaviour {
 
         tempSprite.enabled = false;
         tempAnim.enabled = false;
-
-        startNodeId = PathDraw_Manager.instance.Point.Count > 1 ? PathDraw_Manager.instance.Point[1] : null; // none while a redraw clears the path
     }
 
     internal void SetIsDone(bool flag) {
@@ -30,6 +28,7 @@ public class OnRoadPointer : MonoBehaviour {
     }
 
     private void FixedUpdate() {
+        startNodeId = PathDraw_Manager.instance.Point.Count > 1 ? PathDraw_Manager.instance.Point[1] : null; // none while a redraw clears the path
 
         if (Constant.ON_ROAD_POINTER && transform.childCount == 0 && !tempRoot.Equals(startNodeId)) {
             isDone = true;

@@ -837,7 +837,7 @@ public class PathDraw_Manager : MonoBehaviour {
 
                             if (Count > 1)
                             {
-                                Count -= 1;
+                                GameObject.Find(Current_node).GetComponent<Raycaster>().Counter -= 1;
                             }
 
                             //REMOVING THE TOP TWO LAST SPRITES FROM LIST ALONG WITH IT;S NODE STRANDED    
@@ -960,7 +960,7 @@ public class PathDraw_Manager : MonoBehaviour {
                     }
                     Point.RemoveAt(Point.Count - 1);
                     Point.RemoveAt(Point.Count - 1);
-                    Directions.RemoveAt(Directions.Count - 1);
+                    if (Directions.Count > 0) Directions.RemoveAt(Directions.Count - 1);
                     // REMOVE RESET THE POINT COUNTER
                     for (int i = 0; i < 20; i++)
                     {
@@ -969,7 +969,7 @@ public class PathDraw_Manager : MonoBehaviour {
                             GameObject.Find("" + i).GetComponent<Raycaster>().Counter = 0;
                         }
                     }
-                    for (int i = Point.Count - 1; i > Point.Count - 4; i--)
+                    for (int i = Point.Count - 1; i > Point.Count - 4 && i >= 0; i--)
                     {
                         if (i == Point.Count - 1) // CURRENT NODE
                         {
