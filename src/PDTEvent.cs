@@ -140,7 +140,7 @@ public class PDTEvent : MonoBehaviour
         int result = 0;
         float rank = Constant.PD_TRACK_RANK[index];
 
-        if (rank > 0.0f && rank <= 0.27f)
+        if (rank >= 0.0f && rank <= 0.27f)
         {
             result = 0;
         }

@@ -214,6 +214,7 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1f;
         public bool loop;
+        public float spatialBlend;
 
         public bool isPlaying { get { return playing; } }
         public void Play() { playing = true; }

@@ -188,7 +188,9 @@ public class GameEvent : MonoBehaviour {
 		if (btnAttack != null) {
 			btnAttack.GetComponent<Button>().interactable = true;
 			btnAttack.SetActive (flag);
-			attackFill.fillAmount = 1;
+			if (attackFill != null) {
+				attackFill.fillAmount = 1;
+			}
 			if (flag) {
 				btnAttack.transform.GetChild (1).GetComponent<Image> ().sprite = spriteWeaponIcon [index];
 				GamePlayUI.instance.InGameTextWeapons (Weaponindex);
@@ -538,7 +540,9 @@ public class GameEvent : MonoBehaviour {
 		if (pauseStatus) {
 			if (!Constant.RACE_OVER && UserRecord.GetHelp (0) != 0 && !GamePlayUI.instance.isTerminateOn) {
 				AudioListener.pause = true;
-				Constant.PAUSE_TIME = DateTime.Now;
+				if (!tempPause.activeInHierarchy) { // a pause menu already open keeps its start
+					Constant.PAUSE_TIME = DateTime.Now;
+				}
 				Time.timeScale = 0;
 				tempPause.SetActive (true);
 				SetChangeCameraUI ();
@@ -549,7 +553,7 @@ public class GameEvent : MonoBehaviour {
 				}
 			}
 		} else {
-			AudioListener.pause = false;
+			AudioListener.pause = tempPause.activeInHierarchy; // the pause menu keeps the sound paused until Resume
 		}
 	}
 

@@ -70,7 +70,7 @@ public class LeaderBoard : MonoBehaviour
             new Vector2(0.5f, 0.5f),
             100.0f
         );
-        MainHud.instance.SetUserPic();
+        if (MainHud.instance) MainHud.instance.SetUserPic(); // the player may have left the HUD's scene meanwhile
     }
 
     void Start()

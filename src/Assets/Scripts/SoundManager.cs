@@ -149,7 +149,9 @@ public class SoundManager : MonoBehaviour
         {
             holder = new GameObject(SOURCE_3D).transform;
             holder.SetParent(target.transform, false);
-            return holder.gameObject.AddComponent<AudioSource>();
+            AudioSource source = holder.gameObject.AddComponent<AudioSource>();
+            source.spatialBlend = 1f; // heard at the object, as its name says
+            return source;
         }
         return holder.GetComponent<AudioSource>();
     }

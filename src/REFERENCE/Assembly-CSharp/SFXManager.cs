@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class SFXManager : MonoBehaviour
 {
-	public SFXManager instance;
+	public static SFXManager instance;
 
 	public List<AudioData> SfxData = new List<AudioData>();
 

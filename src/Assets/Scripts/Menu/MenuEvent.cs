@@ -301,10 +301,11 @@ public class MenuEvent : MonoBehaviour
 
     void ReadCarWeaponsInfo()
     {
-        if (Constant.WEAPONS_LIST == null)
+        if (Constant.WEAPONS_LIST != null)
         {
-            Constant.WEAPONS_LIST = new System.Collections.ArrayList();
+            return;
         }
+        Constant.WEAPONS_LIST = new System.Collections.ArrayList();
 
         for (int i = 0; i < maxCount; i++)
         {

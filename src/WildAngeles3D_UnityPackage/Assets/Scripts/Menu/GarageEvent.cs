@@ -976,7 +976,7 @@ public class GarageEvent : MonoBehaviour {
 			SliderLogicTyre (UserRecord.GetUserTyre());
 			GarageCarManager.instance.ChangeTyre (UserRecord.GetUserTyre(), false);
 		} else {
-			TYRE_COUNT = UserRecord.GetUserDecal (UserRecord.GetUserCar());
+			DECAL_COUNT = UserRecord.GetUserDecal (UserRecord.GetUserCar());
 			IS_TYRE_UPGRADE = false;
 			temp1.GetComponent<Button> ().image.sprite = spriteDecor [0];
 			temp1.GetChild (0).gameObject.SetActive (false);

@@ -111,7 +111,7 @@ public class GamePlayUI : MonoBehaviour
 
     private string SetTimeFormat(int minute, int second, int milisecond)
     {
-        string tempStr = milisecond.ToString();
+        string tempStr = milisecond.ToString("000");
         if (tempStr.Length >= 3)
         {
             tempStr = tempStr.Remove(2);
@@ -698,6 +698,7 @@ public class GamePlayUI : MonoBehaviour
         }
         tempInGameWeapon.transform.GetChild(0).GetComponent<Text>().text = weaponText;
         tempInGameWeapon.SetActive(true);
+        CancelInvoke("HindeGameTextWeapons");
         Invoke("HindeGameTextWeapons", 2f);
     }
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 
-public class ResultState : MonoBehaviour
+public class ResultState
 {
     private int racePos;
     private string playerName;
