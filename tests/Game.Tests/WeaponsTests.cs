@@ -163,4 +163,55 @@ public class WeaponsTests
         target.SetRaceState();                                      // its result row: no perfect run after a wreck
         Assert.False(Constant.RESULT_STATE.Cast<ResultState>().Single().GetPerfactRun());
     }
+
+    [Fact]
+    public void ARamThatWrecksACarCountsOneKill()
+    {
+        Player player = Standing(Only(1, 8));
+        Car target = TargetAhead(5f);
+        target.health = 15f;
+        player.Step("frames 1");                                    // the stopped engines have let go of the cars
+        RaceTests.PlayerCar().GetComponent<Rigidbody>().velocity = RaceTests.PlayerCar().transform.forward * 50f;
+        player.Step("frames 5");
+        Assert.False(target.gameObject.activeSelf);
+        Assert.Equal(1, PlayerPrefs.GetInt("TOTAL_KILL"));
+    }
+
+    [Fact]
+    public void ARespawnedCarStaysATriggerWhileACarIsOnIt()
+    {
+        Player player = Standing(Only(1, 8));
+        Car me = RaceTests.PlayerCar(), other = Racer("AICar0");
+        BoxCollider body = me.transform.Find("Colliders/Body").GetComponent<BoxCollider>();
+        other.transform.Find("Colliders/Body").gameObject.layer = LayerMask.NameToLayer("CAR");  // a car on the CAR layer
+        GameController.instance.ResetCarposition(me.gameObject);
+        other.transform.position = me.transform.position;
+        player.Step("frames 2");
+        Assert.True(body.isTrigger);                                // passes through the car on it
+        other.transform.position += Vector3.right * 20f;
+        player.Step("frames 2");
+        Assert.False(body.isTrigger);                               // clear of it: solid again
+    }
+
+    [Fact]
+    public void NitroAtTheFinishLeavesTheTopSpeedAsItWas()
+    {
+        Player player = RaceTests.Race();
+        player.Step("frames 200");
+        Car car = RaceTests.PlayerCar();
+        RCC_CarControllerV3 rcc = car.GetComponent<RCC_CarControllerV3>();
+        rcc.engineRunning = false;
+        float top = rcc.maxspeed;
+        player.Step("call GameEvent BtnNitro");
+        Assert.Equal(top + 20f, rcc.maxspeed);                     // nitro at level 1: 3 s of +20
+        Transform[] waypoints = Constant.WAY_POINT_COLLIDER_LIST.Cast<Transform>().ToArray();
+        foreach (int i in Enumerable.Range(0, waypoints.Length).Concat(Enumerable.Range(0, 6)))
+        {
+            car.transform.position = waypoints[i].position;        // a lap, the start line's first pass not counted
+            player.Step("frames 1");
+        }
+        Assert.True(car.raceFinish);
+        player.Step("frames 200");                                  // past the nitro's end
+        Assert.Equal(top, rcc.maxspeed);
+    }
 }

@@ -124,7 +124,7 @@ public class Offroad_laser : MonoBehaviour {
 				Parentlaser.SetPosition (1, new Vector3 (EndPoint.x, 0, 0));
 				Childlaser.SetPosition (1, new Vector3 (EndPoint.x, 0, 0));
 				gameObject.transform.GetChild (0).GetChild (0).GetChild (0).gameObject.SetActive (true);
-				gameObject.transform.GetChild (0).GetChild (0).GetChild (0).position = new Vector3 (mainparentlaser.GetPosition (1).x, 0, 0);
+				gameObject.transform.GetChild (0).GetChild (0).GetChild (0).localPosition = new Vector3 (mainparentlaser.GetPosition (1).x, 0, 0);
 				if (!Hitparticle.activeSelf) {
 					Hitparticle.SetActive (true);
 				}

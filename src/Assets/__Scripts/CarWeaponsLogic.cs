@@ -581,6 +581,7 @@ public class CarWeaponsLogic : MonoBehaviour
             }
         }
         _thiscar.CancelInvoke();
+        CancelInvoke();
         _thiscar.UnFreezeOnReset();
         GetComponent<RCC_CarControllerV3>().StartEngineNow();
         ISWaitingWeaponsBox = false;

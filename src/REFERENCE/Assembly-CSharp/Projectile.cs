@@ -132,8 +132,8 @@ public class Projectile : MonoBehaviour
 			Missile.DeActiveTrailrend();
 			base.transform.localRotation = Quaternion.identity;
 			Missile.WaitToActiveTargetSearch(isTarget: false);
-			CancelInvoke();
 		}
+		CancelInvoke();
 		Deactiveprojectile();
 	}
 

@@ -911,13 +911,16 @@ public class Car : MonoBehaviour
                         Time.timeScale = 0.5f;
                         Invoke("setToNormalTime", 0.5f);
                     }
-                    _AnotherCar.SetHealthOnDamage(0f, true);
-                    _AnotherCar.isCrash = true;
-                    GameController.instance.CarCrack(collision.gameObject, isPlayer, true, true);
-                    if (isPlayer)
+                    if (!_AnotherCar.isCrash) // not wrecked (and counted) by TakeDamage already
                     {
-                        Totalcarwreckd++;
-                        UserRecord.SetTotalKill();
+                        _AnotherCar.SetHealthOnDamage(0f, true);
+                        _AnotherCar.isCrash = true;
+                        GameController.instance.CarCrack(collision.gameObject, isPlayer, true, true);
+                        if (isPlayer)
+                        {
+                            Totalcarwreckd++;
+                            UserRecord.SetTotalKill();
+                        }
                     }
                 }
                 else
@@ -1077,7 +1080,7 @@ public class Car : MonoBehaviour
         if (IsSpawningFinish)
         {
             Vector3 _BoxCentre = transform.localPosition + new Vector3(0f, 0.25f, 0f);
-            Collider[] _AllCarColliderInSCenter = Physics.OverlapBox(_BoxCentre, new Vector3(1.35f, 0.85f, 2.65f), transform.localRotation, LayerMask.NameToLayer("CAR"));
+            Collider[] _AllCarColliderInSCenter = Physics.OverlapBox(_BoxCentre, new Vector3(1.35f, 0.85f, 2.65f), transform.localRotation, LayerMask.GetMask("CAR"));
 
 
             if (_AllCarColliderInSCenter.Length == 0)
@@ -1092,7 +1095,7 @@ public class Car : MonoBehaviour
         if (IsSpawningFinish)
         {
             Vector3 _BoxCentre = transform.localPosition + new Vector3(0f, 0.25f, 0f);
-            Collider[] _AllCarColliderInSCenter = Physics.OverlapBox(_BoxCentre, new Vector3(1.35f, 0.85f, 2.65f), transform.localRotation, LayerMask.NameToLayer("CAR"));
+            Collider[] _AllCarColliderInSCenter = Physics.OverlapBox(_BoxCentre, new Vector3(1.35f, 0.85f, 2.65f), transform.localRotation, LayerMask.GetMask("CAR"));
 
 
             if (_AllCarColliderInSCenter.Length == 0)
@@ -1121,6 +1124,10 @@ public class Car : MonoBehaviour
             {
                 Grounded = false;
             }
+        }
+        else
+        {
+            Grounded = false;
         }
         if (!Grounded)
         {

@@ -485,7 +485,7 @@ namespace Weaponry {
             {
                 _car = nearestTargetInBack.GetComponent<Car>();
                 if (Vector3.Distance(Car.localPosition, nearestTargetInBack.localPosition) > BackRange
-                    || _car.isCrash && nearestTargetInBack == nearestTargetInFront)
+                    || _car.isCrash || nearestTargetInBack == nearestTargetInFront)
                 {
                     nearestTargetInBack = null;
                 }
@@ -522,9 +522,9 @@ namespace Weaponry {
         internal void Nitros(float _duration)
         {
             
-            IsTrailOn = true;
             if (!_Car.raceFinish)
             {
+                IsTrailOn = true;
                 if (Isplayer)
                 {
                     SetNitroData(_duration);
@@ -586,7 +586,7 @@ namespace Weaponry {
             {
                 _Car.rigidBody.velocity += transform.forward * 30f;
             }
-            StartCoroutine(DeactiveNitro(_duration, _data2));
+            NitroRoutine = StartCoroutine(DeactiveNitro(_duration, _data2));
         }
         IEnumerator DeactiveNitro(float duration, float IncresedSpeed)
         {
@@ -614,6 +614,8 @@ namespace Weaponry {
 
         public void NitroReset()
         {
+            if (NitroRoutine != null)
+                StopCoroutine(NitroRoutine);
             IsTrailOn = false;
             if (Isplayer)
             {
@@ -1298,7 +1300,7 @@ namespace Weaponry {
             {
                 GetVelcoty = 50;
             }
-            else if (GetVelcoty > 40f)
+            else if (GetVelcoty >= 40f)
             {
                 GetVelcoty += 20;
             }
@@ -1320,5 +1322,6 @@ namespace Weaponry {
 
         int NitroTrailCounter;
         bool IsTrailOn;
+        Coroutine NitroRoutine;
     }
 }

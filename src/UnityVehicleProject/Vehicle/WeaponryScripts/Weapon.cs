@@ -95,9 +95,9 @@ namespace Weaponry
             else
                 x_value = Mathf.Asin(theta);
 
-            float y_value = 2.0f * x_value * Mathf.Rad2Deg * Mathf.Atan(x_value);
+            float y_value = 0.5f * x_value;
 
-            return Mathf.Tan(0.5f * Mathf.Deg2Rad * y_value);
+            return y_value;
         }
 
         //It's Deactive bullet
@@ -114,9 +114,9 @@ namespace Weaponry
             int frequency = clip.frequency;
             float timeLength = stop - start;
             int samplesLength = (int)(frequency * timeLength);
-            AudioClip newClip = AudioClip.Create(clip.name + "-sub", samplesLength, 1, frequency, false);
+            AudioClip newClip = AudioClip.Create(clip.name + "-sub", samplesLength, clip.channels, frequency, false);
             /* Create a temporary buffer for the samples */
-            float[] data = new float[samplesLength];
+            float[] data = new float[samplesLength * clip.channels];
             /* Get the data from the original clip */
             clip.GetData(data, (int)(frequency * start));
             /* Transfer the data to the new clip */

@@ -33,6 +33,11 @@ public class WeaponFlameThrower : MonoBehaviour
         {
             thiscollider.enabled = false;
             thiscollider.isTrigger = false;
+            if (flamecount == 2)
+            {
+                parentobj.GetChild(1).GetComponent<Collider>().enabled = false;
+                parentobj.GetChild(1).GetComponent<Collider>().isTrigger = false;
+            }
         }
         Destroy(this.gameObject);
     }

@@ -278,7 +278,7 @@ public class OffRoadMachineGun : MonoBehaviour {
 
 		SoundManager.instance.Play3DSound (this.gameObject,SoundManager.instance.WEP_BULLET_FIRE);	
 
-		 Vector3 direction = Quaternion.Euler(0, BaseLeft.transform.localRotation.y + transform.localRotation.y, 0) *  fpRight [RightCount].transform.forward; 
+		 Vector3 direction = Quaternion.Euler(0, BaseRight.transform.localRotation.y + transform.localRotation.y, 0) *  fpRight [RightCount].transform.forward; 
 		tempBullet.GetComponent<Rigidbody>().velocity = direction * 200f;
 		tempBullet.layer = 11;
         RightCount++;
