@@ -24,13 +24,14 @@ public class OffRoadPointer : MonoBehaviour {
     }
 
     private void FixedUpdate() {
+        string startNodeId = PathDraw_Manager.instance.Point.Count > 1 ? PathDraw_Manager.instance.Point[1] : null; // none while a redraw clears the path
 
-        if (Constant.OFF_ROAD_POINTER&& transform.childCount == 0 && !tempRoot.Equals(PathDraw_Manager.instance.Point.Count > 1 ? PathDraw_Manager.instance.Point[1] : null)) {
+        if (Constant.OFF_ROAD_POINTER&& transform.childCount == 0 && !tempRoot.Equals(startNodeId)) {
             tempSprite.enabled = true;
             GetComponent<BoxCollider>().enabled = true;
             tempAnim.enabled = true;
         }
-        else if (!Constant.OFF_ROAD_POINTER|| transform.childCount == 1 || tempRoot.Equals(PathDraw_Manager.instance.Point.Count > 1 ? PathDraw_Manager.instance.Point[1] : null)) {
+        else if (!Constant.OFF_ROAD_POINTER|| transform.childCount == 1 || tempRoot.Equals(startNodeId)) {
             tempSprite.enabled = false;
             GetComponent<BoxCollider>().enabled = false;
             tempAnim.enabled = false;
