@@ -80,7 +80,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-	GameObject prefabParticle;
+	GameObject upgradeParticle;
 
 	public bool FLAG_SAVE_TRACK = false;
 
@@ -110,11 +110,11 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-	bool IsFlag = false;
+	bool IsTipsTwoShown = false;
 
 
 
-	bool IsActive;
+	bool IsHandIconShown;
 
 
 
@@ -323,7 +323,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-		if (UserRecord.GetHelp (4) == 0 && PathDraw_Manager.instance.CompletePath && IsFlag == false) {
+		if (UserRecord.GetHelp (4) == 0 && PathDraw_Manager.instance.CompletePath && IsTipsTwoShown == false) {
 
 
 
@@ -331,7 +331,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 			tipsTwo.SetActive (true);
 
-			IsFlag = true;
+			IsTipsTwoShown = true;
 
 		}
 
@@ -1095,7 +1095,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-			prefabParticle = Instantiate (tempParticle, new Vector3 (0f, 0.9f, 19f), Quaternion.identity);
+			upgradeParticle = Instantiate (tempParticle, new Vector3 (0f, 0.9f, 19f), Quaternion.identity);
 
 
 
@@ -1584,7 +1584,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-		if (UserRecord.GetHelp (4) == 0 && IsActive == false) {
+		if (UserRecord.GetHelp (4) == 0 && IsHandIconShown == false) {
 
 
 
@@ -1592,7 +1592,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 			Invoke ("ActiveHandIcon", 1f);
 
-			IsActive = true;
+			IsHandIconShown = true;
 
 
 
@@ -2050,11 +2050,11 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-		if (prefabParticle != null) {
+		if (upgradeParticle != null) {
 
 
 
-			Destroy (prefabParticle);
+			Destroy (upgradeParticle);
 
 
 
