@@ -2107,7 +2107,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-		bool IsFlag = false;
+		bool IsSaveScreenShown = false;
 
 
 
@@ -2121,9 +2121,9 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-			if (IsFlag == false) {
+			if (IsSaveScreenShown == false) {
 
-				IsFlag = true;
+				IsSaveScreenShown = true;
 
 				Track_Managers.instance.SaveTrack_Screen.SetActive (true);
 
@@ -2141,9 +2141,9 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-			if (IsFlag == false) {
+			if (IsSaveScreenShown == false) {
 
-				IsFlag = true;
+				IsSaveScreenShown = true;
 
 				Track_Managers.instance.SaveTrack_Screen.SetActive (true);
 
