@@ -939,7 +939,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 		int id = HurdleGroup.instance.GetHurdleId ();
 
-		bool _RoadType = HurdleGroup.instance.GetHurdleIsOnRoad ();
+		bool isOnRoad = HurdleGroup.instance.GetHurdleIsOnRoad ();
 
 		int level = 0;
 
@@ -959,7 +959,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-			if (_RoadType) {
+			if (isOnRoad) {
 
 
 
@@ -979,7 +979,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-			} else if(!_RoadType) {
+			} else if(!isOnRoad) {
 
 
 
@@ -1007,11 +1007,11 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-			Hurdle c = HurdleGroup.instance.GetUpgradeItem ();
+			Hurdle hurdle = HurdleGroup.instance.GetUpgradeItem ();
 
 
 
-			tempUpgradeClam.transform.GetChild (0).GetComponent<Text> ().text = "<Size=24><Color=#FFFF0D>" + c.GetTitle (level) 
+			tempUpgradeClam.transform.GetChild (0).GetComponent<Text> ().text = "<Size=24><Color=#FFFF0D>" + hurdle.GetTitle (level) 
 
 				+ "</Color></Size>\n<Size=16><Color=#FFFFFF>(Level - " + level + ")</Color></Size>";
 
@@ -1019,23 +1019,23 @@ public class TrackEditerEvent : MonoBehaviour {
 
 			tempUpgradeClam.transform.GetChild (1).GetChild (0).GetChild (0).GetComponent<Image> ().sprite 
 
-				= HurdleGroup.instance.GetSprite (id, level, _RoadType);
+				= HurdleGroup.instance.GetSprite (id, level, isOnRoad);
 
 
 
 			tempUpgradeClam.transform.GetChild (2).GetChild (2).GetComponent<Text> ().text = 
 
-				"<Color=#FFFFFF>" + c.GetTotalHitPoint (level) + "</Color><Color=#00FF12FF>  +" + c.GetHitPoint (level) + "</Color>";
+				"<Color=#FFFFFF>" + hurdle.GetTotalHitPoint (level) + "</Color><Color=#00FF12FF>  +" + hurdle.GetHitPoint (level) + "</Color>";
 
 
 
 			tempUpgradeClam.transform.GetChild (3).GetChild (2).GetComponent<Text> ().text = 
 
-				"<Color=#FFFFFF>" + c.GetTotalDamage (level) + "</Color><Color=#00FF12FF>  +" + c.GetDamage (level) + "</Color>";
+				"<Color=#FFFFFF>" + hurdle.GetTotalDamage (level) + "</Color><Color=#00FF12FF>  +" + hurdle.GetDamage (level) + "</Color>";
 
 
 
-			if (_RoadType) {
+			if (isOnRoad) {
 
 
 
@@ -1051,7 +1051,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 				tempUpgradeClam.transform.GetChild (4).GetChild (2).GetComponent<Text> ().text = 
 
-					"<Color=#FFFFFF>" + c.GetTarget () + "</Color>";
+					"<Color=#FFFFFF>" + hurdle.GetTarget () + "</Color>";
 
 
 
@@ -1071,13 +1071,13 @@ public class TrackEditerEvent : MonoBehaviour {
 
 				tempUpgradeClam.transform.GetChild (4).GetChild (2).GetComponent<Text> ().text = 
 
-					"<Color=#FFFFFF>" + c.GetTotalRange (level) + "</Color><Color=#00FF12FF>  +" + c.GetRange (level) + "</Color>";
+					"<Color=#FFFFFF>" + hurdle.GetTotalRange (level) + "</Color><Color=#00FF12FF>  +" + hurdle.GetRange (level) + "</Color>";
 
 			}
 
 
 
-			int tempGameXP = int.Parse (c.GetExp (level));
+			int tempGameXP = int.Parse (hurdle.GetExp (level));
 
 
 
