@@ -973,9 +973,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-				HurdleManager TEMP = tempHurdleManagerOnRoad.transform.GetChild (id).GetComponent<HurdleManager> ();
-
-				TEMP.InitData ();
+				tempHurdleManagerOnRoad.transform.GetChild (id).GetComponent<HurdleManager> ().InitData ();
 
 
 
@@ -993,9 +991,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-				HurdleManager TEMP = tempHurdleManagerOffRoad.transform.GetChild (id).GetComponent<HurdleManager> ();
-
-				TEMP.InitData ();
+				tempHurdleManagerOffRoad.transform.GetChild (id).GetComponent<HurdleManager> ().InitData ();
 
 				
 
