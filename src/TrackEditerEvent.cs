@@ -1135,7 +1135,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-			GameObject TEMP_GO = null;
+			GameObject placed = null;
 
 
 
@@ -1143,11 +1143,11 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-				TEMP_GO = (GameObject) Constant.HURDLE_STOREAGE [i];
+				placed = (GameObject) Constant.HURDLE_STOREAGE [i];
 
 
 
-				TEMP_GO.GetComponent<Hurdle> ().InitSprite ();
+				placed.GetComponent<Hurdle> ().InitSprite ();
 
 
 
@@ -1213,11 +1213,11 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-		GameObject TEMP = Instantiate (tempMaxLimit, new Vector3 (0f, 0f, -5f), Quaternion.identity);
+		GameObject maxLimitMsg = Instantiate (tempMaxLimit, new Vector3 (0f, 0f, -5f), Quaternion.identity);
 
-		TEMP.transform.Rotate (new Vector3 (-90f, 0f, 0f));
+		maxLimitMsg.transform.Rotate (new Vector3 (-90f, 0f, 0f));
 
-		Destroy (TEMP, 3);
+		Destroy (maxLimitMsg, 3);
 
 
 
