@@ -1163,21 +1163,21 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-	void ShowPopupNoCoin (bool flag) {
+	void ShowPopupNoCoin (bool show) {
 
 		
 
-		Constant.NO_COIN_SHOW = flag;
+		Constant.NO_COIN_SHOW = show;
 
 		
 
-		if (flag) {
+		if (show) {
 
 			
 
 			HurdleGroup.instance.HurdleUpgradePopupShowHide(false);
 
-			tempNoCoinPopup.SetActive (flag);
+			tempNoCoinPopup.SetActive (show);
 
 		
 
@@ -1185,7 +1185,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-			tempNoCoinPopup.SetActive (flag);
+			tempNoCoinPopup.SetActive (show);
 
 
 
@@ -2213,7 +2213,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-	public IEnumerator LoadDefault_Track (float _WaitTime, string _index) {
+	public IEnumerator LoadDefault_Track (float _WaitTime, string _filename) {
 
 
 
@@ -2225,7 +2225,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-		Track_Managers.instance.Read_DefaultTrackData (_index);
+		Track_Managers.instance.Read_DefaultTrackData (_filename);
 
 
 
