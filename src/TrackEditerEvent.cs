@@ -999,7 +999,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-			UpgradeOnRoadHurdle ();
+			RefreshPlacedHurdleSprites ();
 
 
 
@@ -1127,7 +1127,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-	void UpgradeOnRoadHurdle () {
+	void RefreshPlacedHurdleSprites () {
 
 
 
