@@ -80,7 +80,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-	GameObject prefabParticle;
+	GameObject upgradeParticle;
 
 	public bool FLAG_SAVE_TRACK = false;
 
@@ -110,11 +110,11 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-	bool IsFlag = false;
+	bool IsTipsTwoShown = false;
 
 
 
-	bool IsActive;
+	bool IsHandIconShown;
 
 
 
@@ -323,7 +323,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-		if (UserRecord.GetHelp (4) == 0 && PathDraw_Manager.instance.CompletePath && IsFlag == false) {
+		if (UserRecord.GetHelp (4) == 0 && PathDraw_Manager.instance.CompletePath && IsTipsTwoShown == false) {
 
 
 
@@ -331,7 +331,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 			tipsTwo.SetActive (true);
 
-			IsFlag = true;
+			IsTipsTwoShown = true;
 
 		}
 
@@ -939,7 +939,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 		int id = HurdleGroup.instance.GetHurdleId ();
 
-		bool _RoadType = HurdleGroup.instance.GetHurdleIsOnRoad ();
+		bool isOnRoad = HurdleGroup.instance.GetHurdleIsOnRoad ();
 
 		int level = 0;
 
@@ -959,7 +959,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-			if (_RoadType) {
+			if (isOnRoad) {
 
 
 
@@ -973,13 +973,11 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-				HurdleManager TEMP = tempHurdleManagerOnRoad.transform.GetChild (id).GetComponent<HurdleManager> ();
-
-				TEMP.InitData ();
+				tempHurdleManagerOnRoad.transform.GetChild (id).GetComponent<HurdleManager> ().InitData ();
 
 
 
-			} else if(!_RoadType) {
+			} else if(!isOnRoad) {
 
 
 
@@ -993,9 +991,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-				HurdleManager TEMP = tempHurdleManagerOffRoad.transform.GetChild (id).GetComponent<HurdleManager> ();
-
-				TEMP.InitData ();
+				tempHurdleManagerOffRoad.transform.GetChild (id).GetComponent<HurdleManager> ().InitData ();
 
 				
 
@@ -1003,15 +999,15 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-			UpgradeOnRoadHurdle ();
+			RefreshPlacedHurdleSprites ();
 
 
 
-			Hurdle c = HurdleGroup.instance.GetUpgradeItem ();
+			Hurdle hurdle = HurdleGroup.instance.GetUpgradeItem ();
 
 
 
-			tempUpgradeClam.transform.GetChild (0).GetComponent<Text> ().text = "<Size=24><Color=#FFFF0D>" + c.GetTitle (level) 
+			tempUpgradeClam.transform.GetChild (0).GetComponent<Text> ().text = "<Size=24><Color=#FFFF0D>" + hurdle.GetTitle (level) 
 
 				+ "</Color></Size>\n<Size=16><Color=#FFFFFF>(Level - " + level + ")</Color></Size>";
 
@@ -1019,23 +1015,23 @@ public class TrackEditerEvent : MonoBehaviour {
 
 			tempUpgradeClam.transform.GetChild (1).GetChild (0).GetChild (0).GetComponent<Image> ().sprite 
 
-				= HurdleGroup.instance.GetSprite (id, level, _RoadType);
+				= HurdleGroup.instance.GetSprite (id, level, isOnRoad);
 
 
 
 			tempUpgradeClam.transform.GetChild (2).GetChild (2).GetComponent<Text> ().text = 
 
-				"<Color=#FFFFFF>" + c.GetTotalHitPoint (level) + "</Color><Color=#00FF12FF>  +" + c.GetHitPoint (level) + "</Color>";
+				"<Color=#FFFFFF>" + hurdle.GetTotalHitPoint (level) + "</Color><Color=#00FF12FF>  +" + hurdle.GetHitPoint (level) + "</Color>";
 
 
 
 			tempUpgradeClam.transform.GetChild (3).GetChild (2).GetComponent<Text> ().text = 
 
-				"<Color=#FFFFFF>" + c.GetTotalDamage (level) + "</Color><Color=#00FF12FF>  +" + c.GetDamage (level) + "</Color>";
+				"<Color=#FFFFFF>" + hurdle.GetTotalDamage (level) + "</Color><Color=#00FF12FF>  +" + hurdle.GetDamage (level) + "</Color>";
 
 
 
-			if (_RoadType) {
+			if (isOnRoad) {
 
 
 
@@ -1051,7 +1047,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 				tempUpgradeClam.transform.GetChild (4).GetChild (2).GetComponent<Text> ().text = 
 
-					"<Color=#FFFFFF>" + c.GetTarget () + "</Color>";
+					"<Color=#FFFFFF>" + hurdle.GetTarget () + "</Color>";
 
 
 
@@ -1071,13 +1067,13 @@ public class TrackEditerEvent : MonoBehaviour {
 
 				tempUpgradeClam.transform.GetChild (4).GetChild (2).GetComponent<Text> ().text = 
 
-					"<Color=#FFFFFF>" + c.GetTotalRange (level) + "</Color><Color=#00FF12FF>  +" + c.GetRange (level) + "</Color>";
+					"<Color=#FFFFFF>" + hurdle.GetTotalRange (level) + "</Color><Color=#00FF12FF>  +" + hurdle.GetRange (level) + "</Color>";
 
 			}
 
 
 
-			int tempGameXP = int.Parse (c.GetExp (level));
+			int tempGameXP = int.Parse (hurdle.GetExp (level));
 
 
 
@@ -1095,7 +1091,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-			prefabParticle = Instantiate (tempParticle, new Vector3 (0f, 0.9f, 19f), Quaternion.identity);
+			upgradeParticle = Instantiate (tempParticle, new Vector3 (0f, 0.9f, 19f), Quaternion.identity);
 
 
 
@@ -1131,7 +1127,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-	void UpgradeOnRoadHurdle () {
+	void RefreshPlacedHurdleSprites () {
 
 
 
@@ -1139,7 +1135,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-			GameObject TEMP_GO = null;
+			GameObject placed = null;
 
 
 
@@ -1147,11 +1143,11 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-				TEMP_GO = (GameObject) Constant.HURDLE_STOREAGE [i];
+				placed = (GameObject) Constant.HURDLE_STOREAGE [i];
 
 
 
-				TEMP_GO.GetComponent<Hurdle> ().InitSprite ();
+				placed.GetComponent<Hurdle> ().InitSprite ();
 
 
 
@@ -1167,21 +1163,21 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-	void ShowPopupNoCoin (bool flag) {
+	void ShowPopupNoCoin (bool show) {
 
 		
 
-		Constant.NO_COIN_SHOW = flag;
+		Constant.NO_COIN_SHOW = show;
 
 		
 
-		if (flag) {
+		if (show) {
 
 			
 
 			HurdleGroup.instance.HurdleUpgradePopupShowHide(false);
 
-			tempNoCoinPopup.SetActive (flag);
+			tempNoCoinPopup.SetActive (show);
 
 		
 
@@ -1189,7 +1185,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-			tempNoCoinPopup.SetActive (flag);
+			tempNoCoinPopup.SetActive (show);
 
 
 
@@ -1217,11 +1213,11 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-		GameObject TEMP = Instantiate (tempMaxLimit, new Vector3 (0f, 0f, -5f), Quaternion.identity);
+		GameObject maxLimitMsg = Instantiate (tempMaxLimit, new Vector3 (0f, 0f, -5f), Quaternion.identity);
 
-		TEMP.transform.Rotate (new Vector3 (-90f, 0f, 0f));
+		maxLimitMsg.transform.Rotate (new Vector3 (-90f, 0f, 0f));
 
-		Destroy (TEMP, 3);
+		Destroy (maxLimitMsg, 3);
 
 
 
@@ -1584,7 +1580,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-		if (UserRecord.GetHelp (4) == 0 && IsActive == false) {
+		if (UserRecord.GetHelp (4) == 0 && IsHandIconShown == false) {
 
 
 
@@ -1592,7 +1588,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 			Invoke ("ActiveHandIcon", 1f);
 
-			IsActive = true;
+			IsHandIconShown = true;
 
 
 
@@ -2050,11 +2046,11 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-		if (prefabParticle != null) {
+		if (upgradeParticle != null) {
 
 
 
-			Destroy (prefabParticle);
+			Destroy (upgradeParticle);
 
 
 
@@ -2107,7 +2103,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-		bool IsFlag = false;
+		bool IsSaveScreenShown = false;
 
 
 
@@ -2121,9 +2117,9 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-			if (IsFlag == false) {
+			if (IsSaveScreenShown == false) {
 
-				IsFlag = true;
+				IsSaveScreenShown = true;
 
 				Track_Managers.instance.SaveTrack_Screen.SetActive (true);
 
@@ -2141,9 +2137,9 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-			if (IsFlag == false) {
+			if (IsSaveScreenShown == false) {
 
-				IsFlag = true;
+				IsSaveScreenShown = true;
 
 				Track_Managers.instance.SaveTrack_Screen.SetActive (true);
 
@@ -2217,7 +2213,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-	public IEnumerator LoadDefault_Track (float _WaitTime, string _index) {
+	public IEnumerator LoadDefault_Track (float _WaitTime, string _filename) {
 
 
 
@@ -2229,7 +2225,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-		Track_Managers.instance.Read_DefaultTrackData (_index);
+		Track_Managers.instance.Read_DefaultTrackData (_filename);
 
 
 
