@@ -28,7 +28,7 @@ public class GridManager : MonoBehaviour
     public void FatchID ()
     {
         int Index = 0;
-        RoadBlock tempob = null;
+        RoadBlock block = null;
         Constant.Id_List = new int[20];
         for (int i = 0; i < 5; i++) {
             //Store IDs from all grid blocks into Constant.Id_List
@@ -49,24 +49,24 @@ public class GridManager : MonoBehaviour
         //Store Roads into Constant.ROAD_LIST
         for (int i = 1; i < PathDraw_Manager.instance.Point.Count - 1; i++)
         {
-            tempob = new RoadBlock();
-            tempob.SetID(PathDraw_Manager.instance.Point[i]);
+            block = new RoadBlock();
+            block.SetID(PathDraw_Manager.instance.Point[i]);
 
-            GameObject roadblock = GameObject.Find(tempob.GetID());
+            GameObject roadblock = GameObject.Find(block.GetID());
 
             Transform _roadblock = roadblock.transform;
 
             int id3d = GetId(_roadblock);
 
-            tempob.SetKey3D(id3d);
+            block.SetKey3D(id3d);
 
-            String tempD = PathDraw_Manager.instance.Directions[i - 1];
-            tempob.SetDirection(tempD);
+            String direction = PathDraw_Manager.instance.Directions[i - 1];
+            block.SetDirection(direction);
 
-            bool isRoad = CheckIsRoad(tempob);
-            tempob.SetIsRoad(isRoad);
+            bool isRoad = CheckIsRoad(block);
+            block.SetIsRoad(isRoad);
 
-            Constant.ROAD_LIST.Add(tempob);
+            Constant.ROAD_LIST.Add(block);
         }
 
         Constant.StartingNodeID = PathDraw_Manager.instance.Point[1];
