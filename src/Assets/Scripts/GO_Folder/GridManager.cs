@@ -90,24 +90,24 @@ public class GridManager : MonoBehaviour
     #region FetchAllNodes
     public Transform GetRoadBlock(int index)
     {
-        Transform _temp = null;
+        Transform block = null;
         if (index >= 0 && index <= 4)
         {
-            _temp = this.transform.GetChild(0).GetChild(index % 5);
+            block = this.transform.GetChild(0).GetChild(index % 5);
         }
         else if (index >= 5 && index <= 9)
         {
-            _temp = this.transform.GetChild(1).GetChild(index % 5);
+            block = this.transform.GetChild(1).GetChild(index % 5);
         }
         else if (index >= 10 && index <= 14)
         {
-            _temp = this.transform.GetChild(2).GetChild(index % 5);
+            block = this.transform.GetChild(2).GetChild(index % 5);
         }
         else if (index >= 15 && index <= 19)
         {
-            _temp = this.transform.GetChild(3).GetChild(index % 5);
+            block = this.transform.GetChild(3).GetChild(index % 5);
         }
-        return _temp;
+        return block;
     }
 	#endregion
 
