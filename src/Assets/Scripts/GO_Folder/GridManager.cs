@@ -116,8 +116,8 @@ public class GridManager : MonoBehaviour
         for (int i = 0; i < 5; i++){ 
             //Active Roads for Sprite
 			foreach (Transform road in this.transform.GetChild(i)) { 
-				int intRoad =  int.Parse (PathDraw_Manager.instance.ActiveSprite[Index]);
-                SpriteLogic (road, intRoad);
+				int spriteId =  int.Parse (PathDraw_Manager.instance.ActiveSprite[Index]);
+                SpriteLogic (road, spriteId);
 				Active_GridFlags ();
 				Index++;
 			}
