@@ -225,73 +225,73 @@ public class PathDraw_Manager : MonoBehaviour {
     //EACH PATH NODE INDEX STORED TO DISPLAY THE ADJUSANT NODES FOR EACH HIT
     private void GetAdjusantNodes()
     {
-        int up_2 = int.Parse(Current_node);
+        int node = int.Parse(Current_node);
         if (Current_node == "0" || Current_node == "4" || Current_node == "15" || Current_node == "19")
         {
-            bool left = up_2 % 5 == 0, bottom = up_2 < 5;
-            DiagAdj4 = left && !bottom ? up_2 - 4 : -1;
-            RowAdj1 = left ? up_2 + 1 : -1;
-            ColumnAdj2 = bottom ? -1 : up_2 - 5;
-            RowAdj2 = left ? -1 : up_2 - 1;
-            ColumnAdj1 = bottom ? up_2 + 5 : -1;
-            DiagAdj1 = left && bottom ? up_2 + 6 : -1;
-            DiagAdj2 = !left && !bottom ? up_2 - 6 : -1;
-            DiagAdj3 = !left && bottom ? up_2 + 4 : -1;
+            bool left = node % 5 == 0, bottom = node < 5;
+            DiagAdj4 = left && !bottom ? node - 4 : -1;
+            RowAdj1 = left ? node + 1 : -1;
+            ColumnAdj2 = bottom ? -1 : node - 5;
+            RowAdj2 = left ? -1 : node - 1;
+            ColumnAdj1 = bottom ? node + 5 : -1;
+            DiagAdj1 = left && bottom ? node + 6 : -1;
+            DiagAdj2 = !left && !bottom ? node - 6 : -1;
+            DiagAdj3 = !left && bottom ? node + 4 : -1;
         }
         else if (Current_node == "1" || Current_node == "2" || Current_node == "3")
         {
-            DiagAdj1 = up_2 + 6;
-            DiagAdj3 = up_2 + 4;
-            RowAdj1 = up_2 + 1;
-            RowAdj2 = up_2 - 1;
-            ColumnAdj1 = up_2 + 5;
+            DiagAdj1 = node + 6;
+            DiagAdj3 = node + 4;
+            RowAdj1 = node + 1;
+            RowAdj2 = node - 1;
+            ColumnAdj1 = node + 5;
             ColumnAdj2 = -1;
             DiagAdj2 = -1;
             DiagAdj4 = -1;
         }
         else if (Current_node == "16" || Current_node == "17" || Current_node == "18")
         {
-            DiagAdj2 = up_2 - 6;
-            DiagAdj4 = up_2 - 4;
-            RowAdj1 = up_2 + 1;
-            RowAdj2 = up_2 - 1;
-            ColumnAdj2 = up_2 - 5;
+            DiagAdj2 = node - 6;
+            DiagAdj4 = node - 4;
+            RowAdj1 = node + 1;
+            RowAdj2 = node - 1;
+            ColumnAdj2 = node - 5;
             ColumnAdj1 = -1;
             DiagAdj1 = -1;
             DiagAdj3 = -1;
         }
         else if (Current_node == "5" || Current_node == "10")
         {
-            DiagAdj1 = up_2 + 6;
-            DiagAdj4 = up_2 - 4;
-            RowAdj1 = up_2 + 1;
-            ColumnAdj1 = up_2 + 5;
-            ColumnAdj2 = up_2 - 5;
+            DiagAdj1 = node + 6;
+            DiagAdj4 = node - 4;
+            RowAdj1 = node + 1;
+            ColumnAdj1 = node + 5;
+            ColumnAdj2 = node - 5;
             RowAdj2 = -1;
             DiagAdj2 = -1;
             DiagAdj3 = -1;
         }
         else if (Current_node == "14" || Current_node == "9")
         {
-            DiagAdj2 = up_2 - 6;
-            DiagAdj3 = up_2 + 4;
-            RowAdj2 = up_2 - 1;
-            ColumnAdj1 = up_2 + 5;
-            ColumnAdj2 = up_2 - 5;
+            DiagAdj2 = node - 6;
+            DiagAdj3 = node + 4;
+            RowAdj2 = node - 1;
+            ColumnAdj1 = node + 5;
+            ColumnAdj2 = node - 5;
             RowAdj1 = -1;
             DiagAdj1 = -1;
             DiagAdj4 = -1;
         }
         else
         {
-            DiagAdj1 = up_2 + 6;
-            DiagAdj2 = up_2 - 6;
-            DiagAdj3 = up_2 + 4;
-            DiagAdj4 = up_2 - 4;
-            RowAdj1 = up_2 + 1;
-            RowAdj2 = up_2 - 1;
-            ColumnAdj1 = up_2 + 5;
-            ColumnAdj2 = up_2 - 5;
+            DiagAdj1 = node + 6;
+            DiagAdj2 = node - 6;
+            DiagAdj3 = node + 4;
+            DiagAdj4 = node - 4;
+            RowAdj1 = node + 1;
+            RowAdj2 = node - 1;
+            ColumnAdj1 = node + 5;
+            ColumnAdj2 = node - 5;
 
         }
     }
