@@ -1023,148 +1023,148 @@ public class PathDraw_Manager : MonoBehaviour {
 
     private void RoadCounter_Checker()
     {
-        GameObject instance = GameObject.Find(Previous_node);
-        instance.GetComponent<Raycaster>().Counter = 0;
-        Roads_Manager handle = instance.gameObject.GetComponent<Roads_Manager>();
+        GameObject previous = GameObject.Find(Previous_node);
+        previous.GetComponent<Raycaster>().Counter = 0;
+        Roads_Manager handle = previous.gameObject.GetComponent<Roads_Manager>();
         //Straight_E_W
         if (handle.Straight_E_W)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //Straight_N_S
         if (handle.Straight_N_S)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //Diagonal_SE_NW
         if (handle.Diagonal_SE_NW)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //Diagonal_SW_NE
         if (handle.Diagonal_SW_NE)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //Strt_E_Dignl_NE
         if (handle.Strt_E_Dignl_NE)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //Strt_E_Dignl_SE
         if (handle.Strt_E_Dignl_SE)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //Strt_N_Dignl_NE
         if (handle.Strt_N_Dignl_NE)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //Strt_N_Dignl_NW
         if (handle.Strt_N_Dignl_NW)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //Strt_W_Dignl_NW
         if (handle.Strt_W_Dignl_NW)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //Strt_W_Dignl_SW
         if (handle.Strt_W_Dignl_SW)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //Strt_S_Dignl_SE
         if (handle.Strt_S_Dignl_SE)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //Strt_S_Dignl_SW
         if (handle.Strt_S_Dignl_SW)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //CurveCenter_East_South
         if (handle.CurveCenter_East_South)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //CurveCenter_North_East
         if (handle.CurveCenter_North_East)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //CurveCenter_North_West
         if (handle.CurveCenter_North_West)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //CurveCenter_Weast_South
         if (handle.CurveCenter_Weast_South)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //DiagnalAndCenetr_east_NorthWest
         if (handle.DiagnalAndCenetr_east_NorthWest)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //DiagnalAndCenetr_North_SouthWest
         if (handle.DiagnalAndCenetr_North_SouthWest)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //DiagnalAndCenetr_South_NorthEast
         if (handle.DiagnalAndCenetr_South_NorthEast)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //DiagnalAndCenetr_West_SouthEast
         if (handle.DiagnalAndCenetr_West_SouthEast)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //DiagnalCenter_East_Southwest
         if (handle.DiagnalCenter_East_Southwest)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //DiagnalCenter_North_SouthEast
         if (handle.DiagnalCenter_North_SouthEast)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //DiagnalCenter_South_Northwest
         if (handle.DiagnalCenter_South_Northwest)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //DiagnalCenter_West_NorthEast
         if (handle.DiagnalCenter_West_NorthEast)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //CurveDiagnol_East_North_South
         if (handle.CurveDiagnol_East_North_South)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //CurveDiagnol_North_East_West
         if (handle.CurveDiagnol_North_East_West)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //CurveDiagnol_South_East_West
         if (handle.CurveDiagnol_South_East_West)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //CurveDiagnol_West_North_South
         if (handle.CurveDiagnol_West_North_South)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
     }
     // if all the roads of the previous or previous-previous node are inactive then reload the draw path scene
