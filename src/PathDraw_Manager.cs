@@ -311,8 +311,7 @@ public class PathDraw_Manager : MonoBehaviour {
                 if (Matcher.BloackVal == RowAdj1 || Matcher.BloackVal == RowAdj2 || Matcher.BloackVal == ColumnAdj1 || Matcher.BloackVal == ColumnAdj2
                    || Matcher.BloackVal == DiagAdj1 || Matcher.BloackVal == DiagAdj2 || Matcher.BloackVal == DiagAdj3 || Matcher.BloackVal == DiagAdj4)
                 {
-                    GameObject Pass = GameObject.Find(Current_node);
-                    int Count = Pass.GetComponent<Raycaster>().Counter;
+                    int Count = GameObject.Find(Current_node).GetComponent<Raycaster>().Counter;
                     if (Count == 1 || Count == 0 ||Count==2)
                     {
                         if (!Ischeck)
