@@ -2,12 +2,12 @@ using UnityEngine;
 public class RedGreenSheetLogic : MonoBehaviour {
     private float DELAY = .3f;
     public Sprite[] sheet;
-    SpriteRenderer temp;
+    SpriteRenderer spriteRenderer;
     int COUNT;
     bool isRed;
     void Start () {
         isRed = true;
-        temp = transform.GetComponent<SpriteRenderer>();
+        spriteRenderer = transform.GetComponent<SpriteRenderer>();
         Red(); 
     }
 	public void Red()
@@ -32,11 +32,11 @@ public class RedGreenSheetLogic : MonoBehaviour {
         CancelInvoke("GreenLogic");
         if (COUNT % 2 == 0)
         {
-            temp.sprite = sheet[2];
+            spriteRenderer.sprite = sheet[2];
         }
         else
         {
-            temp.sprite = sheet[3];
+            spriteRenderer.sprite = sheet[3];
         }
         COUNT++;
         Invoke("RedLogic", DELAY);
@@ -47,11 +47,11 @@ public class RedGreenSheetLogic : MonoBehaviour {
 
         if (COUNT % 2 == 0)
         {
-            temp.sprite = sheet[0];
+            spriteRenderer.sprite = sheet[0];
         }
         else
         {
-            temp.sprite = sheet[1];
+            spriteRenderer.sprite = sheet[1];
         }
         COUNT++;
         Invoke("GreenLogic", DELAY);
