@@ -28,8 +28,8 @@ public class MovingCar : MonoBehaviour
 
         if (Input.GetMouseButtonDown(0) && !IsTarget && PathDraw_Manager.instance.IsHanddrawn == true)
         {
-            Vector3 tempVector = Input.mousePosition;
-            transform.position = Camera.main.ScreenToWorldPoint(new Vector3(tempVector.x, tempVector.y, 10));
+            Vector3 mousePosition = Input.mousePosition;
+            transform.position = Camera.main.ScreenToWorldPoint(new Vector3(mousePosition.x, mousePosition.y, 10));
             IsTarget = true;
         }
         if (target != null && Input.GetMouseButton(0))
