@@ -225,73 +225,73 @@ public class PathDraw_Manager : MonoBehaviour {
     //EACH PATH NODE INDEX STORED TO DISPLAY THE ADJUSANT NODES FOR EACH HIT
     private void GetAdjusantNodes()
     {
-        int up_2 = int.Parse(Current_node);
+        int node = int.Parse(Current_node);
         if (Current_node == "0" || Current_node == "4" || Current_node == "15" || Current_node == "19")
         {
-            bool left = up_2 % 5 == 0, bottom = up_2 < 5;
-            DiagAdj4 = left && !bottom ? up_2 - 4 : -1;
-            RowAdj1 = left ? up_2 + 1 : -1;
-            ColumnAdj2 = bottom ? -1 : up_2 - 5;
-            RowAdj2 = left ? -1 : up_2 - 1;
-            ColumnAdj1 = bottom ? up_2 + 5 : -1;
-            DiagAdj1 = left && bottom ? up_2 + 6 : -1;
-            DiagAdj2 = !left && !bottom ? up_2 - 6 : -1;
-            DiagAdj3 = !left && bottom ? up_2 + 4 : -1;
+            bool left = node % 5 == 0, bottom = node < 5;
+            DiagAdj4 = left && !bottom ? node - 4 : -1;
+            RowAdj1 = left ? node + 1 : -1;
+            ColumnAdj2 = bottom ? -1 : node - 5;
+            RowAdj2 = left ? -1 : node - 1;
+            ColumnAdj1 = bottom ? node + 5 : -1;
+            DiagAdj1 = left && bottom ? node + 6 : -1;
+            DiagAdj2 = !left && !bottom ? node - 6 : -1;
+            DiagAdj3 = !left && bottom ? node + 4 : -1;
         }
         else if (Current_node == "1" || Current_node == "2" || Current_node == "3")
         {
-            DiagAdj1 = up_2 + 6;
-            DiagAdj3 = up_2 + 4;
-            RowAdj1 = up_2 + 1;
-            RowAdj2 = up_2 - 1;
-            ColumnAdj1 = up_2 + 5;
+            DiagAdj1 = node + 6;
+            DiagAdj3 = node + 4;
+            RowAdj1 = node + 1;
+            RowAdj2 = node - 1;
+            ColumnAdj1 = node + 5;
             ColumnAdj2 = -1;
             DiagAdj2 = -1;
             DiagAdj4 = -1;
         }
         else if (Current_node == "16" || Current_node == "17" || Current_node == "18")
         {
-            DiagAdj2 = up_2 - 6;
-            DiagAdj4 = up_2 - 4;
-            RowAdj1 = up_2 + 1;
-            RowAdj2 = up_2 - 1;
-            ColumnAdj2 = up_2 - 5;
+            DiagAdj2 = node - 6;
+            DiagAdj4 = node - 4;
+            RowAdj1 = node + 1;
+            RowAdj2 = node - 1;
+            ColumnAdj2 = node - 5;
             ColumnAdj1 = -1;
             DiagAdj1 = -1;
             DiagAdj3 = -1;
         }
         else if (Current_node == "5" || Current_node == "10")
         {
-            DiagAdj1 = up_2 + 6;
-            DiagAdj4 = up_2 - 4;
-            RowAdj1 = up_2 + 1;
-            ColumnAdj1 = up_2 + 5;
-            ColumnAdj2 = up_2 - 5;
+            DiagAdj1 = node + 6;
+            DiagAdj4 = node - 4;
+            RowAdj1 = node + 1;
+            ColumnAdj1 = node + 5;
+            ColumnAdj2 = node - 5;
             RowAdj2 = -1;
             DiagAdj2 = -1;
             DiagAdj3 = -1;
         }
         else if (Current_node == "14" || Current_node == "9")
         {
-            DiagAdj2 = up_2 - 6;
-            DiagAdj3 = up_2 + 4;
-            RowAdj2 = up_2 - 1;
-            ColumnAdj1 = up_2 + 5;
-            ColumnAdj2 = up_2 - 5;
+            DiagAdj2 = node - 6;
+            DiagAdj3 = node + 4;
+            RowAdj2 = node - 1;
+            ColumnAdj1 = node + 5;
+            ColumnAdj2 = node - 5;
             RowAdj1 = -1;
             DiagAdj1 = -1;
             DiagAdj4 = -1;
         }
         else
         {
-            DiagAdj1 = up_2 + 6;
-            DiagAdj2 = up_2 - 6;
-            DiagAdj3 = up_2 + 4;
-            DiagAdj4 = up_2 - 4;
-            RowAdj1 = up_2 + 1;
-            RowAdj2 = up_2 - 1;
-            ColumnAdj1 = up_2 + 5;
-            ColumnAdj2 = up_2 - 5;
+            DiagAdj1 = node + 6;
+            DiagAdj2 = node - 6;
+            DiagAdj3 = node + 4;
+            DiagAdj4 = node - 4;
+            RowAdj1 = node + 1;
+            RowAdj2 = node - 1;
+            ColumnAdj1 = node + 5;
+            ColumnAdj2 = node - 5;
 
         }
     }
@@ -311,8 +311,7 @@ public class PathDraw_Manager : MonoBehaviour {
                 if (Matcher.BloackVal == RowAdj1 || Matcher.BloackVal == RowAdj2 || Matcher.BloackVal == ColumnAdj1 || Matcher.BloackVal == ColumnAdj2
                    || Matcher.BloackVal == DiagAdj1 || Matcher.BloackVal == DiagAdj2 || Matcher.BloackVal == DiagAdj3 || Matcher.BloackVal == DiagAdj4)
                 {
-                    GameObject Pass = GameObject.Find(Current_node);
-                    int Count = Pass.GetComponent<Raycaster>().Counter;
+                    int Count = GameObject.Find(Current_node).GetComponent<Raycaster>().Counter;
                     if (Count == 1 || Count == 0 ||Count==2)
                     {
                         if (!Ischeck)
@@ -1023,148 +1022,148 @@ public class PathDraw_Manager : MonoBehaviour {
 
     private void RoadCounter_Checker()
     {
-        GameObject instance = GameObject.Find(Previous_node);
-        instance.GetComponent<Raycaster>().Counter = 0;
-        Roads_Manager handle = instance.gameObject.GetComponent<Roads_Manager>();
+        GameObject previous = GameObject.Find(Previous_node);
+        previous.GetComponent<Raycaster>().Counter = 0;
+        Roads_Manager handle = previous.gameObject.GetComponent<Roads_Manager>();
         //Straight_E_W
         if (handle.Straight_E_W)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //Straight_N_S
         if (handle.Straight_N_S)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //Diagonal_SE_NW
         if (handle.Diagonal_SE_NW)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //Diagonal_SW_NE
         if (handle.Diagonal_SW_NE)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //Strt_E_Dignl_NE
         if (handle.Strt_E_Dignl_NE)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //Strt_E_Dignl_SE
         if (handle.Strt_E_Dignl_SE)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //Strt_N_Dignl_NE
         if (handle.Strt_N_Dignl_NE)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //Strt_N_Dignl_NW
         if (handle.Strt_N_Dignl_NW)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //Strt_W_Dignl_NW
         if (handle.Strt_W_Dignl_NW)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //Strt_W_Dignl_SW
         if (handle.Strt_W_Dignl_SW)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //Strt_S_Dignl_SE
         if (handle.Strt_S_Dignl_SE)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //Strt_S_Dignl_SW
         if (handle.Strt_S_Dignl_SW)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //CurveCenter_East_South
         if (handle.CurveCenter_East_South)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //CurveCenter_North_East
         if (handle.CurveCenter_North_East)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //CurveCenter_North_West
         if (handle.CurveCenter_North_West)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //CurveCenter_Weast_South
         if (handle.CurveCenter_Weast_South)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //DiagnalAndCenetr_east_NorthWest
         if (handle.DiagnalAndCenetr_east_NorthWest)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //DiagnalAndCenetr_North_SouthWest
         if (handle.DiagnalAndCenetr_North_SouthWest)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //DiagnalAndCenetr_South_NorthEast
         if (handle.DiagnalAndCenetr_South_NorthEast)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //DiagnalAndCenetr_West_SouthEast
         if (handle.DiagnalAndCenetr_West_SouthEast)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //DiagnalCenter_East_Southwest
         if (handle.DiagnalCenter_East_Southwest)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //DiagnalCenter_North_SouthEast
         if (handle.DiagnalCenter_North_SouthEast)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //DiagnalCenter_South_Northwest
         if (handle.DiagnalCenter_South_Northwest)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //DiagnalCenter_West_NorthEast
         if (handle.DiagnalCenter_West_NorthEast)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //CurveDiagnol_East_North_South
         if (handle.CurveDiagnol_East_North_South)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //CurveDiagnol_North_East_West
         if (handle.CurveDiagnol_North_East_West)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //CurveDiagnol_South_East_West
         if (handle.CurveDiagnol_South_East_West)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
         //CurveDiagnol_West_North_South
         if (handle.CurveDiagnol_West_North_South)
         {
-            instance.GetComponent<Raycaster>().Counter += 1;
+            previous.GetComponent<Raycaster>().Counter += 1;
         }
     }
     // if all the roads of the previous or previous-previous node are inactive then reload the draw path scene
