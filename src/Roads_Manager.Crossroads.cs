@@ -5,12 +5,12 @@ public partial class Roads_Manager : MonoBehaviour
 
     public void Crossroads_Activator()
     {
-        GameObject gr = GameObject.Find("Grid");
+        GameObject grid = GameObject.Find("Grid");
         for (int x = 0; x < 5; x++)
         {
-            foreach(Transform g in gr.transform.GetChild(x).GetComponentInChildren<Transform>())
+            foreach(Transform cell in grid.transform.GetChild(x).GetComponentInChildren<Transform>())
             {
-                Roads_Manager rm = g.GetComponent<Roads_Manager>();
+                Roads_Manager rm = cell.GetComponent<Roads_Manager>();
                 if (rm.Straight_E_W == true && rm.Straight_N_S == true)
                 {
                     if (Is_Straight_N_E_W_S == true)
