@@ -2,11 +2,11 @@ using UnityEngine;
 
 public partial class Roads_Manager : MonoBehaviour
 {
-    public void Matcher(string TrackNode)
+    public void Matcher(string nodeName)
     {
-        Roads_Manager Other_Neighbor = GameObject.Find(TrackNode).GetComponent<Roads_Manager>();
+        Roads_Manager Other_Neighbor = GameObject.Find(nodeName).GetComponent<Roads_Manager>();
 
-        if (NodeCount > 1 && GameObject.Find(TrackNode).GetComponent<Raycaster>().Counter == 2)
+        if (NodeCount > 1 && GameObject.Find(nodeName).GetComponent<Raycaster>().Counter == 2)
         {
             if (Other_Neighbor.Straight_E_W && Other_Neighbor.Straight_N_S || Other_Neighbor.Straight_N_E_W_S)
             {
@@ -570,7 +570,7 @@ public partial class Roads_Manager : MonoBehaviour
             }
         }
 
-        if (NodeCount > 2 && GameObject.Find(TrackNode).GetComponent<Raycaster>().Counter > 2)
+        if (NodeCount > 2 && GameObject.Find(nodeName).GetComponent<Raycaster>().Counter > 2)
         {
             PathDraw_Manager.instance.IsCrossroads = true;
             PathDraw_Manager.instance.IsnotCrossroad = true;
