@@ -425,8 +425,8 @@ public partial class Roads_Manager : MonoBehaviour {
             if (Cur_RoadScript.BloackVal - Prev_RoadScript.BloackVal == -5 && Cur_RoadScript.BloackVal - PrevPrev_RoadScript.BloackVal == -9) {
                 Prev_RoadScript.Diagonal_SW_NE = false;
                 Prev_RoadScript.G_Diagonal_SW_NE.SetActive(false);
-                Prev_RoadScript.GetComponent<Roads_Manager>().DiagnalCenter_South_Northwest = true;
-                Prev_RoadScript.GetComponent<Roads_Manager>().G_DiagnalCenter_South_Northwest.SetActive(true);
+                Prev_RoadScript.DiagnalCenter_South_Northwest = true;
+                Prev_RoadScript.G_DiagnalCenter_South_Northwest.SetActive(true);
                 Prev_RoadScript.ActiveSprite = "DiagnalCenter_South_Northwest";
             }
             if (Cur_RoadScript.BloackVal - Prev_RoadScript.BloackVal == 1 && Cur_RoadScript.BloackVal - PrevPrev_RoadScript.BloackVal == 7) {
