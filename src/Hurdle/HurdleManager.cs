@@ -27,22 +27,22 @@ public class HurdleManager : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
 
 	public void InitData()
 	{
-		int num = 0;
+		int index = 0;
 		if (isOnRoad)
 		{
-			num = int.Parse(base.name);
-			tempHurdle = HurdleGroup.instance.GetHurdle(num, isOnRoad);
-			base.transform.GetChild(0).GetComponent<Image>().sprite = HurdleGroup.instance.GetSprite(num, UserRecord.GetOnRoadHurdleCurrent(num), isOnRoad: true);
-			InfoUpgradeBtnLogic(num);
-			SetCount(isOnRoad: true, num);
+			index = int.Parse(base.name);
+			tempHurdle = HurdleGroup.instance.GetHurdle(index, isOnRoad);
+			base.transform.GetChild(0).GetComponent<Image>().sprite = HurdleGroup.instance.GetSprite(index, UserRecord.GetOnRoadHurdleCurrent(index), isOnRoad: true);
+			InfoUpgradeBtnLogic(index);
+			SetCount(isOnRoad: true, index);
 		}
 		else
 		{
-			num = int.Parse(base.name);
-			tempHurdle = HurdleGroup.instance.GetHurdle(num + 7, isOnRoad);
-			base.transform.GetChild(0).GetComponent<Image>().sprite = HurdleGroup.instance.GetSprite(num, UserRecord.GetOffRoadHurdleCurrent(num), isOnRoad: false);
-			InfoUpgradeBtnLogic(num);
-			SetCount(isOnRoad: false, num);
+			index = int.Parse(base.name);
+			tempHurdle = HurdleGroup.instance.GetHurdle(index + 7, isOnRoad);
+			base.transform.GetChild(0).GetComponent<Image>().sprite = HurdleGroup.instance.GetSprite(index, UserRecord.GetOffRoadHurdleCurrent(index), isOnRoad: false);
+			InfoUpgradeBtnLogic(index);
+			SetCount(isOnRoad: false, index);
 		}
 	}
 
@@ -60,19 +60,19 @@ public class HurdleManager : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
 
 	public void InfoUpgradeBtnLogic(int index)
 	{
-		int num = 0;
-		int num2 = 0;
+		int upgradesAvailable = 0;
+		int unlocked = 0;
 		if (isOnRoad)
 		{
-			num = UserRecord.GetOnRoadHurdleUpgrade(index) - UserRecord.GetOnRoadHurdleCurrent(index);
-			num2 = UserRecord.GetOnRoadHurdleLock(index);
+			upgradesAvailable = UserRecord.GetOnRoadHurdleUpgrade(index) - UserRecord.GetOnRoadHurdleCurrent(index);
+			unlocked = UserRecord.GetOnRoadHurdleLock(index);
 		}
 		else
 		{
-			num = UserRecord.GetOffRoadHurdleUpgrade(index) - UserRecord.GetOffRoadHurdleCurrent(index);
-			num2 = UserRecord.GetOffRoadHurdleLock(index);
+			upgradesAvailable = UserRecord.GetOffRoadHurdleUpgrade(index) - UserRecord.GetOffRoadHurdleCurrent(index);
+			unlocked = UserRecord.GetOffRoadHurdleLock(index);
 		}
-		if (num > 0 && num2 == 1)
+		if (upgradesAvailable > 0 && unlocked == 1)
 		{
 			base.transform.GetChild(1).gameObject.SetActive(value: false);
 			base.transform.GetChild(2).gameObject.SetActive(value: true);
@@ -192,20 +192,20 @@ public class HurdleManager : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
 	{
 		TrackEditerEvent.instance.HandTips_1.SetActive(value: false);
 		TrackEditerEvent.instance.HandTips_2.SetActive(value: false);
-		int num = int.Parse(base.name);
-		int num2 = tempHurdle.GetComponent<Hurdle>().uID;
-		int num3 = 0;
+		int index = int.Parse(base.name);
+		int hurdleId = tempHurdle.GetComponent<Hurdle>().uID;
+		int level = 0;
 		if (isOnRoad)
 		{
-			if (UserRecord.GetOnRoadHurdleLock(num) == 1)
+			if (UserRecord.GetOnRoadHurdleLock(index) == 1)
 			{
-				if (UserRecord.GetOnRoadHurdleCountAvil(num) > UserRecord.GetOnRoadHurdleCountUse(num))
+				if (UserRecord.GetOnRoadHurdleCountAvil(index) > UserRecord.GetOnRoadHurdleCountUse(index))
 				{
 					isPressing = true;
 					Constant.isObstacleDragging = true;
 					tempHurdle.SetActive(value: true);
-					num3 = UserRecord.GetOnRoadHurdleCurrent(num2);
-					tempHurdle.GetComponent<SpriteRenderer>().sprite = HurdleGroup.instance.GetSprite(num2, num3, isOnRoad: true);
+					level = UserRecord.GetOnRoadHurdleCurrent(hurdleId);
+					tempHurdle.GetComponent<SpriteRenderer>().sprite = HurdleGroup.instance.GetSprite(hurdleId, level, isOnRoad: true);
 				}
 				else
 				{
@@ -213,15 +213,15 @@ public class HurdleManager : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
 				}
 			}
 		}
-		else if (UserRecord.GetOffRoadHurdleLock(num) == 1)
+		else if (UserRecord.GetOffRoadHurdleLock(index) == 1)
 		{
-			if (UserRecord.GetOffRoadHurdleCountAvil(num) > UserRecord.GetOffRoadHurdleCountUse(num))
+			if (UserRecord.GetOffRoadHurdleCountAvil(index) > UserRecord.GetOffRoadHurdleCountUse(index))
 			{
 				isPressing = true;
 				Constant.isObstacleDragging = true;
 				tempHurdle.SetActive(value: true);
-				num3 = UserRecord.GetOffRoadHurdleCurrent(num2);
-				tempHurdle.GetComponent<SpriteRenderer>().sprite = HurdleGroup.instance.GetSprite(num2, num3, isOnRoad: false);
+				level = UserRecord.GetOffRoadHurdleCurrent(hurdleId);
+				tempHurdle.GetComponent<SpriteRenderer>().sprite = HurdleGroup.instance.GetSprite(hurdleId, level, isOnRoad: false);
 			}
 			else
 			{
@@ -247,28 +247,28 @@ public class HurdleManager : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
 		{
 			return;
 		}
-		GameObject gameObject = null;
-		int num = 0;
-		int num2 = int.Parse(base.name);
+		GameObject hurdle = null;
+		int rotationKey = 0;
+		int index = int.Parse(base.name);
 		if (tempHit.name.StartsWith("onRoad"))
 		{
-			num = tempHit.GetComponent<OnRoadPointer>().key;
-			gameObject = UnityEngine.Object.Instantiate(tempHurdle, tempHit.transform.position, Quaternion.identity);
-			gameObject.GetComponent<Animator>().enabled = true;
-			gameObject.transform.parent = tempHit.transform;
-			tempHit.transform.parent.parent.parent.GetComponent<HurdleInfo>().SetOnRoadKey(num2);
-			tempHit.transform.parent.parent.parent.GetComponent<HurdleInfo>().SetOnRoadRotation(num);
-			gameObject.transform.localRotation = Quaternion.Euler(0f, 0f, 90f);
-			gameObject.transform.localScale = SetSizeNRotationOnRoad(num2, num, gameObject);
-			gameObject.GetComponent<BoxCollider>().enabled = true;
+			rotationKey = tempHit.GetComponent<OnRoadPointer>().key;
+			hurdle = UnityEngine.Object.Instantiate(tempHurdle, tempHit.transform.position, Quaternion.identity);
+			hurdle.GetComponent<Animator>().enabled = true;
+			hurdle.transform.parent = tempHit.transform;
+			tempHit.transform.parent.parent.parent.GetComponent<HurdleInfo>().SetOnRoadKey(index);
+			tempHit.transform.parent.parent.parent.GetComponent<HurdleInfo>().SetOnRoadRotation(rotationKey);
+			hurdle.transform.localRotation = Quaternion.Euler(0f, 0f, 90f);
+			hurdle.transform.localScale = SetSizeNRotationOnRoad(index, rotationKey, hurdle);
+			hurdle.GetComponent<BoxCollider>().enabled = true;
 			tempHit.GetComponent<BoxCollider>().enabled = false;
-			gameObject.GetComponent<SpriteRenderer>().sortingLayerName = "Default";
-			gameObject.SetActive(value: true);
+			hurdle.GetComponent<SpriteRenderer>().sortingLayerName = "Default";
+			hurdle.SetActive(value: true);
 			tempHit.GetComponent<OnRoadPointer>().SetPointer(flag: true);
-			RotatingLog(gameObject, flag: true);
-			HurdleAnimation(num2, gameObject, isOnRoad: true);
-			UserRecord.SetOnRoadHurdleCountUse(num2, UserRecord.GetOnRoadHurdleCountUse(num2) + 1);
-			SetCount(isOnRoad: true, num2);
+			RotatingLog(hurdle, flag: true);
+			HurdleAnimation(index, hurdle, isOnRoad: true);
+			UserRecord.SetOnRoadHurdleCountUse(index, UserRecord.GetOnRoadHurdleCountUse(index) + 1);
+			SetCount(isOnRoad: true, index);
 			if (UserRecord.GetHelp(4) == 0)
 			{
 				TrackEditerEvent.instance.OnRoadCount++;
@@ -288,23 +288,23 @@ public class HurdleManager : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
 		}
 		else
 		{
-			num = tempHit.GetComponent<OffRoadPointer>().key;
-			gameObject = UnityEngine.Object.Instantiate(tempHurdle, tempHit.transform.position, Quaternion.identity);
-			gameObject.GetComponent<Animator>().enabled = true;
-			gameObject.transform.parent = tempHit.transform;
-			gameObject.transform.localRotation = Quaternion.Euler(0f, 0f, tempHit.transform.rotation.z);
-			tempHit.transform.parent.parent.parent.GetComponent<HurdleInfo>().SetOffRoadKey(num2);
-			tempHit.transform.parent.parent.parent.GetComponent<HurdleInfo>().SetOffRoadRotation(num);
-			gameObject.transform.localRotation = Quaternion.Euler(0f, 0f, 90f);
-			gameObject.transform.localScale = SetSizeNRotationOffRoad(num2, num, gameObject);
-			gameObject.GetComponent<BoxCollider>().enabled = true;
+			rotationKey = tempHit.GetComponent<OffRoadPointer>().key;
+			hurdle = UnityEngine.Object.Instantiate(tempHurdle, tempHit.transform.position, Quaternion.identity);
+			hurdle.GetComponent<Animator>().enabled = true;
+			hurdle.transform.parent = tempHit.transform;
+			hurdle.transform.localRotation = Quaternion.Euler(0f, 0f, tempHit.transform.rotation.z);
+			tempHit.transform.parent.parent.parent.GetComponent<HurdleInfo>().SetOffRoadKey(index);
+			tempHit.transform.parent.parent.parent.GetComponent<HurdleInfo>().SetOffRoadRotation(rotationKey);
+			hurdle.transform.localRotation = Quaternion.Euler(0f, 0f, 90f);
+			hurdle.transform.localScale = SetSizeNRotationOffRoad(index, rotationKey, hurdle);
+			hurdle.GetComponent<BoxCollider>().enabled = true;
 			tempHit.GetComponent<BoxCollider>().enabled = false;
-			gameObject.GetComponent<SpriteRenderer>().sortingLayerName = "Default";
-			gameObject.SetActive(value: true);
+			hurdle.GetComponent<SpriteRenderer>().sortingLayerName = "Default";
+			hurdle.SetActive(value: true);
 			tempHit.GetComponent<OffRoadPointer>().SetPointer(flag: true);
-			HurdleAnimation(num2, gameObject, isOnRoad: false);
-			UserRecord.SetOffRoadHurdleCountUse(num2, UserRecord.GetOffRoadHurdleCountUse(num2) + 1);
-			SetCount(isOnRoad: false, num2);
+			HurdleAnimation(index, hurdle, isOnRoad: false);
+			UserRecord.SetOffRoadHurdleCountUse(index, UserRecord.GetOffRoadHurdleCountUse(index) + 1);
+			SetCount(isOnRoad: false, index);
 			if (UserRecord.GetHelp(4) == 0)
 			{
 				TrackEditerEvent.instance.OFFRoadCount++;
@@ -320,7 +320,7 @@ public class HurdleManager : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
 			Debug.Log("OFFROAD COUNT " + TrackEditerEvent.instance.OFFRoadCount);
 		}
 		tempHit.tag = "YES";
-		HurdleStore(gameObject);
+		HurdleStore(hurdle);
 		Constant.isObstacleDragging = false;
 		HurdleGroup.instance.ClearOnOffRoadData();
 		GridManager._Instance.FatchOnOff_RoadKeys();
