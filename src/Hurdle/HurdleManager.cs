@@ -265,7 +265,7 @@ public class HurdleManager : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
 			hurdle.GetComponent<SpriteRenderer>().sortingLayerName = "Default";
 			hurdle.SetActive(value: true);
 			tempHit.GetComponent<OnRoadPointer>().SetPointer(flag: true);
-			RotatingLog(hurdle, flag: true);
+			RotatingLog(hurdle, isReady: true);
 			HurdleAnimation(index, hurdle, isOnRoad: true);
 			UserRecord.SetOnRoadHurdleCountUse(index, UserRecord.GetOnRoadHurdleCountUse(index) + 1);
 			SetCount(isOnRoad: true, index);
@@ -363,11 +363,11 @@ public class HurdleManager : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
 		Constant.HURDLE_STOREAGE.Add(tempObj);
 	}
 
-	private void RotatingLog(GameObject tempObj, bool flag)
+	private void RotatingLog(GameObject tempObj, bool isReady)
 	{
 		if (tempObj.GetComponent<Rotate>() != null)
 		{
-			tempObj.GetComponent<Rotate>().isReady = flag;
+			tempObj.GetComponent<Rotate>().isReady = isReady;
 		}
 	}
 
@@ -399,39 +399,39 @@ public class HurdleManager : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
 	private Vector3 SetSizeNRotationOnRoad(int index, int key, GameObject tempObj)
 	{
 		Vector3 result = Vector3.zero;
-		bool flag = false;
+		bool rotate = false;
 		switch (index)
 		{
 		case 1:
 			result = new Vector3(0.25f, 0.25f, 0.25f);
-			flag = false;
+			rotate = false;
 			break;
 		case 2:
 			result = new Vector3(0.3f, 0.3f, 0.3f);
-			flag = false;
+			rotate = false;
 			break;
 		case 3:
 			result = new Vector3(0.28f, 0.28f, 0.28f);
-			flag = false;
+			rotate = false;
 			break;
 		case 7:
 			result = new Vector3(0.2f, 0.2f, 0.2f);
-			flag = true;
+			rotate = true;
 			break;
 		case 4:
 			result = new Vector3(0.25f, 0.25f, 0.25f);
-			flag = true;
+			rotate = true;
 			break;
 		case 6:
 			result = new Vector3(0.12f, 0.12f, 0.12f);
-			flag = true;
+			rotate = true;
 			break;
 		case 5:
 			result = new Vector3(0.3f, 0.3f, 0.3f);
-			flag = false;
+			rotate = false;
 			break;
 		}
-		if (flag)
+		if (rotate)
 		{
 			RotateOnRoad(key, tempObj);
 		}
@@ -441,51 +441,51 @@ public class HurdleManager : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
 	private Vector3 SetSizeNRotationOffRoad(int index, int key, GameObject tempObj)
 	{
 		Vector3 result = Vector3.zero;
-		bool flag = false;
+		bool rotate = false;
 		switch (index)
 		{
 		case 1:
 			result = new Vector3(0.4f, 0.4f, 0.4f);
-			flag = true;
+			rotate = true;
 			break;
 		case 2:
 			result = new Vector3(0.55f, 0.55f, 0.55f);
-			flag = true;
+			rotate = true;
 			break;
 		case 3:
 			result = new Vector3(0.4f, 0.4f, 0.4f);
-			flag = true;
+			rotate = true;
 			break;
 		case 4:
 			result = new Vector3(0.4f, 0.4f, 0.4f);
-			flag = true;
+			rotate = true;
 			break;
 		case 5:
 			result = new Vector3(0.3f, 0.3f, 0.3f);
-			flag = true;
+			rotate = true;
 			break;
 		case 6:
 			result = new Vector3(0.45f, 0.45f, 0.45f);
-			flag = true;
+			rotate = true;
 			break;
 		case 7:
 			result = new Vector3(0.45f, 0.45f, 0.45f);
-			flag = true;
+			rotate = true;
 			break;
 		case 8:
 			result = new Vector3(0.4f, 0.4f, 0.4f);
-			flag = true;
+			rotate = true;
 			break;
 		case 9:
 			result = new Vector3(0.3f, 0.3f, 0.3f);
-			flag = true;
+			rotate = true;
 			break;
 		case 10:
 			result = new Vector3(0.3f, 0.3f, 0.3f);
-			flag = true;
+			rotate = true;
 			break;
 		}
-		if (flag)
+		if (rotate)
 		{
 			RotateOnRoad(key, tempObj);
 		}
