@@ -373,8 +373,7 @@ public class HurdleManager : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
 
 	private GameObject GetOnRoadPrefab(string index)
 	{
-		int num = int.Parse(index);
-		return tempHurdle.transform.GetChild(num - 1).gameObject;
+		return tempHurdle.transform.GetChild(int.Parse(index) - 1).gameObject;
 	}
 
 	private void RotateOnRoad(int key, GameObject tempObj)
