@@ -8,9 +8,9 @@ public class OffRoadPointer : MonoBehaviour {
 
     public int key;
 
-    string tempRoot;
+    string cellId;
     void Start() {
-        tempRoot = transform.parent.parent.parent.name;
+        cellId = transform.parent.parent.parent.name;
         
         tempAnim = GetComponent<Animator>();
         tempSprite = GetComponent<SpriteRenderer>();
@@ -26,12 +26,12 @@ public class OffRoadPointer : MonoBehaviour {
     private void FixedUpdate() {
         string startNodeId = PathDraw_Manager.instance.Point.Count > 1 ? PathDraw_Manager.instance.Point[1] : null; // none while a redraw clears the path
 
-        if (Constant.OFF_ROAD_POINTER&& transform.childCount == 0 && !tempRoot.Equals(startNodeId)) {
+        if (Constant.OFF_ROAD_POINTER&& transform.childCount == 0 && !cellId.Equals(startNodeId)) {
             tempSprite.enabled = true;
             GetComponent<BoxCollider>().enabled = true;
             tempAnim.enabled = true;
         }
-        else if (!Constant.OFF_ROAD_POINTER|| transform.childCount == 1 || tempRoot.Equals(startNodeId)) {
+        else if (!Constant.OFF_ROAD_POINTER|| transform.childCount == 1 || cellId.Equals(startNodeId)) {
             tempSprite.enabled = false;
             GetComponent<BoxCollider>().enabled = false;
             tempAnim.enabled = false;

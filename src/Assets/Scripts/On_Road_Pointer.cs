@@ -9,11 +9,11 @@ public class OnRoadPointer : MonoBehaviour {
     public int key;
 
     string startNodeId;
-    string tempRoot;
+    string cellId;
     void Start() {
         
         
-        tempRoot = transform.parent.parent.parent.name;
+        cellId = transform.parent.parent.parent.name;
         isDone = false;
 
         tempAnim = GetComponent<Animator>();
@@ -30,13 +30,13 @@ public class OnRoadPointer : MonoBehaviour {
     private void FixedUpdate() {
         startNodeId = PathDraw_Manager.instance.Point.Count > 1 ? PathDraw_Manager.instance.Point[1] : null; // none while a redraw clears the path
 
-        if (Constant.ON_ROAD_POINTER && transform.childCount == 0 && !tempRoot.Equals(startNodeId)) {
+        if (Constant.ON_ROAD_POINTER && transform.childCount == 0 && !cellId.Equals(startNodeId)) {
             isDone = true;
             tempSprite.enabled = true;
             GetComponent<BoxCollider>().enabled = true;
             tempAnim.enabled = true;
         }
-        else if (!Constant.ON_ROAD_POINTER || transform.childCount == 1 || tempRoot.Equals(startNodeId)) {
+        else if (!Constant.ON_ROAD_POINTER || transform.childCount == 1 || cellId.Equals(startNodeId)) {
             isDone = true;
             tempSprite.enabled = false;
             GetComponent<BoxCollider>().enabled = false;
