@@ -264,7 +264,7 @@ public class HurdleManager : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
 			tempHit.GetComponent<BoxCollider>().enabled = false;
 			hurdle.GetComponent<SpriteRenderer>().sortingLayerName = "Default";
 			hurdle.SetActive(value: true);
-			tempHit.GetComponent<OnRoadPointer>().SetPointer(flag: true);
+			tempHit.GetComponent<OnRoadPointer>().SetPointer(hasHurdle: true);
 			RotatingLog(hurdle, isReady: true);
 			HurdleAnimation(index, hurdle, isOnRoad: true);
 			UserRecord.SetOnRoadHurdleCountUse(index, UserRecord.GetOnRoadHurdleCountUse(index) + 1);
@@ -301,7 +301,7 @@ public class HurdleManager : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
 			tempHit.GetComponent<BoxCollider>().enabled = false;
 			hurdle.GetComponent<SpriteRenderer>().sortingLayerName = "Default";
 			hurdle.SetActive(value: true);
-			tempHit.GetComponent<OffRoadPointer>().SetPointer(flag: true);
+			tempHit.GetComponent<OffRoadPointer>().SetPointer(hasHurdle: true);
 			HurdleAnimation(index, hurdle, isOnRoad: false);
 			UserRecord.SetOffRoadHurdleCountUse(index, UserRecord.GetOffRoadHurdleCountUse(index) + 1);
 			SetCount(isOnRoad: false, index);

@@ -38,9 +38,9 @@ public class OffRoadPointer : MonoBehaviour {
         }
     }
 
-    public void SetPointer(bool flag) {
-        isDone = flag;
-        tempSprite.enabled = !flag;
-        tempAnim.enabled = !flag;
+    public void SetPointer(bool hasHurdle) {
+        isDone = hasHurdle;
+        tempSprite.enabled = !hasHurdle;
+        tempAnim.enabled = !hasHurdle;
     }
 }

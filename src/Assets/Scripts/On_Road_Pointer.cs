@@ -44,9 +44,9 @@ public class OnRoadPointer : MonoBehaviour {
         }
     }
 
-    public void SetPointer(bool flag) {
-        isDone = flag;
-        tempSprite.enabled = !flag;
-        tempAnim.enabled = !flag;
+    public void SetPointer(bool hasHurdle) {
+        isDone = hasHurdle;
+        tempSprite.enabled = !hasHurdle;
+        tempAnim.enabled = !hasHurdle;
     }
 }
