@@ -27,10 +27,10 @@ public class HurdleGroup : MonoBehaviour
 
 	public GameObject GetHurdle(int index, bool isOnRoad)
 	{
-		GameObject temp = tempHurdle[index];
-		temp.GetComponent<Hurdle>().SetUId(isOnRoad ? index : index - 7);
-		temp.GetComponent<Hurdle>().SetIsOnRoad(isOnRoad);
-		return temp;
+		GameObject hurdle = tempHurdle[index];
+		hurdle.GetComponent<Hurdle>().SetUId(isOnRoad ? index : index - 7);
+		hurdle.GetComponent<Hurdle>().SetIsOnRoad(isOnRoad);
+		return hurdle;
 	}
 
 	public Sprite GetSprite(int index, int level, bool isOnRoad)
