@@ -2388,7 +2388,7 @@ public class TrackEditerEvent : MonoBehaviour {
 
 
 
-		if (_CheckFileCount < 10) {
+		if (_CheckFileCount < Track_Managers.MAX_TEMPLATE) {
 
 
 

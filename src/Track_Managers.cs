@@ -8,7 +8,7 @@ using UnityEngine;
 public class Track_Managers : MonoBehaviour {
 
 	public static Track_Managers instance;
-	const int MAX_TEMPLATE = 10;
+	internal const int MAX_TEMPLATE = 10;
 
 	// "save the track?" before it is dropped, and the screen that saves it as a template
 	public GameObject SaveTrack_Screen;
