@@ -272,123 +272,123 @@ public class PathCreater : MonoBehaviour
         ObstacleList.Add(ins);
     }
    
-    void SetArrowNavigationMaterial(string strPre, string strNext, Transform tempNavigation, bool flag, Transform roadBlock)
+    void SetArrowNavigationMaterial(string strPre, string strNext, Transform arrow, bool isBridge, Transform roadBlock)
     {
         if (strPre.Equals("L") && strNext.Equals("R"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("R") && strNext.Equals("D"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("D") && strNext.Equals("L"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("U") && strNext.Equals("R"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("L") && strNext.Equals("U"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("D") && strNext.Equals("U"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("RD") && strNext.Equals("LU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("LU") && strNext.Equals("LD"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("RU") && strNext.Equals("LU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("LD") && strNext.Equals("RD"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("LD") && strNext.Equals("RU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("RD") && strNext.Equals("RU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("L") && strNext.Equals("RD"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("L") && strNext.Equals("RU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("L") && strNext.Equals("LD"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("L") && strNext.Equals("LU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("R") && strNext.Equals("LU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("R") && strNext.Equals("LD"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("R") && strNext.Equals("RU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("R") && strNext.Equals("RD"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("U") && strNext.Equals("LD"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("U") && strNext.Equals("RD"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("U") && strNext.Equals("RU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("U") && strNext.Equals("LU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("D") && strNext.Equals("RU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("D") && strNext.Equals("LU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("D") && strNext.Equals("LD"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("D") && strNext.Equals("RD"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
-        else if (tempNavigation != null)
+        else if (arrow != null)
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(1, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(1, isBridge, roadBlock, strPre, strNext);
         }
     }
 
