@@ -394,7 +394,7 @@ public class PathCreater : MonoBehaviour
 
     Material MaterialLogic(int index, bool isBridge, Transform roadBlock, string entey, string exit)
     {
-        Material mess = null;
+        Material material = null;
         int keepClockWise = 0;
         int matIndex = 0;
         if (isBridge)
@@ -402,14 +402,14 @@ public class PathCreater : MonoBehaviour
             if (index == 0)
             {
                 matIndex = MaterialIndexLogic(0);
-                mess = roadNavigationMaterial[matIndex];
+                material = roadNavigationMaterial[matIndex];
                 keepClockWise = 0;
                 FineWayPoint(0, isBridge, roadBlock, entey, exit);
             }
             else
             {
                matIndex = MaterialIndexLogic(1);
-                mess = roadNavigationMaterial[matIndex];
+                material = roadNavigationMaterial[matIndex];
                 keepClockWise = 1;
                 FineWayPoint(1, isBridge, roadBlock, entey, exit);
             }
@@ -417,7 +417,7 @@ public class PathCreater : MonoBehaviour
         else
         {
             matIndex = MaterialIndexLogic(index);
-            mess = roadNavigationMaterial[matIndex];
+            material = roadNavigationMaterial[matIndex];
             keepClockWise = index;
             FineWayPoint(index, isBridge, roadBlock, entey, exit);
         }
@@ -425,7 +425,7 @@ public class PathCreater : MonoBehaviour
         {
             CarManager.instance.stateClockWise = keepClockWise;
         }
-        return mess;
+        return material;
     }
 
     int MaterialIndexLogic(int index)
