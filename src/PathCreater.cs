@@ -178,8 +178,7 @@ public class PathCreater : MonoBehaviour
         string strNext = string.Empty;
         bool isBridge = false;
         bool isRoad = false;
-        Transform childRoad = null;
-        Transform childBridge = null;
+        Transform arrow = null;
         RoadBlock tempRoadBlock = null;
         GameObject tempRoad = null;
         for (int i = 0; i < Constant.ROAD_LIST.Count; i++)
@@ -202,12 +201,12 @@ public class PathCreater : MonoBehaviour
                 {
                     if (child.name.Equals("Road"))
                     {
-                        childBridge = child.GetChild(0);
+                        arrow = child.GetChild(0);
                     }
                 }
                 tempNavigation = new ArrowNavigation(tempRoad.transform,
                     tempRoadBlock.GetDirection().Split('_')[0], tempRoadBlock.GetDirection().Split('_')[1]
-                    , childBridge, null, isRoad, isBridge
+                    , arrow, null, isRoad, isBridge
                     );
                 tempNavigation.SetUpDown("DOWN");
                 tempRoadList.Add(tempNavigation);
@@ -220,12 +219,12 @@ public class PathCreater : MonoBehaviour
                 {
                     if (child.name.Equals("Bridge"))
                     {
-                        childBridge = child.GetChild(0);
+                        arrow = child.GetChild(0);
                     }
                 }
                 tempNavigation = new ArrowNavigation(tempRoad.transform,
                     tempRoadBlock.GetDirection().Split('_')[0], tempRoadBlock.GetDirection().Split('_')[1]
-                    , null, childBridge, isRoad, isBridge
+                    , null, arrow, isRoad, isBridge
                     );
                 tempNavigation.SetUpDown("UP");
                 tempRoadList.Add(tempNavigation);
