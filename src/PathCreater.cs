@@ -189,8 +189,7 @@ public class PathCreater : MonoBehaviour
             isRoad = false;
 
             tempRoadBlock = (RoadBlock)Constant.ROAD_LIST[i];
-            string tempKey = "ROAD_" + tempRoadBlock.GetID();
-            tempRoad = transform.Find(tempKey).gameObject;
+            tempRoad = transform.Find("ROAD_" + tempRoadBlock.GetID()).gameObject;
             CreateHurdle(tempRoad, tempRoadBlock);
             CreateMysteryBox(tempRoad);
             if (tempRoadBlock.GetIsRoad())
