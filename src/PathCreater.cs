@@ -487,8 +487,7 @@ public class PathCreater : MonoBehaviour
    
     GameObject FindStartNode(string key)
     {
-        Transform temp= transform.Find(key);
-        return temp.gameObject;
+        return transform.Find(key).gameObject;
     }
 
     public bool ArrowShowHide(string pName, string wpTag)
