@@ -265,9 +265,9 @@ public class PathCreater : MonoBehaviour
             return; //Don't need to create Mystery box on Start block
         }
         Transform childTF = tempRoad.transform.Find("box");
-        GameObject ins = Instantiate(prefabMysteryBox,
+        GameObject mysteryBox = Instantiate(prefabMysteryBox,
          new Vector3(childTF.position.x,childTF.position.y-0.2f,childTF.position.z), prefabMysteryBox.transform.rotation);
-        ObstacleList.Add(ins);
+        ObstacleList.Add(mysteryBox);
     }
    
     void SetArrowNavigationMaterial(string strPre, string strNext, Transform arrow, bool isBridge, Transform roadBlock)
