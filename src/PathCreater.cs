@@ -150,25 +150,25 @@ public class PathCreater : MonoBehaviour
         OffSpawChild.gameObject.SetActive(false);
     }
 
-    void RotateHurdle(int key, GameObject tempObj)
+    void RotateHurdle(int key, GameObject hurdle)
     {
         switch (key)
         {
             case 0:
-                tempObj.transform.rotation = Quaternion.Euler(0, 0, 0);
+                hurdle.transform.rotation = Quaternion.Euler(0, 0, 0);
                 break;
             case 1:
-                tempObj.transform.rotation = Quaternion.Euler(0, 90, 0);
+                hurdle.transform.rotation = Quaternion.Euler(0, 90, 0);
                 break;
             case 2:
-                tempObj.transform.rotation = Quaternion.Euler(0, 45, 0);
+                hurdle.transform.rotation = Quaternion.Euler(0, 45, 0);
                 break;
             case 3:
-                tempObj.transform.rotation = Quaternion.Euler(0, -45, 0);
+                hurdle.transform.rotation = Quaternion.Euler(0, -45, 0);
                 break;
         }
 
-        tempObj.name = "Hurdle_" + key;
+        hurdle.name = "Hurdle_" + key;
     }
 
     public void SetNavigation()
@@ -707,7 +707,7 @@ public class PathCreater : MonoBehaviour
     public GameObject GetHurdle(int index, int upgrade, bool OnRoad)
     {
         int key = 0;
-        GameObject tempObj = null;
+        GameObject hurdle = null;
         switch (upgrade)
         {
             case 1:
@@ -723,23 +723,23 @@ public class PathCreater : MonoBehaviour
 
         if (OnRoad)
         {
-            tempObj = hurdleOnRoad[key];
+            hurdle = hurdleOnRoad[key];
         }
         else
         {
-            tempObj = hurdleOffRoad[key];
+            hurdle = hurdleOffRoad[key];
         }
 
-        return tempObj;
+        return hurdle;
     }
 
     internal void StopHurdle()
     {
-        GameObject tempObj = null;
+        GameObject obstacle = null;
         for (int i=0; i<ObstacleList.Count; i++)
         {
-            tempObj = ObstacleList[i];
-            tempObj.SetActive(false);
+            obstacle = ObstacleList[i];
+            obstacle.SetActive(false);
         }
     }
 }
