@@ -614,7 +614,7 @@ public class PathCreater : MonoBehaviour
         AddWayPoint(WaypointR, 2, key, isBridge, entery, exit);
     }
 
-    void AddWayPoint(Transform tempObj, int index, int key, bool isBridge, string entery,string exit)
+    void AddWayPoint(Transform lane, int index, int key, bool isBridge, string entery,string exit)
     {
         int way = 0;
         switch (index)
@@ -632,9 +632,9 @@ public class PathCreater : MonoBehaviour
 
         if (key == 0)
         {
-            for (int i = tempObj.childCount-1; i>=0; i--)
+            for (int i = lane.childCount-1; i>=0; i--)
             {
-                Transform child = tempObj.GetChild(i);
+                Transform child = lane.GetChild(i);
                 SetWayPointTag(child, isBridge);
                 child.name = "Waypoint" + way;
                 GameObject noWaypoint = new GameObject();
@@ -654,7 +654,7 @@ public class PathCreater : MonoBehaviour
         }
         else
         {
-            foreach (Transform child in tempObj)
+            foreach (Transform child in lane)
             {
                 SetWayPointTag(child, isBridge);
                 child.name = "Waypoint" + way;
