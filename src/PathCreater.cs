@@ -637,11 +637,11 @@ public class PathCreater : MonoBehaviour
                 Transform child = lane.GetChild(i);
                 SetWayPointTag(child, isBridge);
                 child.name = "Waypoint" + way;
-                GameObject noWaypoint = new GameObject();
-                noWaypoint.transform.position = child.position;
-                noWaypoint.name = "Waypoint" + way;
-                noWaypoint.transform.SetParent(wayPointRCC[index].transform);
-                wayPointRCC[index].waypoints.Add(noWaypoint.transform);
+                GameObject aiWaypoint = new GameObject();
+                aiWaypoint.transform.position = child.position;
+                aiWaypoint.name = "Waypoint" + way;
+                aiWaypoint.transform.SetParent(wayPointRCC[index].transform);
+                wayPointRCC[index].waypoints.Add(aiWaypoint.transform);
                 if (index == 1)
                 {
                     AddTriggerPoint(child);
@@ -658,11 +658,11 @@ public class PathCreater : MonoBehaviour
             {
                 SetWayPointTag(child, isBridge);
                 child.name = "Waypoint" + way;
-                GameObject noWaypoint = new GameObject();
-                noWaypoint.transform.position = child.position;
-                noWaypoint.name = "Waypoint" + way;
-                noWaypoint.transform.SetParent(wayPointRCC[index].transform);
-                wayPointRCC[index].waypoints.Add(noWaypoint.transform);
+                GameObject aiWaypoint = new GameObject();
+                aiWaypoint.transform.position = child.position;
+                aiWaypoint.name = "Waypoint" + way;
+                aiWaypoint.transform.SetParent(wayPointRCC[index].transform);
+                wayPointRCC[index].waypoints.Add(aiWaypoint.transform);
                 if (index == 1)
                 {
                     AddTriggerPoint(child);
