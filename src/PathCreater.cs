@@ -150,25 +150,25 @@ public class PathCreater : MonoBehaviour
         OffSpawChild.gameObject.SetActive(false);
     }
 
-    void RotateHurdle(int key, GameObject tempObj)
+    void RotateHurdle(int key, GameObject hurdle)
     {
         switch (key)
         {
             case 0:
-                tempObj.transform.rotation = Quaternion.Euler(0, 0, 0);
+                hurdle.transform.rotation = Quaternion.Euler(0, 0, 0);
                 break;
             case 1:
-                tempObj.transform.rotation = Quaternion.Euler(0, 90, 0);
+                hurdle.transform.rotation = Quaternion.Euler(0, 90, 0);
                 break;
             case 2:
-                tempObj.transform.rotation = Quaternion.Euler(0, 45, 0);
+                hurdle.transform.rotation = Quaternion.Euler(0, 45, 0);
                 break;
             case 3:
-                tempObj.transform.rotation = Quaternion.Euler(0, -45, 0);
+                hurdle.transform.rotation = Quaternion.Euler(0, -45, 0);
                 break;
         }
 
-        tempObj.name = "Hurdle_" + key;
+        hurdle.name = "Hurdle_" + key;
     }
 
     public void SetNavigation()
@@ -178,8 +178,7 @@ public class PathCreater : MonoBehaviour
         string strNext = string.Empty;
         bool isBridge = false;
         bool isRoad = false;
-        Transform childRoad = null;
-        Transform childBridge = null;
+        Transform arrow = null;
         RoadBlock tempRoadBlock = null;
         GameObject tempRoad = null;
         for (int i = 0; i < Constant.ROAD_LIST.Count; i++)
@@ -190,8 +189,7 @@ public class PathCreater : MonoBehaviour
             isRoad = false;
 
             tempRoadBlock = (RoadBlock)Constant.ROAD_LIST[i];
-            string tempKey = "ROAD_" + tempRoadBlock.GetID();
-            tempRoad = transform.Find(tempKey).gameObject;
+            tempRoad = transform.Find("ROAD_" + tempRoadBlock.GetID()).gameObject;
             CreateHurdle(tempRoad, tempRoadBlock);
             CreateMysteryBox(tempRoad);
             if (tempRoadBlock.GetIsRoad())
@@ -202,12 +200,12 @@ public class PathCreater : MonoBehaviour
                 {
                     if (child.name.Equals("Road"))
                     {
-                        childBridge = child.GetChild(0);
+                        arrow = child.GetChild(0);
                     }
                 }
                 tempNavigation = new ArrowNavigation(tempRoad.transform,
                     tempRoadBlock.GetDirection().Split('_')[0], tempRoadBlock.GetDirection().Split('_')[1]
-                    , childBridge, null, isRoad, isBridge
+                    , arrow, null, isRoad, isBridge
                     );
                 tempNavigation.SetUpDown("DOWN");
                 tempRoadList.Add(tempNavigation);
@@ -220,12 +218,12 @@ public class PathCreater : MonoBehaviour
                 {
                     if (child.name.Equals("Bridge"))
                     {
-                        childBridge = child.GetChild(0);
+                        arrow = child.GetChild(0);
                     }
                 }
                 tempNavigation = new ArrowNavigation(tempRoad.transform,
                     tempRoadBlock.GetDirection().Split('_')[0], tempRoadBlock.GetDirection().Split('_')[1]
-                    , null, childBridge, isRoad, isBridge
+                    , null, arrow, isRoad, isBridge
                     );
                 tempNavigation.SetUpDown("UP");
                 tempRoadList.Add(tempNavigation);
@@ -267,134 +265,134 @@ public class PathCreater : MonoBehaviour
             return; //Don't need to create Mystery box on Start block
         }
         Transform childTF = tempRoad.transform.Find("box");
-        GameObject ins = Instantiate(prefabMysteryBox,
+        GameObject mysteryBox = Instantiate(prefabMysteryBox,
          new Vector3(childTF.position.x,childTF.position.y-0.2f,childTF.position.z), prefabMysteryBox.transform.rotation);
-        ObstacleList.Add(ins);
+        ObstacleList.Add(mysteryBox);
     }
    
-    void SetArrowNavigationMaterial(string strPre, string strNext, Transform tempNavigation, bool flag, Transform roadBlock)
+    void SetArrowNavigationMaterial(string strPre, string strNext, Transform arrow, bool isBridge, Transform roadBlock)
     {
         if (strPre.Equals("L") && strNext.Equals("R"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("R") && strNext.Equals("D"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("D") && strNext.Equals("L"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("U") && strNext.Equals("R"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("L") && strNext.Equals("U"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("D") && strNext.Equals("U"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("RD") && strNext.Equals("LU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("LU") && strNext.Equals("LD"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("RU") && strNext.Equals("LU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("LD") && strNext.Equals("RD"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("LD") && strNext.Equals("RU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("RD") && strNext.Equals("RU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("L") && strNext.Equals("RD"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("L") && strNext.Equals("RU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("L") && strNext.Equals("LD"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("L") && strNext.Equals("LU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("R") && strNext.Equals("LU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("R") && strNext.Equals("LD"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("R") && strNext.Equals("RU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("R") && strNext.Equals("RD"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("U") && strNext.Equals("LD"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("U") && strNext.Equals("RD"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("U") && strNext.Equals("RU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("U") && strNext.Equals("LU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("D") && strNext.Equals("RU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("D") && strNext.Equals("LU"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("D") && strNext.Equals("LD"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
         else if (strPre.Equals("D") && strNext.Equals("RD"))
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(0, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(0, isBridge, roadBlock, strPre, strNext);
         }
-        else if (tempNavigation != null)
+        else if (arrow != null)
         {
-            tempNavigation.GetComponent<MeshRenderer>().material = MaterialLogic(1, flag, roadBlock, strPre, strNext);
+            arrow.GetComponent<MeshRenderer>().material = MaterialLogic(1, isBridge, roadBlock, strPre, strNext);
         }
     }
 
     Material MaterialLogic(int index, bool isBridge, Transform roadBlock, string entey, string exit)
     {
-        Material mess = null;
+        Material material = null;
         int keepClockWise = 0;
         int matIndex = 0;
         if (isBridge)
@@ -402,14 +400,14 @@ public class PathCreater : MonoBehaviour
             if (index == 0)
             {
                 matIndex = MaterialIndexLogic(0);
-                mess = roadNavigationMaterial[matIndex];
+                material = roadNavigationMaterial[matIndex];
                 keepClockWise = 0;
                 FineWayPoint(0, isBridge, roadBlock, entey, exit);
             }
             else
             {
                matIndex = MaterialIndexLogic(1);
-                mess = roadNavigationMaterial[matIndex];
+                material = roadNavigationMaterial[matIndex];
                 keepClockWise = 1;
                 FineWayPoint(1, isBridge, roadBlock, entey, exit);
             }
@@ -417,7 +415,7 @@ public class PathCreater : MonoBehaviour
         else
         {
             matIndex = MaterialIndexLogic(index);
-            mess = roadNavigationMaterial[matIndex];
+            material = roadNavigationMaterial[matIndex];
             keepClockWise = index;
             FineWayPoint(index, isBridge, roadBlock, entey, exit);
         }
@@ -425,7 +423,7 @@ public class PathCreater : MonoBehaviour
         {
             CarManager.instance.stateClockWise = keepClockWise;
         }
-        return mess;
+        return material;
     }
 
     int MaterialIndexLogic(int index)
@@ -489,8 +487,7 @@ public class PathCreater : MonoBehaviour
    
     GameObject FindStartNode(string key)
     {
-        Transform temp= transform.Find(key);
-        return temp.gameObject;
+        return transform.Find(key).gameObject;
     }
 
     public bool ArrowShowHide(string pName, string wpTag)
@@ -617,7 +614,7 @@ public class PathCreater : MonoBehaviour
         AddWayPoint(WaypointR, 2, key, isBridge, entery, exit);
     }
 
-    void AddWayPoint(Transform tempObj, int index, int key, bool isBridge, string entery,string exit)
+    void AddWayPoint(Transform lane, int index, int key, bool isBridge, string entery,string exit)
     {
         int way = 0;
         switch (index)
@@ -635,16 +632,16 @@ public class PathCreater : MonoBehaviour
 
         if (key == 0)
         {
-            for (int i = tempObj.childCount-1; i>=0; i--)
+            for (int i = lane.childCount-1; i>=0; i--)
             {
-                Transform child = tempObj.GetChild(i);
+                Transform child = lane.GetChild(i);
                 SetWayPointTag(child, isBridge);
                 child.name = "Waypoint" + way;
-                GameObject noWaypoint = new GameObject();
-                noWaypoint.transform.position = child.position;
-                noWaypoint.name = "Waypoint" + way;
-                noWaypoint.transform.SetParent(wayPointRCC[index].transform);
-                wayPointRCC[index].waypoints.Add(noWaypoint.transform);
+                GameObject aiWaypoint = new GameObject();
+                aiWaypoint.transform.position = child.position;
+                aiWaypoint.name = "Waypoint" + way;
+                aiWaypoint.transform.SetParent(wayPointRCC[index].transform);
+                wayPointRCC[index].waypoints.Add(aiWaypoint.transform);
                 if (index == 1)
                 {
                     AddTriggerPoint(child);
@@ -657,15 +654,15 @@ public class PathCreater : MonoBehaviour
         }
         else
         {
-            foreach (Transform child in tempObj)
+            foreach (Transform child in lane)
             {
                 SetWayPointTag(child, isBridge);
                 child.name = "Waypoint" + way;
-                GameObject noWaypoint = new GameObject();
-                noWaypoint.transform.position = child.position;
-                noWaypoint.name = "Waypoint" + way;
-                noWaypoint.transform.SetParent(wayPointRCC[index].transform);
-                wayPointRCC[index].waypoints.Add(noWaypoint.transform);
+                GameObject aiWaypoint = new GameObject();
+                aiWaypoint.transform.position = child.position;
+                aiWaypoint.name = "Waypoint" + way;
+                aiWaypoint.transform.SetParent(wayPointRCC[index].transform);
+                wayPointRCC[index].waypoints.Add(aiWaypoint.transform);
                 if (index == 1)
                 {
                     AddTriggerPoint(child);
@@ -710,7 +707,7 @@ public class PathCreater : MonoBehaviour
     public GameObject GetHurdle(int index, int upgrade, bool OnRoad)
     {
         int key = 0;
-        GameObject tempObj = null;
+        GameObject hurdle = null;
         switch (upgrade)
         {
             case 1:
@@ -726,23 +723,23 @@ public class PathCreater : MonoBehaviour
 
         if (OnRoad)
         {
-            tempObj = hurdleOnRoad[key];
+            hurdle = hurdleOnRoad[key];
         }
         else
         {
-            tempObj = hurdleOffRoad[key];
+            hurdle = hurdleOffRoad[key];
         }
 
-        return tempObj;
+        return hurdle;
     }
 
     internal void StopHurdle()
     {
-        GameObject tempObj = null;
+        GameObject obstacle = null;
         for (int i=0; i<ObstacleList.Count; i++)
         {
-            tempObj = ObstacleList[i];
-            tempObj.SetActive(false);
+            obstacle = ObstacleList[i];
+            obstacle.SetActive(false);
         }
     }
 }
