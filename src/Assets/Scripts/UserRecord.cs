@@ -245,16 +245,16 @@ public class UserRecord : MonoBehaviour {
 
             //Car
 
-            string sKey = string.Empty;
-            string uKey = string.Empty;
+            string carKey = string.Empty;
+            string userDecalKey = string.Empty;
             for (int i = 0; i < 8; i++)
             {
-                sKey = CAR_LOCK + i;
-                uKey = USER_DECAL + i;
+                carKey = CAR_LOCK + i;
+                userDecalKey = USER_DECAL + i;
 
 
-                PlayerPrefs.SetInt(sKey, 0);
-                PlayerPrefs.SetInt(uKey, 0);
+                PlayerPrefs.SetInt(carKey, 0);
+                PlayerPrefs.SetInt(userDecalKey, 0);
             }
 
             for (int i = 0; i < 8; i++)
@@ -344,10 +344,10 @@ public class UserRecord : MonoBehaviour {
                 PlayerPrefs.SetInt(goalKey, 0);
             }
 
-            string vKey = string.Empty;
-            string cKey = string.Empty;
-            string uKey1 = string.Empty;
-            string uSkKey = string.Empty;
+            string weaponLockKey = string.Empty;
+            string weaponCurrentKey = string.Empty;
+            string weaponUpgradeKey = string.Empty;
+            string weaponUseKey = string.Empty;
 
 
             /* Weapons Upgrade Setting */
@@ -356,15 +356,15 @@ public class UserRecord : MonoBehaviour {
             for (int i = 0; i < HURDLE_OFF_ROAD_MAX; i++)
             {
 
-                vKey = WEAPONS_LOCK + i;
-                cKey = WEAPONS_CURRENT + i;
-                uKey1 = WEAPONS_UPGRADE + i;
-                uSkKey = WEAPONS_USE + i;
+                weaponLockKey = WEAPONS_LOCK + i;
+                weaponCurrentKey = WEAPONS_CURRENT + i;
+                weaponUpgradeKey = WEAPONS_UPGRADE + i;
+                weaponUseKey = WEAPONS_USE + i;
                 //sold
-                PlayerPrefs.SetInt(vKey, 0);
-                PlayerPrefs.SetInt(cKey, 1);
-                PlayerPrefs.SetInt(uKey1, 1);
-                PlayerPrefs.SetInt(uSkKey, 0);
+                PlayerPrefs.SetInt(weaponLockKey, 0);
+                PlayerPrefs.SetInt(weaponCurrentKey, 1);
+                PlayerPrefs.SetInt(weaponUpgradeKey, 1);
+                PlayerPrefs.SetInt(weaponUseKey, 0);
 
             }
 
@@ -505,12 +505,12 @@ public class UserRecord : MonoBehaviour {
 
 
 
-        string key1 = "USER_TYRE0";
-        string key2 = "USER_DECAL_0";
+        string userTyreKey = "USER_TYRE0";
+        string userDecalKey = "USER_DECAL_0";
 
 
-        PlayerPrefs.SetInt(key1, 0);
-        PlayerPrefs.SetInt(key2, 0);
+        PlayerPrefs.SetInt(userTyreKey, 0);
+        PlayerPrefs.SetInt(userDecalKey, 0);
 
         string carKey = "CAR_LOCK0";
 
@@ -518,9 +518,9 @@ public class UserRecord : MonoBehaviour {
 
 
 
-        string vKey = string.Empty;
-        string cKey = string.Empty;
-        string uKey = string.Empty;
+        string weaponLockKey = string.Empty;
+        string weaponCurrentKey = string.Empty;
+        string weaponUpgradeKey = string.Empty;
 
 
         /* Weapons Upgrade Setting */
@@ -529,13 +529,13 @@ public class UserRecord : MonoBehaviour {
         for (int i = 0; i < 5; i++)
         {
 
-            vKey = WEAPONS_LOCK + i;
-            cKey = WEAPONS_CURRENT + i;
-            uKey = WEAPONS_UPGRADE + i;
+            weaponLockKey = WEAPONS_LOCK + i;
+            weaponCurrentKey = WEAPONS_CURRENT + i;
+            weaponUpgradeKey = WEAPONS_UPGRADE + i;
             //sold
-            PlayerPrefs.SetInt(vKey, 1);
-            PlayerPrefs.SetInt(cKey, 1);
-            PlayerPrefs.SetInt(uKey, 1);
+            PlayerPrefs.SetInt(weaponLockKey, 1);
+            PlayerPrefs.SetInt(weaponCurrentKey, 1);
+            PlayerPrefs.SetInt(weaponUpgradeKey, 1);
 
         }
 
@@ -659,9 +659,9 @@ public class UserRecord : MonoBehaviour {
         for (int i = 0; i < 20; i++)
         {
 
-            string TyreKey1 = TYRE_UPGRADE + i.ToString();
+            string TyreKey = TYRE_UPGRADE + i.ToString();
 
-            PlayerPrefs.SetInt(TyreKey1, 1);
+            PlayerPrefs.SetInt(TyreKey, 1);
         }
 
 
@@ -698,9 +698,9 @@ public class UserRecord : MonoBehaviour {
 
 
        
-        string vKey = string.Empty;
-        string cKey = string.Empty;
-        string uKey = string.Empty;
+        string weaponLockKey = string.Empty;
+        string weaponCurrentKey = string.Empty;
+        string weaponUpgradeKey = string.Empty;
 
 
         /* Weapons Upgrade Setting */
@@ -709,13 +709,13 @@ public class UserRecord : MonoBehaviour {
         for (int i = 0; i < HURDLE_OFF_ROAD_MAX; i++)
         {
 
-            vKey = WEAPONS_LOCK + i;
-            cKey = WEAPONS_CURRENT + i;
-            uKey = WEAPONS_UPGRADE + i;
+            weaponLockKey = WEAPONS_LOCK + i;
+            weaponCurrentKey = WEAPONS_CURRENT + i;
+            weaponUpgradeKey = WEAPONS_UPGRADE + i;
             //sold
-            PlayerPrefs.SetInt(vKey, 1);
-            PlayerPrefs.SetInt(cKey, 1);
-            PlayerPrefs.SetInt(uKey, 3);
+            PlayerPrefs.SetInt(weaponLockKey, 1);
+            PlayerPrefs.SetInt(weaponCurrentKey, 1);
+            PlayerPrefs.SetInt(weaponUpgradeKey, 3);
 
         }
 
