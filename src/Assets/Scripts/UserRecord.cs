@@ -794,9 +794,9 @@ public class UserRecord : MonoBehaviour {
 
         PlayerPrefs.SetInt(TOTAL_KILL, value);
 
-        int value1 = GetGoal(11);
+        int killGoal = GetGoal(11);
 
-        if ((value1 == 0)&&(value >=100))
+        if ((killGoal == 0)&&(value >=100))
         {
             LeaderBoard.instance.PostAchievement(11);
         }
@@ -814,8 +814,8 @@ public class UserRecord : MonoBehaviour {
 
     public static void SetCrtTrackLength(float value)
     {
-        float value1 = GetCrtTrackLength();
-        if (value > value1)
+        float longest = GetCrtTrackLength();
+        if (value > longest)
         {
            
             PlayerPrefs.SetFloat(CRT_TRACK_LENGTH,value);
@@ -832,8 +832,8 @@ public class UserRecord : MonoBehaviour {
 
     public static void SetGreenLength(float value)
     {
-        float value1 = GetGreenLength();
-        if (value > value1)
+        float longest = GetGreenLength();
+        if (value > longest)
         {
 
             PlayerPrefs.SetFloat(GREEN_LONG, value);
@@ -850,8 +850,8 @@ public class UserRecord : MonoBehaviour {
 
     public static void SetWaterLength(float value)
     {
-        float value1 = GetWaterLength();
-        if (value > value1)
+        float longest = GetWaterLength();
+        if (value > longest)
         {
 
             PlayerPrefs.SetFloat(WATER_LONG, value);
@@ -868,8 +868,8 @@ public class UserRecord : MonoBehaviour {
 
     public static void SetDesertLength(float value)
     {
-        float value1 = GetDesertLength();
-        if (value > value1)
+        float longest = GetDesertLength();
+        if (value > longest)
         {
 
             PlayerPrefs.SetFloat(DESERT_LONG, value);
@@ -886,8 +886,8 @@ public class UserRecord : MonoBehaviour {
 
     public static void SetLavaLength(float value)
     {
-        float value1 = GetLavaLength();
-        if (value > value1)
+        float longest = GetLavaLength();
+        if (value > longest)
         {
 
             PlayerPrefs.SetFloat(LAVA_LONG, value);
@@ -904,8 +904,8 @@ public class UserRecord : MonoBehaviour {
 
     public static void SetMoonLength(float value)
     {
-        float value1 = GetMoonLength();
-        if (value > value1)
+        float longest = GetMoonLength();
+        if (value > longest)
         {
 
             PlayerPrefs.SetFloat(MOON_LONG, value);
@@ -923,8 +923,8 @@ public class UserRecord : MonoBehaviour {
 
     public static void SetHighAttack( float value)
     {
-        float value2 = GetHighAttack();
-        if (value > value2)
+        float highest = GetHighAttack();
+        if (value > highest)
         {
             PlayerPrefs.SetFloat(HIGH_ATTACK, value);
  
@@ -1097,7 +1097,7 @@ public class UserRecord : MonoBehaviour {
     public static int GetLastUnLockCar()
     {
 
-        int value = 0;
+        int lastCar = 0;
 
         for (int i = 0; i < 8; i++)
         {
@@ -1107,17 +1107,17 @@ public class UserRecord : MonoBehaviour {
             if (Lock > 0)
             {
 
-                value = i;
+                lastCar = i;
             }
             else
             {
 
-                return value;
+                return lastCar;
             }
 
         }
 
-        return value;
+        return lastCar;
 
 
     }
