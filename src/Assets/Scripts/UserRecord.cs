@@ -580,7 +580,7 @@ public class UserRecord : MonoBehaviour {
 
 
 
-        for (int i = 1; i <= 10; i++)
+        for (int i = 1; i <= HURDLE_OFF_ROAD_MAX; i++)
         {
 
             key = OFF_ROAD_CURRENT + i;
