@@ -5,7 +5,7 @@ public class MainHud : MonoBehaviour {
 public static MainHud instance;
 public Transform tempHUD;
 public Transform tempGameLevelUpgrade;
-GameObject tempUser;
+GameObject playerPicButton;
 GameObject tipsCoin;
 GameObject tipsBadge;
 GameObject tipsTrophy;
@@ -41,8 +41,7 @@ void Awake () {
 	SetLevelXP();
 	SetCoin();
 	if(tempGameLevelUpgrade!=null){
-	UnityEngine.UI.Button tempbutton=tempGameLevelUpgrade.GetComponent<UnityEngine.UI.Button>();
-	tempbutton.onClick.AddListener(()=>{BtnCross();});
+	tempGameLevelUpgrade.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(()=>{BtnCross();});
 	}
 	RegisterPlayerPicBtn();
 	SetUserPic();
@@ -60,14 +59,13 @@ internal void BtnCallBack()
 	
 internal void RegisterPlayerPicBtn()
 	{
-	if(tempUser==null)
+	if(playerPicButton==null)
 		{
-		tempUser=GameObject.Find("PlayerPic");
-		if(tempUser!=null)
+		playerPicButton=GameObject.Find("PlayerPic");
+		if(playerPicButton!=null)
 			{
-		tempUser=tempUser.transform.GetChild(2).gameObject;
-		UnityEngine.UI.Button tempbutton=tempUser.GetComponent<UnityEngine.UI.Button>();
-		tempbutton.onClick.AddListener(()=>{BtnUserProfile();});
+		playerPicButton=playerPicButton.transform.GetChild(2).gameObject;
+		playerPicButton.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(()=>{BtnUserProfile();});
 		}
 		}
 	}
@@ -104,9 +102,9 @@ internal void SetTrophy(){
 	
 internal void SetLevelXP(int XP, int INDEX)
 	{
-	int temp=UserRecord.GetGameXP()-(INDEX*XP);
-	temp+=XP;
-	 tempHUD.GetChild(3).GetChild(1).GetComponent<UnityEngine.UI.Text>().text=temp+"/"+Constant.LEVEL_REQUIR_EXP[UserRecord.GetGameLavel()];
+	int shownXP=UserRecord.GetGameXP()-(INDEX*XP);
+	shownXP+=XP;
+	 tempHUD.GetChild(3).GetChild(1).GetComponent<UnityEngine.UI.Text>().text=shownXP+"/"+Constant.LEVEL_REQUIR_EXP[UserRecord.GetGameLavel()];
 	}
 	
 void ShowGameLevelUpgraded(int gameLvl)
@@ -141,13 +139,13 @@ void BtnCross(){
 internal bool GameLevelUpgradedLogic() 
 	{
 	bool isUpgraded=false;
-	int temp=UserRecord.GetGameLavel();
+	int gameLevel=UserRecord.GetGameLavel();
 	
-	if(UserRecord.GetGameXP()>=Constant.LEVEL_REQUIR_EXP[temp])
+	if(UserRecord.GetGameXP()>=Constant.LEVEL_REQUIR_EXP[gameLevel])
 		{
 		UserRecord.SetGameXP(0);
-		UserRecord.SetGameLavel(temp+1);
-		ShowGameLevelUpgraded(temp+1);
+		UserRecord.SetGameLavel(gameLevel+1);
+		ShowGameLevelUpgraded(gameLevel+1);
 		isUpgraded=true;
 		}
 		return isUpgraded;
