@@ -16,11 +16,11 @@ void Awake ()
 		}
 	else
 		{
-		int tempIndex=Constant.COUNT_LOAD%3;
-		GetComponent<UnityEngine.UI.Image>().sprite=TrackRank.instance.tempLoadSprite[tempIndex];
+		int spriteIndex=Constant.COUNT_LOAD%3;
+		GetComponent<UnityEngine.UI.Image>().sprite=TrackRank.instance.tempLoadSprite[spriteIndex];
 		
-		int tempIndexText=Constant.COUNT_LOAD%Constant.TEXT_LOADING.Length;
-		transform.GetChild(0).GetChild(2).GetComponent<UnityEngine.UI.Text>().text=Constant.TEXT_LOADING[tempIndexText];
+		int textIndex=Constant.COUNT_LOAD%Constant.TEXT_LOADING.Length;
+		transform.GetChild(0).GetChild(2).GetComponent<UnityEngine.UI.Text>().text=Constant.TEXT_LOADING[textIndex];
 		
 		LoadingInner = transform.GetChild(0).GetChild(1).gameObject;
 		LoadingOuter = transform.GetChild(0).GetChild(0).gameObject;
