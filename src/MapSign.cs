@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class MapSign : MonoBehaviour {
 	public Sprite[] tempSprite;
-	private Vector3 tempRotation;
-	private Vector3 tempPosition;
+	private Vector3 startRotation;
+	private Vector3 startPosition;
 	private bool isPlayer;
 	void Start () {
 	if(transform.parent.GetComponent<Car>().isPlayer)
@@ -19,14 +19,14 @@ public class MapSign : MonoBehaviour {
 		transform.GetComponent<SpriteRenderer>().sortingOrder=0;
 		}
 	
-	tempRotation=transform.eulerAngles;
-	tempPosition=transform.localPosition;
+	startRotation=transform.eulerAngles;
+	startPosition=transform.localPosition;
 	
 	}
 	
 	void FixedUpdate () 
 	{
-	transform.eulerAngles=tempRotation;
-	transform.localPosition=new Vector3(transform.localPosition.x,tempPosition.y,transform.localPosition.z);
+	transform.eulerAngles=startRotation;
+	transform.localPosition=new Vector3(transform.localPosition.x,startPosition.y,transform.localPosition.z);
 	}
 }
