@@ -1368,44 +1368,42 @@ public class UpgradeManager : MonoBehaviour {
 		tempBtn.transform.GetChild(0).GetComponent<Text>().text = "GO TO GARAGE";		
 	}
 
-	void SetUpgradeUIOnOffRoadHurdle(bool isUnlock,Hurdle tempHurdle,int INDEX,int upgrade){
+	void SetUpgradeUIOnOffRoadHurdle(bool isUnlock,Hurdle hurdle,int INDEX,int UPGRADE){
 		Constant.GO_TO_TRACK_BUILDER = 1;
-		int UPGRADE = upgrade;
 		string title = string.Empty;
 		if(isUnlock){
 			tempUpgradeHeader.text = "ITEM UNLOCKED";
-			title = SetTitleFormat(tempHurdle.GetTitle(UPGRADE).ToUpper());
+			title = SetTitleFormat(hurdle.GetTitle(UPGRADE).ToUpper());
 			tempUpgradeTitleName.text = "  "+title;
 			tempUpgradeTitleLevel.text = "  LEVEL - "+UPGRADE.ToString();
-			int xp = int.Parse(tempHurdle.GetExp(UPGRADE));
+			int xp = int.Parse(hurdle.GetExp(UPGRADE));
 			UserRecord.SetGameXP(UserRecord.GetGameXP()+xp);
 			textXp.text = "+"+xp;
-			tempSpriteHolder.sprite = GetOnOffRoadSprite(INDEX,UPGRADE,tempHurdle.isOnRoad);
+			tempSpriteHolder.sprite = GetOnOffRoadSprite(INDEX,UPGRADE,hurdle.isOnRoad);
 			tempBtn.transform.GetChild(0).GetComponent<Text>().text = "GO TO TRACK BUILDER";		
 			StartCoroutine(GamePlayUI.instance.FloatXp(1f,xp));
 			MainHud.instance.Invoke("SetLevelXP",2f);
 		}else{
 			tempUpgradeHeader.text = "UPGRADE UNLOCKED";
-			title = SetTitleFormat(tempHurdle.GetTitle(UPGRADE).ToUpper());
+			title = SetTitleFormat(hurdle.GetTitle(UPGRADE).ToUpper());
 			tempUpgradeTitleName.text = "  "+title;
 			tempUpgradeTitleLevel.text = "  LEVEL - "+UPGRADE.ToString();
 			textXp.text = string.Empty;
 			textXp.transform.parent.gameObject.SetActive(false);
-			tempSpriteHolder.sprite = GetOnOffRoadSprite(INDEX,UPGRADE,tempHurdle.isOnRoad);
+			tempSpriteHolder.sprite = GetOnOffRoadSprite(INDEX,UPGRADE,hurdle.isOnRoad);
 			tempBtn.transform.GetChild(0).GetComponent<Text>().text = "GO TO TRACK BUILDER";		
 		}
 	}
 
-	void SetUpgradeUIWeapons(bool isUnlock,WeaponsInfo tempWeapon,int INDEX,int upgrade){
+	void SetUpgradeUIWeapons(bool isUnlock,WeaponsInfo weapon,int INDEX,int UPGRADE){
 		Constant.GO_TO_TRACK_BUILDER = 6;
-		int UPGRADE = upgrade;
 		string title = string.Empty;
 		if(isUnlock){
 			tempUpgradeHeader.text = "ITEM UNLOCKED";
-			title = SetTitleFormat(tempWeapon.GetTitle().ToUpper());
+			title = SetTitleFormat(weapon.GetTitle().ToUpper());
 			tempUpgradeTitleName.text = "  "+title;
 			tempUpgradeTitleLevel.text = "  LEVEL - "+UPGRADE.ToString();
-			int xp = int.Parse(tempWeapon.GetExp(UPGRADE));
+			int xp = int.Parse(weapon.GetExp(UPGRADE));
 			UserRecord.SetGameXP(UserRecord.GetGameXP()+xp);
 			textXp.text = "+"+xp;
 			tempSpriteHolder.sprite = GetCarWeaponsSprite(INDEX,UPGRADE);
@@ -1415,7 +1413,7 @@ public class UpgradeManager : MonoBehaviour {
 		}
 		else{
 			tempUpgradeHeader.text = "UPGRADE UNLOCKED";
-			title = SetTitleFormat(tempWeapon.GetTitle().ToUpper());
+			title = SetTitleFormat(weapon.GetTitle().ToUpper());
 			tempUpgradeTitleName.text = "  "+title;
 			tempUpgradeTitleLevel.text = "  LEVEL - "+UPGRADE.ToString();
 			textXp.text = string.Empty;
@@ -1428,12 +1426,12 @@ public class UpgradeManager : MonoBehaviour {
 	/// <summary>
 	/// Title formating with '...'
 	/// </summary>
-	string SetTitleFormat(string temp){
-		string val = temp;
-		if(temp.Length > 13){
-			temp = temp.Remove(13);
-			temp = temp.Trim();
-			val = temp+"...";
+	string SetTitleFormat(string title){
+		string val = title;
+		if(title.Length > 13){
+			title = title.Remove(13);
+			title = title.Trim();
+			val = title+"...";
 		}
 		return val;
 	}
@@ -1462,14 +1460,12 @@ public class UpgradeManager : MonoBehaviour {
 	/// </summary>
 	public Sprite GetCarWeaponsSprite(int index,int upgrade){
 		int indexS = 0;
-		Sprite tempSprite = null;
 		switch(upgrade){
 			case 1 : indexS = (index*3);break;
 			case 2 : indexS = (index*3)+1;break;
 			case 3 : indexS = (index*3)+2;break;
 		}
-		tempSprite = spriteWeapons[indexS];
-		return tempSprite;
+		return spriteWeapons[indexS];
 	}
 	#endregion
 }
