@@ -159,11 +159,11 @@ public class MenuEvent : MonoBehaviour
 
     void AttackBtnLogic()
     {
-        string path = Application.persistentDataPath + "/Session.json";
-        string path2 = Application.persistentDataPath + "/Template.json";
-        string path3 = Application.persistentDataPath + "/Default.json";
+        string sessionPath = Application.persistentDataPath + "/Session.json";
+        string templatePath = Application.persistentDataPath + "/Template.json";
+        string defaultPath = Application.persistentDataPath + "/Default.json";
 
-        if (System.IO.File.Exists(path) || System.IO.File.Exists(path2) || System.IO.File.Exists(path3))
+        if (System.IO.File.Exists(sessionPath) || System.IO.File.Exists(templatePath) || System.IO.File.Exists(defaultPath))
         {
             btnAttack.GetComponent<Button>().interactable = true;
         }
@@ -412,25 +412,25 @@ public class MenuEvent : MonoBehaviour
         Constant.COUNT_LOAD += 1;
         tempLoadingBar.SetActive(true);
 
-        string path = Application.persistentDataPath + "/Session.json";
-        string path1 = Application.persistentDataPath + "/Template.json";
-        string path2 = Application.persistentDataPath + "/Default.json";
+        string sessionPath = Application.persistentDataPath + "/Session.json";
+        string templatePath = Application.persistentDataPath + "/Template.json";
+        string defaultPath = Application.persistentDataPath + "/Default.json";
         string json = string.Empty;
 
-        if (System.IO.File.Exists(path))
+        if (System.IO.File.Exists(sessionPath))
         {
-            json = System.IO.File.ReadAllText(path);
+            json = System.IO.File.ReadAllText(sessionPath);
         }
-        else if (System.IO.File.Exists(path1))
+        else if (System.IO.File.Exists(templatePath))
         {
-            json = System.IO.File.ReadAllText(path1);
+            json = System.IO.File.ReadAllText(templatePath);
         }
         else
         {
-            json = System.IO.File.ReadAllText(path2);
+            json = System.IO.File.ReadAllText(defaultPath);
         }
 
-        JsonData Playerdata = JsonMapper.ToObject(json);
+        JsonData trackData = JsonMapper.ToObject(json);
 
         //Retrieve Node ID and respective Key here
         Constant.Id_List = new int[20];
@@ -441,27 +441,27 @@ public class MenuEvent : MonoBehaviour
         }
         Constant.ROAD_LIST.Clear();
 
-        for (int i = 0; i < Playerdata["TrackSpriteId"].Count; i++)
+        for (int i = 0; i < trackData["TrackSpriteId"].Count; i++)
         {
-            Constant.Id_List[i] = int.Parse(Playerdata["TrackSpriteId"][i].ToString());
+            Constant.Id_List[i] = int.Parse(trackData["TrackSpriteId"][i].ToString());
         }
         int _key = 0;
         int _key3D = 0;
         string _direction = string.Empty;
         bool _isRoad = true;
-        int _key1Data = 0;
-        int _key2Data = 0;
-        int _key3Data = 0;
-        int _key4Data = 0;
+        int _onRoadKey = 0;
+        int _onRoadRotation = 0;
+        int _offRoadKey = 0;
+        int _offRoadRotation = 0;
         RoadBlock instanceRB = null;
 
-        for (int i = 1; i < Playerdata["TrackNodes"].Count - 1; i++)
+        for (int i = 1; i < trackData["TrackNodes"].Count - 1; i++)
         {
             instanceRB = new RoadBlock();
-            _key = int.Parse(Playerdata["TrackNodes"][i].ToString());
+            _key = int.Parse(trackData["TrackNodes"][i].ToString());
             _key3D = Constant.Id_List[_key];
 
-            _direction = Playerdata["Direction"][i - 1].ToString();
+            _direction = trackData["Direction"][i - 1].ToString();
 
             instanceRB.SetID(_key.ToString());
             instanceRB.SetKey3D(_key3D);
@@ -469,15 +469,15 @@ public class MenuEvent : MonoBehaviour
             _isRoad = CheckIsRoad(instanceRB);
             instanceRB.SetIsRoad(_isRoad);
 
-            _key1Data = int.Parse(Playerdata["ONROADKEY"][_key].ToString());
-            _key2Data = int.Parse(Playerdata["ONROADROTATION"][_key].ToString());
-            _key3Data = int.Parse(Playerdata["OFFROADKEY"][_key].ToString());
-            _key4Data = int.Parse(Playerdata["OFFROADROTATION"][_key].ToString());
+            _onRoadKey = int.Parse(trackData["ONROADKEY"][_key].ToString());
+            _onRoadRotation = int.Parse(trackData["ONROADROTATION"][_key].ToString());
+            _offRoadKey = int.Parse(trackData["OFFROADKEY"][_key].ToString());
+            _offRoadRotation = int.Parse(trackData["OFFROADROTATION"][_key].ToString());
 
-            instanceRB.SetOnRoadHurdleKey(_key1Data);
-            instanceRB.SetOnRoadHurdleRotation(_key2Data);
-            instanceRB.SetOffRoadHurdleKey(_key3Data);
-            instanceRB.SetOffRoadHurdleRotation(_key4Data);
+            instanceRB.SetOnRoadHurdleKey(_onRoadKey);
+            instanceRB.SetOnRoadHurdleRotation(_onRoadRotation);
+            instanceRB.SetOffRoadHurdleKey(_offRoadKey);
+            instanceRB.SetOffRoadHurdleRotation(_offRoadRotation);
             Constant.ROAD_LIST.Add(instanceRB);
 
             if (i == 1)
