@@ -185,7 +185,7 @@ public class MenuEvent : MonoBehaviour
         }
 
         int key = UserRecord.GetLapOption();
-        int points = UserRecord.GetLap();
+        int laps = UserRecord.GetLap();
         Toggle tempToggle = null;
         for (int i = 0; i < tempLap.Length; i++)
         {
@@ -203,7 +203,7 @@ public class MenuEvent : MonoBehaviour
         if (key == 3)
         {
             tempCustomLap.SetActive(true);
-            tempLapDropDown.value = points - 4;
+            tempLapDropDown.value = laps - 4;
         }
         else
         {
@@ -223,7 +223,6 @@ public class MenuEvent : MonoBehaviour
     void LapCountLogic()
     {
         int key = UserRecord.GetLapOption();
-        int points = UserRecord.GetLap();
         Toggle tempToggle = null;
         for (int i = 0; i < tempLap.Length; i++)
         {
