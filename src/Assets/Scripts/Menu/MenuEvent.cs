@@ -1113,18 +1113,15 @@ public class MenuEvent : MonoBehaviour
     }
     public void BtnSteer()
     {
-        float tempValue = tempSteer.GetComponent<Slider>().value;
-        UserRecord.SetSteer(tempValue);
+        UserRecord.SetSteer(tempSteer.GetComponent<Slider>().value);
     }
     public void BtnSound()
     {
-        float tempValue = tempSound.GetComponent<Slider>().value;
-        UserRecord.SetSound(tempValue);
+        UserRecord.SetSound(tempSound.GetComponent<Slider>().value);
     }
     public void BtnMusic()
     {
-        float tempValue = tempMusic.GetComponent<Slider>().value;
-        UserRecord.SetMusic(tempValue);
+        UserRecord.SetMusic(tempMusic.GetComponent<Slider>().value);
         SoundManager.instance.SetMusic();
     }
     public void BtnShop()
@@ -1159,8 +1156,7 @@ public class MenuEvent : MonoBehaviour
         SoundManager.instance.PlaySfx(SoundManager.instance.SFX_BTN);
         if (isSetLap)
         {
-            int value = tempLapDropDown.value + 4;
-            UserRecord.SetLap(value);
+            UserRecord.SetLap(tempLapDropDown.value + 4);
         }
         else
         {
