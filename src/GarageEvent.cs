@@ -15,13 +15,13 @@ public class GarageEvent : MonoBehaviour {
 
 	public int WEAPONS_INDEX;
 	private const int MODE_TYRE = 0, MODE_DECAL = 1, MODE_UPGRADE = 2, MODE_CAR = 3;
-	private int TYRE_COUNT, DECAL_COUNT, CAR_UPGRADE;
+	private int TYRE_INDEX, DECAL_INDEX, CAR_UPGRADE;
 	private bool PLAY_SOUND;
 
 	private void Start() {
 		instance = this;
-		TYRE_COUNT = UserRecord.GetUserTyre ();
-		DECAL_COUNT = UserRecord.GetUserDecal (UserRecord.GetUserCar());
+		TYRE_INDEX = UserRecord.GetUserTyre ();
+		DECAL_INDEX = UserRecord.GetUserDecal (UserRecord.GetUserCar());
 		CAR_UPGRADE = 0;
 		WEAPONS_UPGRADE_INFO = false;
 		IS_TYRE_UPGRADE = true;
@@ -965,7 +965,7 @@ public class GarageEvent : MonoBehaviour {
 			PLAY_SOUND = true;
 		Transform temp1 = pannelDecor.GetChild (0), temp2 = pannelDecor.GetChild (1), temp3 = pannelDecor.GetChild (2), temp4 = pannelDecor.GetChild (3);
 		if (index == 0) {
-			TYRE_COUNT = UserRecord.GetUserTyre ();
+			TYRE_INDEX = UserRecord.GetUserTyre ();
 			IS_TYRE_UPGRADE = true;
 			temp1.GetComponent<Button> ().image.sprite = spriteDecor [1];
 			temp1.GetChild (0).gameObject.SetActive (true);
@@ -976,7 +976,7 @@ public class GarageEvent : MonoBehaviour {
 			SliderLogicTyre (UserRecord.GetUserTyre());
 			GarageCarManager.instance.ChangeTyre (UserRecord.GetUserTyre(), false);
 		} else {
-			DECAL_COUNT = UserRecord.GetUserDecal (UserRecord.GetUserCar());
+			DECAL_INDEX = UserRecord.GetUserDecal (UserRecord.GetUserCar());
 			IS_TYRE_UPGRADE = false;
 			temp1.GetComponent<Button> ().image.sprite = spriteDecor [0];
 			temp1.GetChild (0).gameObject.SetActive (false);
@@ -994,7 +994,7 @@ public class GarageEvent : MonoBehaviour {
 			SoundManager.instance.PlaySfx (SoundManager.instance.SFX_BTN);
 		else
 			PLAY_SOUND = true;
-		TYRE_COUNT = index;
+		TYRE_INDEX = index;
 		SliderLogicTyre (index);
 		GarageCarManager.instance.ChangeTyre (index, true);
 		if (UserRecord.GetTyreLock (index) >= 2) {
@@ -1009,34 +1009,34 @@ public class GarageEvent : MonoBehaviour {
 			PLAY_SOUND = true;
 		int coin = 0;
 		if (IS_TYRE_UPGRADE) {
-			int XP = Constant.UPGRADE_TYRE_EXP [TYRE_COUNT];
-			coin = Constant.UPGRADE_TYRE_PRICE [TYRE_COUNT];
+			int XP = Constant.UPGRADE_TYRE_EXP [TYRE_INDEX];
+			coin = Constant.UPGRADE_TYRE_PRICE [TYRE_INDEX];
 			if (UserRecord.GetCoin () >= coin) {
 				UserRecord.SetCoin (UserRecord.GetCoin () - coin);
 				UserRecord.SetGameXP (UserRecord.GetGameXP () + XP);
 				MainHud.instance.SetLevelXP ();
 				MainHud.instance.SetCoin ();
-				UserRecord.SetUserTyre (TYRE_COUNT);
-				UserRecord.SetTyreLock (TYRE_COUNT, 2); //open lock status = 2
-				BtnBuyTyreOnOff (TYRE_COUNT);
+				UserRecord.SetUserTyre (TYRE_INDEX);
+				UserRecord.SetTyreLock (TYRE_INDEX, 2); //open lock status = 2
+				BtnBuyTyreOnOff (TYRE_INDEX);
 				TyreUpgrade ();
-				ShowUpgradeConframPopup (MODE_TYRE, TYRE_COUNT, XP);
+				ShowUpgradeConframPopup (MODE_TYRE, TYRE_INDEX, XP);
 			} else {
 				ShowPopupNoCoin (true);
 			}
 		} else {
-			int XP = Constant.UPGRADE_DECAL_EXP [DECAL_COUNT];
-			coin = Constant.UPGRADE_DECAL_PRICE [DECAL_COUNT];
+			int XP = Constant.UPGRADE_DECAL_EXP [DECAL_INDEX];
+			coin = Constant.UPGRADE_DECAL_PRICE [DECAL_INDEX];
 			if (UserRecord.GetCoin () >= coin) {
 				UserRecord.SetCoin (UserRecord.GetCoin () - coin);
 				UserRecord.SetGameXP (UserRecord.GetGameXP () + XP);
 				MainHud.instance.SetLevelXP ();
 				MainHud.instance.SetCoin ();
-				UserRecord.SetUserDecal (UserRecord.GetUserCar (), DECAL_COUNT);
-				UserRecord.SetDecalLock (DECAL_COUNT, 2);
-				BtnBuyDecalOnOff (DECAL_COUNT);
+				UserRecord.SetUserDecal (UserRecord.GetUserCar (), DECAL_INDEX);
+				UserRecord.SetDecalLock (DECAL_INDEX, 2);
+				BtnBuyDecalOnOff (DECAL_INDEX);
 				DecalUpgrade ();
-				ShowUpgradeConframPopup (MODE_DECAL, DECAL_COUNT, XP);
+				ShowUpgradeConframPopup (MODE_DECAL, DECAL_INDEX, XP);
 			} else {
 				ShowPopupNoCoin (true);
 			}
@@ -1048,7 +1048,7 @@ public class GarageEvent : MonoBehaviour {
 			SoundManager.instance.PlaySfx (SoundManager.instance.SFX_BTN);
 		else
 			PLAY_SOUND = true;
-		DECAL_COUNT = index;
+		DECAL_INDEX = index;
 		SliderLogicDecal (index);
 		GarageCarManager.instance.ChangeDecal (index);
 	}
