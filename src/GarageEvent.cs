@@ -365,9 +365,9 @@ public class GarageEvent : MonoBehaviour {
 		pannelRight.GetChild (4).GetChild (0).GetChild(2).GetComponent<RectTransform> ().sizeDelta = new Vector2 (FindEmptyAmount (maxCtrl), 22f);
 	}
 
-	private void ShowPopupNoCoin(bool flag) {
-		Constant.NO_COIN_SHOW = flag;
-		tempNoCoinPopup.SetActive (flag);
+	private void ShowPopupNoCoin(bool show) {
+		Constant.NO_COIN_SHOW = show;
+		tempNoCoinPopup.SetActive (show);
 	}
 
 	//================
@@ -461,10 +461,10 @@ public class GarageEvent : MonoBehaviour {
 		pannelDecor.gameObject.SetActive (false);
 	}
 
-	public void ShowTyreDecal(bool flag) {
+	public void ShowTyreDecal(bool show) {
 		if (Constant.DECOR_FLAG) {
-			pannelDecor.GetChild (0).gameObject.SetActive (flag);
-			pannelDecor.GetChild (1).gameObject.SetActive (flag);				
+			pannelDecor.GetChild (0).gameObject.SetActive (show);
+			pannelDecor.GetChild (1).gameObject.SetActive (show);				
 		}
 	}
 
@@ -546,18 +546,18 @@ public class GarageEvent : MonoBehaviour {
 	}
 
 	private void ShowUpgradeClamPopup() {
-		WeaponsInfo temp = (WeaponsInfo)Constant.WEAPONS_LIST [WEAPONS_INDEX];
+		WeaponsInfo weaponsInfo = (WeaponsInfo)Constant.WEAPONS_LIST [WEAPONS_INDEX];
 		int level = UserRecord.GetWeaponsCurrent (WEAPONS_INDEX);
-		tempUpgradeClam.transform.GetChild(0).GetComponent<Text>().text = "<Size=24><Color=#FFFF0D>" + temp.GetTitle() + "</Color></Size>\n<Size=16><Color=#FFFFFF>(Level - " + level + ")</Color></Size>";
+		tempUpgradeClam.transform.GetChild(0).GetComponent<Text>().text = "<Size=24><Color=#FFFF0D>" + weaponsInfo.GetTitle() + "</Color></Size>\n<Size=16><Color=#FFFFFF>(Level - " + level + ")</Color></Size>";
 		tempUpgradeClam.transform.GetChild(1).GetChild(0).GetChild(0).GetComponent<Image>().sprite = WeaponsManager.instance.GetWeaponsSprite(WEAPONS_INDEX, level);
-		tempUpgradeClam.transform.GetChild(2).GetChild(0).GetComponent<Image>().sprite = WeaponsManager.instance.tempIconSprite[temp.GetFactOneTitle()];
-		tempUpgradeClam.transform.GetChild(2).GetChild(1).GetComponent<Text>().text = WeaponsManager.instance.GetTitle(temp.GetFactOneTitle());
-		tempUpgradeClam.transform.GetChild(2).GetChild(2).GetComponent<Text>().text = "<Color=#FFFFFF>"+temp.GetTotalFactOne(level, true)+"</Color><Color=#00FF12FF>  +" + temp.GetFactOne(level) + "</Color>";
-		tempUpgradeClam.transform.GetChild(3).GetChild(0).GetComponent<Image>().sprite = WeaponsManager.instance.tempIconSprite[temp.GetFactTwoTitle()];
-		tempUpgradeClam.transform.GetChild(3).GetChild(1).GetComponent<Text>().text = WeaponsManager.instance.GetTitle(temp.GetFactTwoTitle());
-		tempUpgradeClam.transform.GetChild(3).GetChild(2).GetComponent<Text>().text = "<Color=#FFFFFF>"+temp.GetTotalFactTwo(level, true)+"</Color><Color=#00FF12FF>  +" + temp.GetFactTwo(level) + "</Color>";
+		tempUpgradeClam.transform.GetChild(2).GetChild(0).GetComponent<Image>().sprite = WeaponsManager.instance.tempIconSprite[weaponsInfo.GetFactOneTitle()];
+		tempUpgradeClam.transform.GetChild(2).GetChild(1).GetComponent<Text>().text = WeaponsManager.instance.GetTitle(weaponsInfo.GetFactOneTitle());
+		tempUpgradeClam.transform.GetChild(2).GetChild(2).GetComponent<Text>().text = "<Color=#FFFFFF>"+weaponsInfo.GetTotalFactOne(level, true)+"</Color><Color=#00FF12FF>  +" + weaponsInfo.GetFactOne(level) + "</Color>";
+		tempUpgradeClam.transform.GetChild(3).GetChild(0).GetComponent<Image>().sprite = WeaponsManager.instance.tempIconSprite[weaponsInfo.GetFactTwoTitle()];
+		tempUpgradeClam.transform.GetChild(3).GetChild(1).GetComponent<Text>().text = WeaponsManager.instance.GetTitle(weaponsInfo.GetFactTwoTitle());
+		tempUpgradeClam.transform.GetChild(3).GetChild(2).GetComponent<Text>().text = "<Color=#FFFFFF>"+weaponsInfo.GetTotalFactTwo(level, true)+"</Color><Color=#00FF12FF>  +" + weaponsInfo.GetFactTwo(level) + "</Color>";
 		prefabParticle = Instantiate (tempParticle, new Vector3 (0f, 1f, 19f), Quaternion.identity) as GameObject;
-		int xp = int.Parse (temp.GetExp (level));
+		int xp = int.Parse (weaponsInfo.GetExp (level));
 
 		UserRecord.SetGameXP (UserRecord.GetGameXP () + xp);
 		MainHud.instance.SetLevelXP ();
@@ -840,18 +840,18 @@ public class GarageEvent : MonoBehaviour {
 
 	private void SetCarUpgradeLevelUI(int INDEX) {
 		int car = UserRecord.GetUserCar ();
-		string text = string.Empty;
+		string levelText = string.Empty;
 		switch (INDEX) {
-		case 0: text = "Level - " + UserRecord.GetCarSpeedCurrent (car);
+		case 0: levelText = "Level - " + UserRecord.GetCarSpeedCurrent (car);
 			break;
-		case 1: text = "Level - " + UserRecord.GetCarAccCurrent (car);
+		case 1: levelText = "Level - " + UserRecord.GetCarAccCurrent (car);
 			break;
-		case 2: text = "Level - " + UserRecord.GetCarDurCurrent (car);
+		case 2: levelText = "Level - " + UserRecord.GetCarDurCurrent (car);
 			break;
-		case 3: text = "Level - " + UserRecord.GetCarControlCurrent (car);
+		case 3: levelText = "Level - " + UserRecord.GetCarControlCurrent (car);
 			break;
 		}
-		pannelRight.GetChild (0).GetChild (1).GetComponent<Text> ().text = text;
+		pannelRight.GetChild (0).GetChild (1).GetComponent<Text> ().text = levelText;
 	}
 
 	public void BtnWeapons() {
@@ -904,8 +904,8 @@ public class GarageEvent : MonoBehaviour {
 		else
 			PLAY_SOUND = true;
 		int UPGRADE = UserRecord.GetWeaponsCurrent (WEAPONS_INDEX);
-		WeaponsInfo temp = (WeaponsInfo)Constant.WEAPONS_LIST [WEAPONS_INDEX];
-		int coin = int.Parse (temp.GetPrice (UPGRADE + 1));
+		WeaponsInfo weaponsInfo = (WeaponsInfo)Constant.WEAPONS_LIST [WEAPONS_INDEX];
+		int coin = int.Parse (weaponsInfo.GetPrice (UPGRADE + 1));
 		if (UserRecord.GetCoin () >= coin) {
 			UserRecord.SetCoin (UserRecord.GetCoin () - coin);
 			UserRecord.SetWeaponsCurrent (WEAPONS_INDEX, UPGRADE + 1);
@@ -963,27 +963,27 @@ public class GarageEvent : MonoBehaviour {
 			SoundManager.instance.PlaySfx (SoundManager.instance.SFX_BTN);
 		else
 			PLAY_SOUND = true;
-		Transform temp1 = pannelDecor.GetChild (0), temp2 = pannelDecor.GetChild (1), temp3 = pannelDecor.GetChild (2), temp4 = pannelDecor.GetChild (3);
+		Transform tabTyre = pannelDecor.GetChild (0), tabDecal = pannelDecor.GetChild (1), listTyre = pannelDecor.GetChild (2), listDecal = pannelDecor.GetChild (3);
 		if (index == 0) {
 			TYRE_INDEX = UserRecord.GetUserTyre ();
 			IS_TYRE_UPGRADE = true;
-			temp1.GetComponent<Button> ().image.sprite = spriteDecor [1];
-			temp1.GetChild (0).gameObject.SetActive (true);
-			temp2.GetComponent<Button> ().image.sprite = spriteDecor [2];
-			temp2.GetChild (0).gameObject.SetActive (false);
-			temp3.gameObject.SetActive (true);
-			temp4.gameObject.SetActive (false);
+			tabTyre.GetComponent<Button> ().image.sprite = spriteDecor [1];
+			tabTyre.GetChild (0).gameObject.SetActive (true);
+			tabDecal.GetComponent<Button> ().image.sprite = spriteDecor [2];
+			tabDecal.GetChild (0).gameObject.SetActive (false);
+			listTyre.gameObject.SetActive (true);
+			listDecal.gameObject.SetActive (false);
 			SliderLogicTyre (UserRecord.GetUserTyre());
 			GarageCarManager.instance.ChangeTyre (UserRecord.GetUserTyre(), false);
 		} else {
 			DECAL_INDEX = UserRecord.GetUserDecal (UserRecord.GetUserCar());
 			IS_TYRE_UPGRADE = false;
-			temp1.GetComponent<Button> ().image.sprite = spriteDecor [0];
-			temp1.GetChild (0).gameObject.SetActive (false);
-			temp2.GetComponent<Button> ().image.sprite = spriteDecor [3];
-			temp2.GetChild (0).gameObject.SetActive (true);
-			temp3.gameObject.SetActive (false);
-			temp4.gameObject.SetActive (true);
+			tabTyre.GetComponent<Button> ().image.sprite = spriteDecor [0];
+			tabTyre.GetChild (0).gameObject.SetActive (false);
+			tabDecal.GetComponent<Button> ().image.sprite = spriteDecor [3];
+			tabDecal.GetChild (0).gameObject.SetActive (true);
+			listTyre.gameObject.SetActive (false);
+			listDecal.gameObject.SetActive (true);
 			int crtIndex = UserRecord.GetUserDecal (UserRecord.GetUserCar());
 			SliderLogicDecal (crtIndex);
 		}
@@ -1073,19 +1073,19 @@ public class GarageEvent : MonoBehaviour {
 			SoundManager.instance.PlaySfx (SoundManager.instance.SFX_BTN);
 		else
 			PLAY_SOUND = true;
-		GameObject temp1 = pannelDecor.GetChild (4).GetChild (0).gameObject;
-		GameObject temp2 = pannelDecor.GetChild (4).GetChild (1).gameObject;
+		GameObject btnBuyLock = pannelDecor.GetChild (4).GetChild (0).gameObject;
+		GameObject btnBuy = pannelDecor.GetChild (4).GetChild (1).gameObject;
 		if (UserRecord.GetTyreLock (index) == 1) {
-			temp2.transform.GetChild(0).GetComponent<Text>().text = Constant.UPGRADE_TYRE_PRICE[index] + "";
-			temp1.SetActive (false);
-			temp2.SetActive (true);
+			btnBuy.transform.GetChild(0).GetComponent<Text>().text = Constant.UPGRADE_TYRE_PRICE[index] + "";
+			btnBuyLock.SetActive (false);
+			btnBuy.SetActive (true);
 			pannelDecor.GetChild (4).gameObject.SetActive (true);
 		} else if (UserRecord.GetTyreLock (index) == 2) {
 			pannelDecor.GetChild (4).gameObject.SetActive (false);
 		} else {
-			temp1.transform.GetChild(0).GetComponent<Text>().text = Constant.UPGRADE_TYRE_PRICE[index] + "";
-			temp1.SetActive (true);
-			temp2.SetActive (false);
+			btnBuyLock.transform.GetChild(0).GetComponent<Text>().text = Constant.UPGRADE_TYRE_PRICE[index] + "";
+			btnBuyLock.SetActive (true);
+			btnBuy.SetActive (false);
 			pannelDecor.GetChild (4).gameObject.SetActive (true);
 		}
 	}
@@ -1110,19 +1110,19 @@ public class GarageEvent : MonoBehaviour {
 			SoundManager.instance.PlaySfx (SoundManager.instance.SFX_BTN);
 		else
 			PLAY_SOUND = true;
-		GameObject temp1 = pannelDecor.GetChild (4).GetChild (0).gameObject;
-		GameObject temp2 = pannelDecor.GetChild (4).GetChild (1).gameObject;
+		GameObject btnBuyLock = pannelDecor.GetChild (4).GetChild (0).gameObject;
+		GameObject btnBuy = pannelDecor.GetChild (4).GetChild (1).gameObject;
 		if (UserRecord.GetDecalLock (index) == 1) {
-			temp2.transform.GetChild(0).GetComponent<Text>().text = Constant.UPGRADE_DECAL_PRICE[index] + "";
-			temp1.SetActive (false);
-			temp2.SetActive (true);
+			btnBuy.transform.GetChild(0).GetComponent<Text>().text = Constant.UPGRADE_DECAL_PRICE[index] + "";
+			btnBuyLock.SetActive (false);
+			btnBuy.SetActive (true);
 			pannelDecor.GetChild (4).gameObject.SetActive (true);
 		} else if (UserRecord.GetDecalLock (index) == 2) {
 			pannelDecor.GetChild (4).gameObject.SetActive (false);
 		} else {
-			temp1.transform.GetChild(0).GetComponent<Text>().text = Constant.UPGRADE_DECAL_PRICE[index] + "";
-			temp1.SetActive (true);
-			temp2.SetActive (false);
+			btnBuyLock.transform.GetChild(0).GetComponent<Text>().text = Constant.UPGRADE_DECAL_PRICE[index] + "";
+			btnBuyLock.SetActive (true);
+			btnBuy.SetActive (false);
 			pannelDecor.GetChild (4).gameObject.SetActive (true);
 		}
 	}
