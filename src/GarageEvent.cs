@@ -672,7 +672,7 @@ public class GarageEvent : MonoBehaviour {
 			MainHud.instance.SetCoin ();
 			UserRecord.SetCarLock (carIndex, 2);
 			CarUpgradeBtnUILogic (carIndex);
-			ShowUpgradeConframPopup (3, carIndex, XP);
+			ShowUpgradeConframPopup (MODE_CAR, carIndex, XP);
 			CarUnlock (carIndex);
 		} else {
 			ShowPopupNoCoin (true);
@@ -735,7 +735,7 @@ public class GarageEvent : MonoBehaviour {
 			MainHud.instance.SetLevelXP ();
 			MainHud.instance.SetCoin ();
 			BtnUpgradeCar (CAR_UPGRADE);
-			ShowUpgradeConframPopup (2, CAR_UPGRADE, XP);
+			ShowUpgradeConframPopup (MODE_UPGRADE, CAR_UPGRADE, XP);
 		} else {
 			ShowPopupNoCoin (true);
 		}
