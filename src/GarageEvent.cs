@@ -97,8 +97,7 @@ public class GarageEvent : MonoBehaviour {
 		int value = 0;
 		for (int i = 0; i < 10; i++) {
 			if (UserRecord.GetWeaponsCurrent(i) < UserRecord.GetWeaponsUpgrade(i)) {//if current < upgrade that means upgrade is ready for upgrade
-				int x = UserRecord.GetWeaponsUpgrade(i) - UserRecord.GetWeaponsCurrent(i); 
-				value += x;
+				value += UserRecord.GetWeaponsUpgrade(i) - UserRecord.GetWeaponsCurrent(i);
 			}
 		}
 		
