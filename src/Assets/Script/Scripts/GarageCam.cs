@@ -134,9 +134,9 @@ public class GarageCam : MonoBehaviour {
 			GarageEvent.instance.ShowTyreDecal (true);
 	}
 
-	void SetCamera(bool isSwap)
+	void SetCamera(bool fromDrag)
 	{
-		if(isSwap)
+		if(fromDrag)
 		{
 			velocityX += xSpeed * Input.GetAxis("Mouse X") * 0.005f;
 			velocityY += ySpeed * Input.GetAxis("Mouse Y") * 0.005f;
@@ -147,9 +147,7 @@ public class GarageCam : MonoBehaviour {
 
 		rotationXAxis = ClampAngle(rotationXAxis, yMinLimit, yMaxLimit);
 		
-		Quaternion fromRotation = Quaternion.Euler(transform.rotation.eulerAngles.x, transform.rotation.eulerAngles.y, Constant.ZERO);
-		Quaternion toRotation = Quaternion.Euler(rotationXAxis, rotationYAxis, Constant.ZERO);
-		Quaternion rotation = toRotation;
+		Quaternion rotation = Quaternion.Euler(rotationXAxis, rotationYAxis, Constant.ZERO);
 		Vector3 position = rotation * new Vector3(gap, Constant.ZERO, -distance) + target.position;
 		transform.rotation = rotation;
 		transform.position = position;
@@ -168,9 +166,7 @@ public class GarageCam : MonoBehaviour {
 		
 		rotationXAxis = ClampAngle(rotationXAxis, yMinLimit, yMaxLimit);
 
-		Quaternion fromRotation = Quaternion.Euler(transform.rotation.eulerAngles.x, transform.rotation.eulerAngles.y, Constant.ZERO);
-		Quaternion toRotation = Quaternion.Euler(rotationXAxis, rotationYAxis, Constant.ZERO);
-		Quaternion rotation = toRotation;
+		Quaternion rotation = Quaternion.Euler(rotationXAxis, rotationYAxis, Constant.ZERO);
 		Vector3 position = rotation * new Vector3(gap, Constant.ZERO, -distance) + target.position;
 
 		transform.rotation = rotation;
@@ -187,9 +183,7 @@ public class GarageCam : MonoBehaviour {
 
 		rotationXAxis = ClampAngle(rotationXAxis, yMinLimit, yMaxLimit);
 		
-		Quaternion fromRotation = Quaternion.Euler(transform.rotation.eulerAngles.x, transform.rotation.eulerAngles.y, Constant.ZERO);
-		Quaternion toRotation = Quaternion.Euler(rotationXAxis, rotationYAxis, Constant.ZERO);
-		Quaternion rotation = toRotation;
+		Quaternion rotation = Quaternion.Euler(rotationXAxis, rotationYAxis, Constant.ZERO);
 		Vector3 position = rotation * new Vector3(gap, Constant.ZERO, -distance) + target.position;
 		
 		transform.rotation = rotation;
