@@ -26,7 +26,7 @@ public class GarageCarManager : MonoBehaviour
 		private Transform tempCarBody;
 		private Texture previousTexture;
 		private Material tempMaterial;
-		private int CURRENT_DECAL_COUNT;
+		private int CURRENT_DECAL_INDEX;
 			
 		void Start()
 		{	
@@ -56,7 +56,7 @@ public class GarageCarManager : MonoBehaviour
 
 		public void ChangeDecal(int decalIndex)
 		{
-			CURRENT_DECAL_COUNT = decalIndex;
+			CURRENT_DECAL_INDEX = decalIndex;
 			if(tempCarBody == null)
 			{
 				tempCarBody = transform.GetChild(CRT_INDEX).GetChild(1).GetChild(0);
@@ -108,7 +108,7 @@ public class GarageCarManager : MonoBehaviour
 		{
 			if(tempCarBody != null)
 			{
-				if(UserRecord.GetDecalLock(CURRENT_DECAL_COUNT) == 2)
+				if(UserRecord.GetDecalLock(CURRENT_DECAL_INDEX) == 2)
 				{
 					tempCarBody = null;
 					previousTexture = null;
