@@ -6,11 +6,11 @@ public class Blink : MonoBehaviour
     const float DELAY = 0.3f;
 
     // true: the Image blinks; false: it stops blinking and stays shown
-    public void BlinkStart(bool flag)
+    public void BlinkStart(bool blink)
     {
         CancelInvoke("BlinkLogic");
         GetComponent<Image>().enabled = true;
-        if (flag)
+        if (blink)
         {
             InvokeRepeating("BlinkLogic", DELAY, DELAY);
         }
