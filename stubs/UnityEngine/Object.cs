@@ -83,8 +83,7 @@ namespace UnityEngine
         {
             this.name = name;
             scene = Host.SceneForNewObjects;
-            var t = new Transform();
-            Attach(t);
+            Attach(new Transform());
             Host.AddRoot(this);
             foreach (Type ct in components) AddComponent(ct);
         }
@@ -397,7 +396,7 @@ namespace UnityEngine
                 clone.name = source.name + "(Clone)";
                 foreach (var pair in map.ToList())
                     if (pair.Key is Component src && !(src is Transform)) CopyFields(src, pair.Value, map, src.GetType().Assembly == typeof(Object).Assembly);
-                if (parent != null) clone.transform.SetParent(parent, worldPositionStays && position == null ? true : false);
+                if (parent != null) clone.transform.SetParent(parent, worldPositionStays && position == null);
                 if (position != null) { clone.transform.position = position.Value; clone.transform.rotation = rotation.Value; }
             }
             return original is Component ? map[original] : clone;
