@@ -22,37 +22,37 @@ public class PDTEvent : MonoBehaviour
 
     void InitTrack()
     {
-        Transform temp = null;
+        Transform track = null;
         for (int i = 0; i < 15; i++)
         {
-            temp = tempTrack.GetChild(i);
+            track = tempTrack.GetChild(i);
             Constant.PD_TRACK_RANK[i] = TrackRank.instance.CalculateTrackRankUpgrade(true, i);
 
             int lightIndex = LightIndex(i);
 
             if (UserRecord.GetTrackLock(i) == 0)
             {
-                temp.GetComponent<Image>().color = Color.gray;
-                temp.GetChild(1).GetComponent<Image>().sprite = spriteLight[lightIndex];
-                temp.GetChild(1).GetComponent<Image>().color = Color.gray;
-                temp.GetChild(2).GetComponent<Image>().color = Color.gray;
-                temp.GetChild(2).GetChild(0).GetComponent<Image>().color = Color.gray;
-                temp.GetChild(2).GetChild(0).GetComponent<Image>().fillAmount = Constant.PD_TRACK_RANK[i];
-                temp.GetChild(2).GetChild(1).GetComponent<Image>().color = Color.gray;
-                temp.GetChild(0).gameObject.SetActive(true);
-                temp.GetComponent<Button>().interactable = false;
+                track.GetComponent<Image>().color = Color.gray;
+                track.GetChild(1).GetComponent<Image>().sprite = spriteLight[lightIndex];
+                track.GetChild(1).GetComponent<Image>().color = Color.gray;
+                track.GetChild(2).GetComponent<Image>().color = Color.gray;
+                track.GetChild(2).GetChild(0).GetComponent<Image>().color = Color.gray;
+                track.GetChild(2).GetChild(0).GetComponent<Image>().fillAmount = Constant.PD_TRACK_RANK[i];
+                track.GetChild(2).GetChild(1).GetComponent<Image>().color = Color.gray;
+                track.GetChild(0).gameObject.SetActive(true);
+                track.GetComponent<Button>().interactable = false;
             }
             else
             {
-                temp.GetComponent<Image>().color = Color.white;
-                temp.GetChild(1).GetComponent<Image>().sprite = spriteLight[lightIndex];
-                temp.GetChild(1).GetComponent<Image>().color = Color.white;
-                temp.GetChild(2).GetComponent<Image>().color = Color.white;
-                temp.GetChild(2).GetChild(0).GetComponent<Image>().color = Color.white;
-                temp.GetChild(2).GetChild(0).GetComponent<Image>().fillAmount = Constant.PD_TRACK_RANK[i];
-                temp.GetChild(2).GetChild(1).GetComponent<Image>().color = Color.white;
-                temp.GetChild(0).gameObject.SetActive(false);
-                temp.GetComponent<Button>().interactable = true;
+                track.GetComponent<Image>().color = Color.white;
+                track.GetChild(1).GetComponent<Image>().sprite = spriteLight[lightIndex];
+                track.GetChild(1).GetComponent<Image>().color = Color.white;
+                track.GetChild(2).GetComponent<Image>().color = Color.white;
+                track.GetChild(2).GetChild(0).GetComponent<Image>().color = Color.white;
+                track.GetChild(2).GetChild(0).GetComponent<Image>().fillAmount = Constant.PD_TRACK_RANK[i];
+                track.GetChild(2).GetChild(1).GetComponent<Image>().color = Color.white;
+                track.GetChild(0).gameObject.SetActive(false);
+                track.GetComponent<Button>().interactable = true;
             }
         }
         tempLoadingBar.gameObject.SetActive(false);
@@ -82,7 +82,7 @@ public class PDTEvent : MonoBehaviour
         }
 
         int key = 0;
-        int val = 0;
+        int key3D = 0;
         string dir = string.Empty;
 
         bool isRoad = true;
@@ -93,25 +93,25 @@ public class PDTEvent : MonoBehaviour
         int tempOffHurdle = 0;
         int tempOffRot = 0;
 
-        RoadBlock newr = null;
+        RoadBlock roadBlock = null;
 
         for (int i = 1; i < jsonvale["TrackNodes"].Count - 1; i++)
         {
-            newr = new RoadBlock();
+            roadBlock = new RoadBlock();
 
             key = int.Parse(jsonvale["TrackNodes"][i].ToString());
 
-            val = Constant.Id_List[key];
+            key3D = Constant.Id_List[key];
 
             dir = jsonvale["Direction"][i - 1].ToString();
 
-            newr.SetID(key.ToString());
-            newr.SetKey3D(val);
-            newr.SetDirection(dir);
+            roadBlock.SetID(key.ToString());
+            roadBlock.SetKey3D(key3D);
+            roadBlock.SetDirection(dir);
 
-            isRoad = CheckIsRoad(newr);
+            isRoad = CheckIsRoad(roadBlock);
 
-            newr.SetIsRoad(isRoad);
+            roadBlock.SetIsRoad(isRoad);
 
             tempOnHurdle = int.Parse(jsonvale["ONROADKEY"][key].ToString());
             tempOnRot = int.Parse(jsonvale["ONROADROTATION"][key].ToString());
@@ -119,13 +119,13 @@ public class PDTEvent : MonoBehaviour
             tempOffHurdle = int.Parse(jsonvale["OFFROADKEY"][key].ToString());
             tempOffRot = int.Parse(jsonvale["OFFROADROTATION"][key].ToString());
 
-            newr.SetOnRoadHurdleKey(tempOnHurdle);
-            newr.SetOnRoadHurdleRotation(tempOnRot);
+            roadBlock.SetOnRoadHurdleKey(tempOnHurdle);
+            roadBlock.SetOnRoadHurdleRotation(tempOnRot);
 
-            newr.SetOffRoadHurdleKey(tempOffHurdle);
-            newr.SetOffRoadHurdleRotation(tempOffRot);
+            roadBlock.SetOffRoadHurdleKey(tempOffHurdle);
+            roadBlock.SetOffRoadHurdleRotation(tempOffRot);
 
-            Constant.ROAD_LIST.Add(newr);
+            Constant.ROAD_LIST.Add(roadBlock);
 
             if (i == 1)
             {
