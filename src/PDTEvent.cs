@@ -160,7 +160,7 @@ public class PDTEvent : MonoBehaviour
     {
         bool result = true;
 
-        if (tempRB.GetKey3D() == 29)
+        if (tempRB.GetKey3D() == (int)Ingame.NODE_TYPE.RIGHT_TO_LEFT_BRDIGE)
         {
             if (tempRB.GetDirection() == "L_R" || tempRB.GetDirection() == "R_L")
             {
