@@ -63,9 +63,8 @@ public class PDTEvent : MonoBehaviour
         Constant.COUNT_LOAD++;
 
         TextAsset txt = Resources.Load<TextAsset>("Track/" + Constant.PD_TRACK[TrackIndex]);
-        string contents = txt.text;
 
-        JsonData jsonvale = JsonMapper.ToObject(contents);
+        JsonData jsonvale = JsonMapper.ToObject(txt.text);
 
         Constant.Id_List = new int[20];
 
