@@ -14,25 +14,25 @@ public class PlanetScreen : MonoBehaviour {
 	}
 
 	void InitData(){		
-		Transform temp = null;
+		Transform planet = null;
 		for (int i = 0; i < tempPlanet.childCount; i++) {
-			temp = tempPlanet.GetChild(i);
+			planet = tempPlanet.GetChild(i);
 
 			if(i < Constant.ARENA){
-				temp.GetChild(3).gameObject.SetActive(false);
-				temp.GetChild(4).GetComponent<Button>().enabled = false;
-				temp.GetChild(4).GetChild(0).GetComponent<Text>().text = "CONQUERED";
+				planet.GetChild(3).gameObject.SetActive(false);
+				planet.GetChild(4).GetComponent<Button>().enabled = false;
+				planet.GetChild(4).GetChild(0).GetComponent<Text>().text = "CONQUERED";
 			}
 			else if(i > Constant.ARENA){				
-				temp.GetChild(4).GetComponent<Button>().enabled = false;
-				temp.GetChild(4).GetChild(0).GetComponent<Text>().text = string.Empty;
-				temp.GetChild(4).GetChild(1).gameObject.SetActive(true);
-				temp.GetChild(4).GetChild(1).GetComponent<Text>().text = "  "+Constant.TROPHY_NEED[i];
+				planet.GetChild(4).GetComponent<Button>().enabled = false;
+				planet.GetChild(4).GetChild(0).GetComponent<Text>().text = string.Empty;
+				planet.GetChild(4).GetChild(1).gameObject.SetActive(true);
+				planet.GetChild(4).GetChild(1).GetComponent<Text>().text = "  "+Constant.TROPHY_NEED[i];
 			}
 			else{
-				temp.GetChild(3).gameObject.SetActive(false);
-				temp.GetChild(4).GetComponent<Button>().enabled = true;
-				temp.GetChild(4).GetChild(0).GetComponent<Text>().text = "Enter";
+				planet.GetChild(3).gameObject.SetActive(false);
+				planet.GetChild(4).GetComponent<Button>().enabled = true;
+				planet.GetChild(4).GetChild(0).GetComponent<Text>().text = "Enter";
 			}			
 		}		
 	}
