@@ -4,23 +4,23 @@ using UnityEngine.UI;
 
 public class TypeText : MonoBehaviour
 {
-    Text temp;
+    Text label;
     string story = string.Empty;
     float typeSpeed = 0.02f;
 
     void Awake()
     {
-        temp = this.GetComponent<Text>();
-        story = temp.text;
-        temp.text = string.Empty;
+        label = this.GetComponent<Text>();
+        story = label.text;
+        label.text = string.Empty;
         StartCoroutine(TypeStory());
     }
 
     IEnumerator TypeStory()
     {
-        foreach (char readMyWords in story)
+        foreach (char letter in story)
         {
-            temp.text += readMyWords;
+            label.text += letter;
             yield return new WaitForSeconds(typeSpeed);
         }
     }
