@@ -284,9 +284,9 @@ public class PortManager : MonoBehaviour
             return result;
     }
 
-    public void BtnTelePortCross(bool isOn)
+    public void BtnTelePortCross(bool playSound)
     {
-        if (isOn)
+        if (playSound)
         {
             SoundManager.instance.PlaySfx(SoundManager.instance.SFX_BTN);
         }
