@@ -833,7 +833,7 @@ public class GridManager : MonoBehaviour
     bool CheckIsRoad(RoadBlock tempRB)
     {
         bool isRoad = true;
-        if (tempRB.GetKey3D() == 29)
+        if (tempRB.GetKey3D() == (int)Ingame.NODE_TYPE.RIGHT_TO_LEFT_BRDIGE)
         {
             if (tempRB.GetDirection() == "L_R" || tempRB.GetDirection() == "R_L")
             {

@@ -490,7 +490,7 @@ public class MenuEvent : MonoBehaviour
     bool CheckIsRoad(RoadBlock tempRB)
     {
         bool _isRoad = true;
-        if (tempRB.GetKey3D() == 29)
+        if (tempRB.GetKey3D() == (int)Ingame.NODE_TYPE.RIGHT_TO_LEFT_BRDIGE)
         {
             if (tempRB.GetDirection() == "L_R" || tempRB.GetDirection() == "R_L")
             {
