@@ -31,9 +31,9 @@ public class OffRoadPendulum : MonoBehaviour {
 			&& collision.transform.GetComponent<Car>() != null 
 			&& (collision.transform.GetComponent<Car>().Invincible 
 			|| collision.transform.GetComponent<Car> ().raceFinish || IsWait) == false) {
-			Car tankLogic = collision.transform.GetComponent<Car> ();
-			tankLogic.TakeDamage (damageCount, this.gameObject, false);
-			Effect (collision, tankLogic.isPlayer);
+			Car car = collision.transform.GetComponent<Car> ();
+			car.TakeDamage (damageCount, this.gameObject, false);
+			Effect (collision, car.isPlayer);
 			IsWait = true;
 			Invoke ("SetWaitFlag", 1.0f);
 		}

@@ -48,11 +48,11 @@ public class OffRoadSpringBox : MonoBehaviour {
 
 	void OnCollisionEnter(Collision collision){
 		if (collision.collider.tag == "CAR") {
-			Car tankLogic = collision.transform.GetComponent<Car> ();
-			if(tankLogic != null && tankLogic.Invincible == false && tankLogic.raceFinish == false && IsWait == false){
+			Car car = collision.transform.GetComponent<Car> ();
+			if(car != null && car.Invincible == false && car.raceFinish == false && IsWait == false){
 				IsWait = true;
-				Weaponry.Weapon.EffectOnHit(tankLogic.rigidBody, 70, collision.contacts[0].point);
-				tankLogic.TakeDamage (damageCount, this.gameObject, false);
+				Weaponry.Weapon.EffectOnHit(car.rigidBody, 70, collision.contacts[0].point);
+				car.TakeDamage (damageCount, this.gameObject, false);
 				Invoke ("SetWaitFlag", 1.0f);
 				SoundManager.instance.Play3DSound (this.gameObject,SoundManager.instance.WEP_SPRING_HIT);
 			}

@@ -49,9 +49,9 @@ public class OnRoadLandMine : MonoBehaviour {
 		if (other.transform.tag == "CAR" && other.transform.parent.parent.GetComponent<Car>() != null 
 			&& (other.transform.parent.parent.GetComponent<Car>().Invincible 
 			|| other.transform.parent.parent.GetComponent<Car>().raceFinish) == false) {
-			Car tankLogic = other.transform.parent.parent.GetComponent<Car> ();
-			Weaponry.Weapon.EffectOnHit(tankLogic.rigidBody, 100, other.ClosestPointOnBounds(transform.position));
-			tankLogic.TakeDamage (damageCount, this.gameObject, false);
+			Car car = other.transform.parent.parent.GetComponent<Car> ();
+			Weaponry.Weapon.EffectOnHit(car.rigidBody, 100, other.ClosestPointOnBounds(transform.position));
+			car.TakeDamage (damageCount, this.gameObject, false);
 			GetComponent<MeshRenderer>().enabled = false;
 			GetComponent<BoxCollider>().enabled = false;         
 			transform.GetChild(0).GetComponent<MeshRenderer>().enabled = false;         

@@ -37,8 +37,8 @@ public class OnRoadRotatingLog : MonoBehaviour {
 			&& collision.transform.GetComponent<Car>() != null 
 			&& (collision.transform.GetComponent<Car>().Invincible 
 			|| collision.transform.GetComponent<Car> ().raceFinish) == false) {
-			Car tankLogic = collision.transform.GetComponent<Car> ();
-			tankLogic.TakeDamage (damageCount, this.gameObject, false);
+			Car car = collision.transform.GetComponent<Car> ();
+			car.TakeDamage (damageCount, this.gameObject, false);
 			audio.volume = UserRecord.GetSound ();
 			if (!audio.isPlaying) {
 				audio.Play ();

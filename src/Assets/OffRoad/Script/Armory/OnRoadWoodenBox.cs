@@ -35,10 +35,10 @@ public class OnRoadWoodenBox : MonoBehaviour
 			&& collision.transform.GetComponent<Car>() != null 
 			&& (collision.transform.GetComponent<Car>().Invincible 
 			|| collision.transform.GetComponent<Car> ().raceFinish) == false) {
-			Car tankLogic = collision.transform.GetComponent<Car> ();
+			Car car = collision.transform.GetComponent<Car> ();
 			if (!isDone) {
 				isDone = true;
-				tankLogic.TakeDamage (damageCount, this.gameObject, false);
+				car.TakeDamage (damageCount, this.gameObject, false);
 				SoundManager.instance.Play3DSound (this.gameObject,SoundManager.instance.WEP_WOODEN_BOX_HIT);
 			}
 			if (upgradeKey == 3 && prefabBlast != null) {

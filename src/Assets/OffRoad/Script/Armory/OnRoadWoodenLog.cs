@@ -33,10 +33,10 @@ public class OnRoadWoodenLog : MonoBehaviour {
 			&& collision.transform.GetComponent<Car> () != null 
 			&& (collision.transform.GetComponent<Car> ().Invincible 
 				|| collision.transform.GetComponent<Car> ().raceFinish) == false) {
-			Car tankLogic = collision.transform.GetComponent<Car> ();
+			Car car = collision.transform.GetComponent<Car> ();
 			if (!isDone) {
 				isDone = true;
-				tankLogic.TakeDamage (damageCount, this.gameObject, false);
+				car.TakeDamage (damageCount, this.gameObject, false);
 			}
 			SoundManager.instance.Play3DSound (this.gameObject,SoundManager.instance.WEP_WOODEN_LOG_HIT);
 			GetComponent<Rigidbody> ().AddForce (collision.transform.GetComponent<Rigidbody> ().velocity * upFroce);
