@@ -94,20 +94,20 @@ public class OffRoadCannon : MonoBehaviour
     {
         if (gameObject.activeInHierarchy)
         {
-            GameObject PoolPrefab = GetPoolObject();
-            if (PoolPrefab != null)
+            GameObject bullet = GetPoolObject();
+            if (bullet != null)
             {
                 if(!GetComponent<AudioSource> ().isPlaying)
 					GetComponent<AudioSource> ().Play ();
-                PoolPrefab.GetComponent<Bullet>().SetDamage(damageCount);
+                bullet.GetComponent<Bullet>().SetDamage(damageCount);
 
-                PoolPrefab.SetActive(true);
-                PoolPrefab.layer = 11;
+                bullet.SetActive(true);
+                bullet.layer = 11;
 
-                PoolPrefab.transform.position = fpLeft.position;
-                PoolPrefab.transform.rotation = gunLeft.rotation;
+                bullet.transform.position = fpLeft.position;
+                bullet.transform.rotation = gunLeft.rotation;
 
-                PoolPrefab.GetComponent<Rigidbody>().velocity = fpLeft.transform.forward * 200.0f;
+                bullet.GetComponent<Rigidbody>().velocity = fpLeft.transform.forward * 200.0f;
 				SoundManager.instance.Play3DSound (gameObject, SoundManager.instance.WEP_CANNON_FIRE);
             }
         }
@@ -116,21 +116,21 @@ public class OffRoadCannon : MonoBehaviour
     {
         if (gameObject.activeInHierarchy)
         {
-            GameObject PoolPrefab = GetPoolObject();
-            if (PoolPrefab != null)
+            GameObject bullet = GetPoolObject();
+            if (bullet != null)
             {
 				if(!GetComponent<AudioSource> ().isPlaying)
 					GetComponent<AudioSource> ().Play ();
 
-                PoolPrefab.GetComponent<Bullet>().SetDamage(damageCount);
+                bullet.GetComponent<Bullet>().SetDamage(damageCount);
 
-                PoolPrefab.SetActive(true);
-                PoolPrefab.layer = 11;
+                bullet.SetActive(true);
+                bullet.layer = 11;
 
-                PoolPrefab.transform.position = fpRight.position;
-                PoolPrefab.transform.rotation = gunRight.rotation;
+                bullet.transform.position = fpRight.position;
+                bullet.transform.rotation = gunRight.rotation;
 
-                PoolPrefab.GetComponent<Rigidbody>().velocity = fpRight.transform.forward * 200.0f;
+                bullet.GetComponent<Rigidbody>().velocity = fpRight.transform.forward * 200.0f;
 				SoundManager.instance.Play3DSound (gameObject, SoundManager.instance.WEP_CANNON_FIRE);
 			}
         }
@@ -154,10 +154,10 @@ public class OffRoadCannon : MonoBehaviour
         go.SetActive(false);
     }
 
-    public IEnumerator DeactivateBullets(float _waitTime, GameObject Obj)
+    public IEnumerator DeactivateBullets(float _waitTime, GameObject bullet)
     {
         yield return new WaitForSeconds(_waitTime);
-        DestroyPooledObject(Obj);
+        DestroyPooledObject(bullet);
     }
 
 }

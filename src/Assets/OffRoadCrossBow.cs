@@ -135,15 +135,15 @@ public class OffRoadCrossBow : MonoBehaviour
     {
         if (gameObject.activeInHierarchy)
         {
-            GameObject PoolPrefab = GetPoolObject();
-            if (PoolPrefab == null)
+            GameObject bullet = GetPoolObject();
+            if (bullet == null)
                 return;
-            PoolPrefab.GetComponent<Bullet>().SetDamage(damageCount);
-            PoolPrefab.SetActive(true);
-            PoolPrefab.layer = 11;
-            PoolPrefab.transform.position = fpLeft.position;
-            PoolPrefab.transform.rotation = bowLeft.rotation;
-            PoolPrefab.GetComponent<Rigidbody>().velocity = fpLeft.transform.forward * 200.0f;
+            bullet.GetComponent<Bullet>().SetDamage(damageCount);
+            bullet.SetActive(true);
+            bullet.layer = 11;
+            bullet.transform.position = fpLeft.position;
+            bullet.transform.rotation = bowLeft.rotation;
+            bullet.GetComponent<Rigidbody>().velocity = fpLeft.transform.forward * 200.0f;
             SoundManager.instance.Play3DSound(gameObject, SoundManager.instance.WEP_CATA_FIRE);
         }
     }
@@ -151,15 +151,15 @@ public class OffRoadCrossBow : MonoBehaviour
     {
         if (gameObject.activeInHierarchy)
         {
-            GameObject PoolPrefab = GetPoolObject();
-            if (PoolPrefab == null)
+            GameObject bullet = GetPoolObject();
+            if (bullet == null)
                 return;
-            PoolPrefab.GetComponent<Bullet>().SetDamage(damageCount);
-            PoolPrefab.SetActive(true);
-            PoolPrefab.layer = 11;
-            PoolPrefab.transform.position = fpRight.position;
-            PoolPrefab.transform.rotation = bowRight.rotation;
-            PoolPrefab.GetComponent<Rigidbody>().velocity = fpRight.transform.forward * 200.0f;
+            bullet.GetComponent<Bullet>().SetDamage(damageCount);
+            bullet.SetActive(true);
+            bullet.layer = 11;
+            bullet.transform.position = fpRight.position;
+            bullet.transform.rotation = bowRight.rotation;
+            bullet.GetComponent<Rigidbody>().velocity = fpRight.transform.forward * 200.0f;
             SoundManager.instance.Play3DSound(gameObject, SoundManager.instance.WEP_CATA_FIRE);
         }
     }
@@ -181,9 +181,9 @@ public class OffRoadCrossBow : MonoBehaviour
         go.SetActive(false);
     }
 
-    public IEnumerator DeactivateBullets(float _waitTime, GameObject Obj)
+    public IEnumerator DeactivateBullets(float _waitTime, GameObject bullet)
     {
         yield return new WaitForSeconds(_waitTime);
-        DestroyPooledObject(Obj);
+        DestroyPooledObject(bullet);
     }
 }

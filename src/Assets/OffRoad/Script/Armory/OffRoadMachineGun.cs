@@ -305,10 +305,10 @@ public class OffRoadMachineGun : MonoBehaviour {
 		go.SetActive (false);
 	}
 
-	public IEnumerator DeactivateBullets(float _waitTime, GameObject Obj)
+	public IEnumerator DeactivateBullets(float _waitTime, GameObject bullet)
 	{
 		yield return new WaitForSeconds (_waitTime);
-		DestroyPooledObject (Obj);
+		DestroyPooledObject (bullet);
 	}
 
 	void EffectLeft(){
