@@ -58,7 +58,7 @@ public class OffRoadCannon : MonoBehaviour
         pooledObjectsList = new List<GameObject>();
         for (int i = 0; i < PooledAmount; i++)
         {
-            tempGameObject = (GameObject)Instantiate(PoolePrefab, transform.position, Quaternion.identity);
+            tempGameObject = Instantiate(PoolePrefab, transform.position, Quaternion.identity);
             tempGameObject.SetActive(false);
             pooledObjectsList.Add(tempGameObject);
         }

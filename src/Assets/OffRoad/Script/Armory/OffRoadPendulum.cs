@@ -47,7 +47,7 @@ public class OffRoadPendulum : MonoBehaviour {
 		ContactPoint contact = col.contacts [0];
 		Quaternion rot = Quaternion.FromToRotation (Vector3.up, contact.normal);
 		Vector3 pos = contact.point;
-		var fx = (GameObject)Instantiate (prefabEffect, pos, rot);
+		var fx = Instantiate (prefabEffect, pos, rot);
 		fx.transform.parent = col.transform;
 		Destroy (fx, 2.0f);
 		SoundManager.instance.Play3DSound (this.gameObject,SoundManager.instance.WEP_PEN_HIT);

@@ -62,7 +62,7 @@ public class OnRoadLandMine : MonoBehaviour {
 	}
 
 	void Blast(){
-		var fx = (GameObject)Instantiate (prefabBlast, new Vector3 (transform.position.x, transform.position.y + 2.0f, transform.position.z), Quaternion.identity);	
+		Instantiate (prefabBlast, new Vector3 (transform.position.x, transform.position.y + 2.0f, transform.position.z), Quaternion.identity);	
 		Destroy (this.gameObject, 3);
 	}
 

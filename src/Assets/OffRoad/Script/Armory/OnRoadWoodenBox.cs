@@ -53,7 +53,7 @@ public class OnRoadWoodenBox : MonoBehaviour
 		 
 	}
 	void BlastEffect(){
-		var fx = (GameObject)Instantiate (prefabBlast, new Vector3 (transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.identity);
+		Instantiate (prefabBlast, new Vector3 (transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.identity);
 		Destroy (this.gameObject, 3);
 	}
 }
