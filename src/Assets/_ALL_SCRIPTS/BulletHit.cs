@@ -37,21 +37,21 @@ public class Bullet : MonoBehaviour {
 			} else {
 				SoundManager.instance.Play3DSound (other.transform.parent.parent.gameObject, SoundManager.instance.WEP_CANNON_BLAST);
 			}
-			Car otherCarDamage = other.transform.parent.parent.GetComponent<Car> ();
+			Car car = other.transform.parent.parent.GetComponent<Car> ();
 			if (bullet) {
-				Weaponry.Weapon.EffectOnHit (otherCarDamage.rigidBody, 50f, other.ClosestPointOnBounds (transform.position));
-				otherCarDamage.TakeDamage (damageCount, gameObject, false, false);
+				Weaponry.Weapon.EffectOnHit (car.rigidBody, 50f, other.ClosestPointOnBounds (transform.position));
+				car.TakeDamage (damageCount, gameObject, false, false);
 			} else {
-				Weaponry.Weapon.EffectOnHit (otherCarDamage.rigidBody, 100f, other.ClosestPointOnBounds (transform.position));
-				otherCarDamage.TakeDamage (damageCount, gameObject, false, false);
+				Weaponry.Weapon.EffectOnHit (car.rigidBody, 100f, other.ClosestPointOnBounds (transform.position));
+				car.TakeDamage (damageCount, gameObject, false, false);
 			}
-			HitEffect (other, otherCarDamage.isPlayer);
+			HitEffect (other, car.isPlayer);
 			gameObject.SetActive (false);
 			transform.parent = null;
 		}
 	}
-	void HitEffect(Collider temp, bool isPlayer) {
-		GameObject tempSmoke = Instantiate (prefabEffect, temp.transform.position, Quaternion.identity);
-		Destroy (tempSmoke, 2f);
+	void HitEffect(Collider hitCollider, bool isPlayer) {
+		GameObject smoke = Instantiate (prefabEffect, hitCollider.transform.position, Quaternion.identity);
+		Destroy (smoke, 2f);
 	}
 }
