@@ -25,17 +25,17 @@ public class Offroad_laser : MonoBehaviour {
 	void Start()
 	{
 		upgradeKey = UserRecord.GetOffRoadHurdleCurrent (key);
-		Hurdle hurdle1 = (Hurdle)Constant.OFF_ROAD_HURDLE_INFO[key];
-		Range = hurdle1.GetTotalRange (upgradeKey);
+		Hurdle hurdle = (Hurdle)Constant.OFF_ROAD_HURDLE_INFO[key];
+		Range = hurdle.GetTotalRange (upgradeKey);
 		switch (upgradeKey) {
 		case 1:
-			damageCount = hurdle1.GetTotalDamage (upgradeKey)/60f;
+			damageCount = hurdle.GetTotalDamage (upgradeKey)/60f;
 			break;
 		case 2:
-			damageCount = hurdle1.GetTotalDamage (upgradeKey)/60f;
+			damageCount = hurdle.GetTotalDamage (upgradeKey)/60f;
 			break;
 		case 3:
-			damageCount = hurdle1.GetTotalDamage (upgradeKey)/60f;
+			damageCount = hurdle.GetTotalDamage (upgradeKey)/60f;
 			break;
 		}
 	}
@@ -111,9 +111,9 @@ public class Offroad_laser : MonoBehaviour {
 	}
 	void RaycastLogic()
 	{
-		Transform laseroff = gameObject.transform.GetChild(1).gameObject.transform;
+		Transform rayOrigin = gameObject.transform.GetChild(1).gameObject.transform;
 
-		if (Physics.Raycast(laseroff.position, laseroff.forward, out hit,Range))
+		if (Physics.Raycast(rayOrigin.position, rayOrigin.forward, out hit,Range))
 		{
 			if (hit.collider.tag == "CAR" && hit.collider.transform.parent.parent.GetComponent<Car>() != null
 				&& hit.collider.transform.parent.parent.GetComponent<Car> ().Invincible != true
