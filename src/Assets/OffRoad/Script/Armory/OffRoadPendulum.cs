@@ -31,9 +31,9 @@ public class OffRoadPendulum : MonoBehaviour {
 			&& collision.transform.GetComponent<Car>() != null 
 			&& (collision.transform.GetComponent<Car>().Invincible 
 			|| collision.transform.GetComponent<Car> ().raceFinish || IsWait) == false) {
-			Car tankLogic = collision.transform.GetComponent<Car> ();
-			tankLogic.TakeDamage (damageCount, this.gameObject, false);
-			Effect (collision, tankLogic.isPlayer);
+			Car car = collision.transform.GetComponent<Car> ();
+			car.TakeDamage (damageCount, this.gameObject, false);
+			Effect (collision, car.isPlayer);
 			IsWait = true;
 			Invoke ("SetWaitFlag", 1.0f);
 		}
@@ -47,7 +47,7 @@ public class OffRoadPendulum : MonoBehaviour {
 		ContactPoint contact = col.contacts [0];
 		Quaternion rot = Quaternion.FromToRotation (Vector3.up, contact.normal);
 		Vector3 pos = contact.point;
-		var fx = (GameObject)Instantiate (prefabEffect, pos, rot);
+		var fx = Instantiate (prefabEffect, pos, rot);
 		fx.transform.parent = col.transform;
 		Destroy (fx, 2.0f);
 		SoundManager.instance.Play3DSound (this.gameObject,SoundManager.instance.WEP_PEN_HIT);
