@@ -4,29 +4,29 @@ public class ParticeDestroy : MonoBehaviour
 {
 	private float Delay = 3f;
 
-	private Laseranim tempLaser;
+	private Laseranim laser;
 
-	private Car tempcar;
+	private Car parentCar;
 
 	internal void SetParticleData(float value)
 	{
 		Delay = value;
-		tempLaser = base.gameObject.GetComponent<Laseranim>();
-		tempcar = base.gameObject.transform.parent.GetComponent<Car>();
+		laser = base.gameObject.GetComponent<Laseranim>();
+		parentCar = base.gameObject.transform.parent.GetComponent<Car>();
 		Invoke("Destroyparticle", Delay);
 	}
 
 	private void Destroyparticle()
 	{
-		if (tempLaser != null)
+		if (laser != null)
 		{
-			tempLaser.Resetlaser();
+			laser.Resetlaser();
 		}
 		if (base.gameObject.transform.parent != null)
 		{
-			if ((bool)tempcar && tempcar.IsBurning)
+			if (parentCar && parentCar.IsBurning)
 			{
-				tempcar.IsBurning = false;
+				parentCar.IsBurning = false;
 			}
 			Object.Destroy(base.gameObject);
 		}
