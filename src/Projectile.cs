@@ -39,22 +39,22 @@ public class Projectile : MonoBehaviour
 		}
 	}
 
-	private void OnTriggerEnter(Collider collision)
+	private void OnTriggerEnter(Collider other)
 	{
-		string text;
-		if (collision.gameObject.tag == "CAR")
+		string hitName;
+		if (other.gameObject.tag == "CAR")
 		{
-			Car component = collision.transform.parent.parent.GetComponent<Car>();
-			text = collision.transform.parent.parent.gameObject.name;
-			if ((bool)component && text != Owner && !component.Invincible && !IsDamageGiven)
+			Car car = other.transform.parent.parent.GetComponent<Car>();
+			hitName = other.transform.parent.parent.gameObject.name;
+			if (car && hitName != Owner && !car.Invincible && !IsDamageGiven)
 			{
 				if (Missile != null)
 				{
 					IsDamageGiven = true;
-					SoundManager.instance.PlaySfxPlayer(component.isPlayer, isPlayer, SoundManager.instance.WEP_MISSILE_BLAST);
+					SoundManager.instance.PlaySfxPlayer(car.isPlayer, isPlayer, SoundManager.instance.WEP_MISSILE_BLAST);
 					Blast(5f, 3f);
-					Weapon.EffectOnHit(component.rigidBody, 100f, collision.ClosestPointOnBounds(base.transform.position));
-					component.TakeDamage(damageCount, PlayerCar, PlayerCar.GetComponent<Car>().isPlayer, true);
+					Weapon.EffectOnHit(car.rigidBody, 100f, other.ClosestPointOnBounds(base.transform.position));
+					car.TakeDamage(damageCount, PlayerCar, PlayerCar.GetComponent<Car>().isPlayer, true);
 					Missile.DeActiveTrailrend();
 					base.transform.localRotation = Quaternion.identity;
 					Missile.WaitToActiveTargetSearch(isTarget: false);
@@ -65,15 +65,15 @@ public class Projectile : MonoBehaviour
 				{
 					if (base.name.StartsWith("Spike"))
 					{
-						SoundManager.instance.PlaySfxPlayer(component.isPlayer, isPlayer, SoundManager.instance.WEP_SPIKE_BLAST);
+						SoundManager.instance.PlaySfxPlayer(car.isPlayer, isPlayer, SoundManager.instance.WEP_SPIKE_BLAST);
 					}
 					else
 					{
-						SoundManager.instance.PlaySfxPlayer(component.isPlayer, isPlayer, SoundManager.instance.WEP_CANNON_BLAST);
+						SoundManager.instance.PlaySfxPlayer(car.isPlayer, isPlayer, SoundManager.instance.WEP_CANNON_BLAST);
 					}
 					Blast(5f, 3f);
-					Weapon.EffectOnHit(component.rigidBody, 100f, collision.ClosestPointOnBounds(base.transform.position));
-					component.TakeDamage(damageCount, PlayerCar, PlayerCar.GetComponent<Car>().isPlayer, true);
+					Weapon.EffectOnHit(car.rigidBody, 100f, other.ClosestPointOnBounds(base.transform.position));
+					car.TakeDamage(damageCount, PlayerCar, PlayerCar.GetComponent<Car>().isPlayer, true);
 					base.transform.localRotation = Quaternion.identity;
 					Deactiveprojectile();
 					CancelInvoke();
@@ -82,8 +82,8 @@ public class Projectile : MonoBehaviour
 		}
 		else
 		{
-			text = collision.transform.name;
-			if (!(text == "Road") && !(text == "Bridge"))
+			hitName = other.transform.name;
+			if (!(hitName == "Road") && !(hitName == "Bridge"))
 			{
 				return;
 			}
@@ -107,11 +107,11 @@ public class Projectile : MonoBehaviour
 
 	private void Blast(float size, float speed)
 	{
-		GameObject obj = Object.Instantiate(prefabBlast, new Vector3(base.transform.position.x, base.transform.position.y + 2f, base.transform.position.z), Quaternion.identity);
-		ParticleSystem.MainModule main = obj.GetComponent<ParticleSystem>().main;
+		GameObject blast = Object.Instantiate(prefabBlast, new Vector3(base.transform.position.x, base.transform.position.y + 2f, base.transform.position.z), Quaternion.identity);
+		ParticleSystem.MainModule main = blast.GetComponent<ParticleSystem>().main;
 		main.startSize = size;
 		main.startSpeed = speed;
-		Object.Destroy(obj, 2f);
+		Object.Destroy(blast, 2f);
 	}
 
 	private void SelfDestroy()
