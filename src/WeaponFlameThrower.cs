@@ -8,8 +8,8 @@ public class WeaponFlameThrower : MonoBehaviour
 
     GameObject Playercar; //For keeping track of who shooting the weapon
 
-    Transform parentobj;
-    Collider thiscollider;
+    Transform gunPoint;
+    Collider firstFlameCollider;
 
     #region InitializeMethods
 
@@ -20,8 +20,8 @@ public class WeaponFlameThrower : MonoBehaviour
         flamecount = count;
         Playercar = _Player;
 
-        parentobj = this.gameObject.transform.parent;
-        thiscollider = parentobj.GetChild(0).GetComponent<Collider>();
+        gunPoint = this.gameObject.transform.parent;
+        firstFlameCollider = gunPoint.GetChild(0).GetComponent<Collider>();
 
         ColActive();
         Invoke("SelfDestroy", Duration);
@@ -29,14 +29,14 @@ public class WeaponFlameThrower : MonoBehaviour
 
     void SelfDestroy()
     {
-        if (parentobj != null)
+        if (gunPoint != null)
         {
-            thiscollider.enabled = false;
-            thiscollider.isTrigger = false;
+            firstFlameCollider.enabled = false;
+            firstFlameCollider.isTrigger = false;
             if (flamecount == 2)
             {
-                parentobj.GetChild(1).GetComponent<Collider>().enabled = false;
-                parentobj.GetChild(1).GetComponent<Collider>().isTrigger = false;
+                gunPoint.GetChild(1).GetComponent<Collider>().enabled = false;
+                gunPoint.GetChild(1).GetComponent<Collider>().isTrigger = false;
             }
         }
         Destroy(this.gameObject);
@@ -45,19 +45,19 @@ public class WeaponFlameThrower : MonoBehaviour
 
     void ColActive()
     {
-        if (parentobj.childCount == 2)
+        if (gunPoint.childCount == 2)
         {
-            thiscollider.enabled = true;
-            thiscollider.isTrigger = true;
-            parentobj.GetChild(0).GetComponent<FlameThrow>().SetDamage(damageCount, Duration, Playercar);
+            firstFlameCollider.enabled = true;
+            firstFlameCollider.isTrigger = true;
+            gunPoint.GetChild(0).GetComponent<FlameThrow>().SetDamage(damageCount, Duration, Playercar);
         }
-        else if (parentobj.childCount == 4)
+        else if (gunPoint.childCount == 4)
         {
             for (int i = 0; i < 2; i++)
             {
-                parentobj.GetChild(i).GetComponent<Collider>().enabled = true;
-                parentobj.GetChild(i).GetComponent<Collider>().isTrigger = true;
-                parentobj.GetChild(i).GetComponent<FlameThrow>().SetDamage(damageCount, Duration, Playercar);
+                gunPoint.GetChild(i).GetComponent<Collider>().enabled = true;
+                gunPoint.GetChild(i).GetComponent<Collider>().isTrigger = true;
+                gunPoint.GetChild(i).GetComponent<FlameThrow>().SetDamage(damageCount, Duration, Playercar);
             }
         }
     }
