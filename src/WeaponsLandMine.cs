@@ -7,7 +7,7 @@ public class WeaponsLandMine : MonoBehaviour
 
     float damageCount; //Weapon damage value
 
-    Transform tempEffect;
+    Transform effect;
 
     Vector2 uvAnimationRate;
     string textureName;
@@ -49,7 +49,7 @@ public class WeaponsLandMine : MonoBehaviour
     {
         IsMineActive = false;
         IsDamageGiven = false;
-        tempEffect = transform.GetChild(0);
+        effect = transform.GetChild(0);
         uvAnimationRate = new Vector2(0.0f, 0.5f);
         textureName = "_MainTex";
         uvOffset = Vector2.zero;
@@ -66,11 +66,11 @@ public class WeaponsLandMine : MonoBehaviour
 
     private void OnCollisionEnter(Collision collision)
     {
-        tempEffect.localScale = new Vector3(0.03f, 0.03f, 0.03f);
+        effect.localScale = new Vector3(0.03f, 0.03f, 0.03f);
 
-        string getName = collision.transform.name;
+        string hitName = collision.transform.name;
 
-        if (getName == "Road" || getName == "Bridge")
+        if (hitName == "Road" || hitName == "Bridge")
         {
             thisColider.isTrigger = true;
             thisrigidbody.constraints = RigidbodyConstraints.FreezePosition | RigidbodyConstraints.FreezeRotation;
@@ -86,11 +86,11 @@ public class WeaponsLandMine : MonoBehaviour
 
         if (other.transform.tag == "CAR")
         {
-            Car tempCar = other.transform.parent.parent.GetComponent<Car>();
+            Car car = other.transform.parent.parent.GetComponent<Car>();
 
-            if (tempCar != null)
+            if (car != null)
             {
-                if (!tempCar.Invincible && !tempCar.raceFinish) //Check for targeted car is Invinsible or Not
+                if (!car.Invincible && !car.raceFinish) //Check for targeted car is Invinsible or Not
                 {
                     if (!IsDamageGiven)
                     {
@@ -99,8 +99,8 @@ public class WeaponsLandMine : MonoBehaviour
 
                         Blast();
                         MineDestroy();
-                        Weaponry.Weapon.EffectOnHit(tempCar.rigidBody, 100f, other.ClosestPointOnBounds(transform.position));
-                        tempCar.TakeDamage(damageCount, PlayerCar, PlayerCar.GetComponent<Car>().isPlayer, true);
+                        Weaponry.Weapon.EffectOnHit(car.rigidBody, 100f, other.ClosestPointOnBounds(transform.position));
+                        car.TakeDamage(damageCount, PlayerCar, PlayerCar.GetComponent<Car>().isPlayer, true);
                     }
                 }
             }
@@ -109,7 +109,7 @@ public class WeaponsLandMine : MonoBehaviour
 
     void Blast()
     {
-        GameObject blast = Instantiate(prefabBlast, new Vector3(transform.position.x, transform.position.y + 2, transform.position.z), Quaternion.identity) as GameObject;
+        GameObject blast = Instantiate(prefabBlast, new Vector3(transform.position.x, transform.position.y + 2, transform.position.z), Quaternion.identity);
         Destroy(blast, 3);
     }
 
@@ -117,7 +117,7 @@ public class WeaponsLandMine : MonoBehaviour
     {
         uvOffset += (uvAnimationRate * Time.deltaTime);
 
-        rend = tempEffect.GetComponent<Renderer>();
+        rend = effect.GetComponent<Renderer>();
 
         if (rend.enabled)
         {
