@@ -66,15 +66,13 @@ namespace Weaponry
         public static float Getvelocity(float speed, float Angle)
         {
             //calculate x axis velocity
-            float velocity1 = speed * Mathf.Cos(Angle);
+            float velocityX = speed * Mathf.Cos(Angle);
 
             //calculate y axis velocity
-            float velocity2 = speed * Mathf.Sin(Angle) - Mathf.Abs(Physics.gravity.y) * 0.2f;
+            float velocityY = speed * Mathf.Sin(Angle) - Mathf.Abs(Physics.gravity.y) * 0.2f;
 
             //calculate total velocity
-            float velocity3 = Mathf.Sqrt(velocity1 * velocity1 + velocity2 * velocity2);
-
-            return velocity3;
+            return Mathf.Sqrt(velocityX * velocityX + velocityY * velocityY);
         }
 
         //It's Calculate Angle
@@ -85,9 +83,9 @@ namespace Weaponry
             //the distance between the two entities
             float distance = Vector3.Distance(startPos, endPos);
 
-            float velocity = Velocity * Velocity;
+            float velocitySquared = Velocity * Velocity;
 
-            var theta = (gravity * distance) / (velocity);
+            var theta = (gravity * distance) / (velocitySquared);
 
             var x_value = 0f;
             if (theta > 1.0f) //asin is only defined up to 1.0f, so use the maximum value
@@ -95,9 +93,7 @@ namespace Weaponry
             else
                 x_value = Mathf.Asin(theta);
 
-            float y_value = 0.5f * x_value;
-
-            return y_value;
+            return 0.5f * x_value;
         }
 
         //It's Deactive bullet
@@ -141,8 +137,7 @@ namespace Weaponry
         //Making Hitting reaction for collider object
         public static void EffectOnHit(Rigidbody Rb, float Force, Vector3 pos)
         {
-            var newForce = Rb.mass * Force;
-            Rb.AddExplosionForce(newForce, pos, 5f, 10f);
+            Rb.AddExplosionForce(Rb.mass * Force, pos, 5f, 10f);
         }
 
         //It's chagne Bodywork 
