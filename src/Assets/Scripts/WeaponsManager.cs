@@ -10,7 +10,7 @@ public class WeaponsManager : MonoBehaviour
     public Sprite[] tempWeaponsSprite;
     public Sprite[] tempIconSprite;
     WeaponsInfo tempWI;
-    int maxCount = 10;
+    int weaponCount = 10;
     void Start()
     {
         instance = this;
@@ -21,7 +21,7 @@ public class WeaponsManager : MonoBehaviour
     {
         Transform btnTransform=null;
         int current = 0, upgrade = 0,exp=0;
-        for (int i = 0; i <maxCount ; i++)
+        for (int i = 0; i <weaponCount ; i++)
         {
             btnTransform = tempWeaponsSlider.GetChild(i);
             tempWI = (WeaponsInfo)Constant.WEAPONS_LIST[i];
@@ -57,7 +57,7 @@ public class WeaponsManager : MonoBehaviour
     public void SetWeaponsInfo(int btnIndex)
     {
         int currentLevel = UserRecord.GetWeaponsCurrent(GarageEvent.instance.WEAPONS_INDEX);
-        bool flag = false;
+        bool levelOwned = false;
         tempWI = (WeaponsInfo)Constant.WEAPONS_LIST[GarageEvent.instance.WEAPONS_INDEX];
         tempPannelDes.GetChild(0).GetComponent<Image>().sprite = GetWeaponsSprite(GarageEvent.instance.WEAPONS_INDEX, btnIndex + 1);
         tempPannelDes.GetChild(1).GetComponent<Text>().text = tempWI.GetDes(btnIndex);
@@ -73,7 +73,7 @@ public class WeaponsManager : MonoBehaviour
             tempPannelInfo.GetChild(2).GetChild(1).gameObject.SetActive(false);
             tempPannelInfo.GetChild(3).gameObject.SetActive(false);
             tempPannelInfo.GetChild(4).gameObject.SetActive(false);
-            flag = true;
+            levelOwned = true;
         }
         else
         {
@@ -94,12 +94,12 @@ public class WeaponsManager : MonoBehaviour
         }
         string unittOne = GetUnitOne(GarageEvent.instance.WEAPONS_INDEX);
         string unitTwo = GetUnitTwo(GarageEvent.instance.WEAPONS_INDEX);
-        int flagOne=0, flagTwo=0;
-        if (flag)
+        int totalOne=0, totalTwo=0;
+        if (levelOwned)
         {
-            flagOne = tempWI.GetTotalFactOne(btnIndex+1, true);
-            flagTwo = tempWI.GetTotalFactTwo(btnIndex+1, true);
-            if (flagOne<=0)
+            totalOne = tempWI.GetTotalFactOne(btnIndex+1, true);
+            totalTwo = tempWI.GetTotalFactTwo(btnIndex+1, true);
+            if (totalOne<=0)
             {
                 tempPannelInfo.GetChild(1).GetChild(0).GetChild(0).GetComponent<Text>().text = " Nil";
             }
@@ -107,7 +107,7 @@ public class WeaponsManager : MonoBehaviour
             {
                 tempPannelInfo.GetChild(1).GetChild(0).GetChild(0).GetComponent<Text>().text = " " + tempWI.GetTotalFactOne(btnIndex+1,true).ToString() + unittOne;
             }
-            if (flagTwo <= 0)
+            if (totalTwo <= 0)
             {
                 tempPannelInfo.GetChild(2).GetChild(0).GetChild(0).GetComponent<Text>().text = " Nil";
             }
@@ -118,9 +118,9 @@ public class WeaponsManager : MonoBehaviour
         }
         else
         {
-            flagOne = tempWI.GetTotalFactOne(btnIndex, false);
-            flagTwo = tempWI.GetTotalFactTwo(btnIndex, false);
-            if (flagOne <= 0)
+            totalOne = tempWI.GetTotalFactOne(btnIndex, false);
+            totalTwo = tempWI.GetTotalFactTwo(btnIndex, false);
+            if (totalOne <= 0)
             {
                 tempPannelInfo.GetChild(1).GetChild(0).GetChild(0).GetComponent<Text>().text = " Nil";
             }
@@ -128,7 +128,7 @@ public class WeaponsManager : MonoBehaviour
             {
                 tempPannelInfo.GetChild(1).GetChild(0).GetChild(0).GetComponent<Text>().text = " " + tempWI.GetTotalFactOne(btnIndex, false).ToString() + unittOne;
             }
-            if (flagTwo <= 0)
+            if (totalTwo <= 0)
             {
                 tempPannelInfo.GetChild(2).GetChild(0).GetChild(0).GetComponent<Text>().text = " Nil";
             }
@@ -138,10 +138,10 @@ public class WeaponsManager : MonoBehaviour
             }
         }
 
-        flagOne = tempWI.GetTotalFactOne(btnIndex, false);
-        flagTwo = tempWI.GetTotalFactTwo(btnIndex, false);
+        totalOne = tempWI.GetTotalFactOne(btnIndex, false);
+        totalTwo = tempWI.GetTotalFactTwo(btnIndex, false);
 
-        if (flagOne<=0)
+        if (totalOne<=0)
         {
             tempPannelInfo.GetChild(1).GetChild(1).GetChild(1).GetComponent<Text>().text = " Nil";
         }
@@ -149,7 +149,7 @@ public class WeaponsManager : MonoBehaviour
         {
             tempPannelInfo.GetChild(1).GetChild(1).GetChild(1).GetComponent<Text>().text = "+" + tempWI.GetFactOne(btnIndex+1) + unittOne;
         }
-        if (flagTwo <= 0)
+        if (totalTwo <= 0)
         {
             tempPannelInfo.GetChild(2).GetChild(1).GetChild(1).GetComponent<Text>().text = " Nil";
         }
@@ -157,12 +157,12 @@ public class WeaponsManager : MonoBehaviour
         {
             tempPannelInfo.GetChild(2).GetChild(1).GetChild(1).GetComponent<Text>().text = "+" + tempWI.GetFactTwo(btnIndex+1) + unitTwo;
         }
-        EffectLogic(flagOne, flagTwo);
+        EffectLogic(totalOne, totalTwo);
     }
 
-    void EffectLogic(int flagOne,int flagTwo)
+    void EffectLogic(int totalOne,int totalTwo)
     {
-        if (flagOne>0)
+        if (totalOne>0)
         {
             tempPannelInfo.GetChild(1).GetChild(1).GetChild(0).GetComponent<Image>().enabled = true;
         }
@@ -170,7 +170,7 @@ public class WeaponsManager : MonoBehaviour
         {
             tempPannelInfo.GetChild(1).GetChild(1).GetChild(0).GetComponent<Image>().enabled = false;
         }
-        if (flagTwo > 0)
+        if (totalTwo > 0)
         {
             tempPannelInfo.GetChild(2).GetChild(1).GetChild(0).GetComponent<Image>().enabled = true;
         }
@@ -304,7 +304,6 @@ public class WeaponsManager : MonoBehaviour
     public Sprite GetWeaponsSprite(int index, int upgrade)
     {
         int spriteIndex = 0;
-        Sprite returnSprite=null;
         switch (upgrade)
         {
             case 1:
