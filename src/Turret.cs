@@ -75,7 +75,7 @@ namespace Weaponry {
 
         WeaponsInfo Info;
 
-        private int _data1, _data2;
+        private int factOneTotal, factTwoTotal;
 
         [SerializeField]
         internal GameObject NitroTrail;
@@ -93,7 +93,7 @@ namespace Weaponry {
         internal Transform TurretXtransform01;
         internal Transform TurretYtransform;
 
-        private int Counter;
+        private int carListInitCount;
 
         void Init()
         {
@@ -135,26 +135,26 @@ namespace Weaponry {
         {
             if (carBodytransform.childCount > 0)
 			{
-                int Count = 1;
+                int rendererCount = 1;
                 for (int g = 0; g < carBodytransform.childCount; g++)
 				{
-                    Count++;
+                    rendererCount++;
                     for (int g1 = 0; g1 < carBodytransform.GetChild(g).childCount; g1++)
 					{
-                        Count++;
+                        rendererCount++;
                     }
 				}
-                int n1 = 0;
-                rend = new MeshRenderer[Count];
-                rend[n1] = carBodytransform.GetComponent<MeshRenderer>();
+                int rendIndex = 0;
+                rend = new MeshRenderer[rendererCount];
+                rend[rendIndex] = carBodytransform.GetComponent<MeshRenderer>();
                 for (int g = 0; g < carBodytransform.childCount; g++)
                 {
-                    n1++;
-                    rend[n1] = carBodytransform.GetChild(g).GetComponent<MeshRenderer>();
+                    rendIndex++;
+                    rend[rendIndex] = carBodytransform.GetChild(g).GetComponent<MeshRenderer>();
                     for(int g1 = 0; g1 < carBodytransform.GetChild(g).childCount; g1++)
 					{
-                        n1++;
-                        rend[n1] = carBodytransform.GetChild(g).GetChild(g1).GetComponent<MeshRenderer>();
+                        rendIndex++;
+                        rend[rendIndex] = carBodytransform.GetChild(g).GetChild(g1).GetComponent<MeshRenderer>();
                     }
                 }
             }
@@ -211,7 +211,7 @@ namespace Weaponry {
         void InitializeCarList()
         {
             
-            if (_AllCars != null && Counter == 0)
+            if (_AllCars != null && carListInitCount == 0)
             {
                 for (int g = 0; g < _AllCars.Length; g++)
                 {
@@ -223,7 +223,7 @@ namespace Weaponry {
                         Distance.Add(dist);
                     }
                 }
-                Counter++;
+                carListInitCount++;
             }
 
         }
@@ -500,9 +500,9 @@ namespace Weaponry {
                 if (Distance[g] < FrontRange)
                 {
                     float targetAngle = Vector3.Angle(transform.forward, TargetObjects[g].transform.position - transform.position);
-                    float targetAngle1 = Vector3.Angle(transform.up, TargetObjects[g].transform.position - transform.position);
-                    targetAngle1 -= 90f;
-                    if (Mathf.Abs(targetAngle) < 60f && Mathf.Abs(targetAngle) >= 0 && targetAngle1 >= -20f && targetAngle1 <= 5f)
+                    float verticalAngle = Vector3.Angle(transform.up, TargetObjects[g].transform.position - transform.position);
+                    verticalAngle -= 90f;
+                    if (Mathf.Abs(targetAngle) < 60f && Mathf.Abs(targetAngle) >= 0 && verticalAngle >= -20f && verticalAngle <= 5f)
                     {
                         InFront[g] = true;
                     }
@@ -545,11 +545,11 @@ namespace Weaponry {
         void SetNitroData(float _duration)
         {
             Info = Constant.WEAPONS_LIST[0] as WeaponsInfo;
-            _data2 = Info.GetTotalFactTwo(_Carweaponlogic.CRT_W_UP_ID, true);
+            factTwoTotal = Info.GetTotalFactTwo(_Carweaponlogic.CRT_W_UP_ID, true);
 
             if (Isplayer)
             {
-                RCCV3.maxspeed += _data2;
+                RCCV3.maxspeed += factTwoTotal;
             }
             else
             {
@@ -569,13 +569,13 @@ namespace Weaponry {
 
                 if (RCCV3.maxspeed < DefaultmaxSpeed || _AICarcontroller.maximumSpeed < DefaultmaxSpeed)
                 {
-                    RCCV3.maxspeed = DefaultmaxSpeed + _data2;
-                    _AICarcontroller.maximumSpeed = DefaultmaxSpeed + _data2;
+                    RCCV3.maxspeed = DefaultmaxSpeed + factTwoTotal;
+                    _AICarcontroller.maximumSpeed = DefaultmaxSpeed + factTwoTotal;
                 }
                 else
                 {
-                    RCCV3.maxspeed += _data2;
-                    _AICarcontroller.maximumSpeed += _data2;
+                    RCCV3.maxspeed += factTwoTotal;
+                    _AICarcontroller.maximumSpeed += factTwoTotal;
 
                 }
             }
@@ -586,7 +586,7 @@ namespace Weaponry {
             {
                 _Car.rigidBody.velocity += transform.forward * 30f;
             }
-            NitroRoutine = StartCoroutine(DeactiveNitro(_duration, _data2));
+            NitroRoutine = StartCoroutine(DeactiveNitro(_duration, factTwoTotal));
         }
         IEnumerator DeactiveNitro(float duration, float IncresedSpeed)
         {
@@ -750,9 +750,9 @@ namespace Weaponry {
         /// </summary>
         /// <returns> projectile </returns>
 
-        internal GameObject Laser(GameObject _Obj)
+        internal GameObject Laser(GameObject pooled)
         {
-            if (_Obj == null)
+            if (pooled == null)
             {
                 GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity) as GameObject;
                 Transform laser = Projectile.transform;
@@ -766,25 +766,25 @@ namespace Weaponry {
             }
             else
             {
-                Transform laser = _Obj.transform;
-                _Obj.SetActive(true);
+                Transform laser = pooled.transform;
+                pooled.SetActive(true);
                 laser.SetParent(GunPoint);
                 laser.localScale = new Vector3(2.5f, 2.5f, 2.5f);
                 laser.localPosition = Vector3.zero;
                 laser.localRotation = Quaternion.identity;
-                SetLaserData(_Obj);
+                SetLaserData(pooled);
 
 
-                return _Obj;
+                return pooled;
             }
             
         }
         void SetLaserData(GameObject obj)
         {
             Info = Constant.WEAPONS_LIST[2] as WeaponsInfo;
-            _data1 = Info.GetTotalFactOne(_Carweaponlogic.CRT_W_UP_ID, true);
-            _data2 = Info.GetTotalFactTwo(_Carweaponlogic.CRT_W_UP_ID, true);
-            obj.GetComponent<Laseranim>().SetData(_data1, _data2, CarName, _Carweaponlogic.CRT_W_UP_ID, 7, gameObject, _Car.carId);
+            factOneTotal = Info.GetTotalFactOne(_Carweaponlogic.CRT_W_UP_ID, true);
+            factTwoTotal = Info.GetTotalFactTwo(_Carweaponlogic.CRT_W_UP_ID, true);
+            obj.GetComponent<Laseranim>().SetData(factOneTotal, factTwoTotal, CarName, _Carweaponlogic.CRT_W_UP_ID, 7, gameObject, _Car.carId);
             obj.GetComponent<ParticeDestroy>().SetParticleData(7f);
         }
 
@@ -793,13 +793,13 @@ namespace Weaponry {
         /// When Player press the button we use to call  the Spike() method,
         /// based on that method we Instantiate the spike object.
         /// </summary>
-        internal GameObject Spike(GameObject _Obj)
+        internal GameObject Spike(GameObject pooled)
         {
             Velocity = GetVelocity();
             Transform Spike = null;
             if (nearestTargetInFront == null)
             {
-                if (_Obj == null)
+                if (pooled == null)
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, MuzzleFlash);
                     GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity) as GameObject;
@@ -814,21 +814,21 @@ namespace Weaponry {
                 else
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, MuzzleFlash);
-                    _Obj.SetActive(true);
-                    Spike = _Obj.transform;
-                    SetSpikesData(_Obj);
+                    pooled.SetActive(true);
+                    Spike = pooled.transform;
+                    SetSpikesData(pooled);
                     Spike.position = GunPoint.position;
                     Spike.rotation = GunPoint.rotation;
                     Spike.localScale = new Vector3(1.3f, 1.3f, 1.3f);
                     Vector3 direction = Quaternion.Euler(Turrent.GetChild(0).eulerAngles.x, Turrent.localEulerAngles.y + transform.localEulerAngles.y - 90, 0) * Vector3.right;
-                    _Obj.GetComponent<Rigidbody>().velocity = direction * Velocity;
-                    return _Obj;
+                    pooled.GetComponent<Rigidbody>().velocity = direction * Velocity;
+                    return pooled;
                 }
                
             }
             else
             {
-                if (_Obj == null)
+                if (pooled == null)
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, MuzzleFlash);
                     GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity) as GameObject;
@@ -844,16 +844,16 @@ namespace Weaponry {
                 else
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, MuzzleFlash);
-                    _Obj.SetActive(true);
-                    Spike = _Obj.transform;
-                    SetSpikesData(_Obj);
+                    pooled.SetActive(true);
+                    Spike = pooled.transform;
+                    SetSpikesData(pooled);
                     Spike.position = GunPoint.position;
                     Spike.rotation = GunPoint.rotation;
                     Spike.localScale = new Vector3(1.3f, 1.3f, 1.3f);
                     Velocity = Vector3.Distance(GunPoint.position, nearestTargetInFront.position) + Velocity;
-                    Vector3 direction = (nearestTargetInFront.position - _Obj.transform.position).normalized;
-                    _Obj.GetComponent<Rigidbody>().velocity = direction * (Velocity + 60);
-                    return _Obj;
+                    Vector3 direction = (nearestTargetInFront.position - pooled.transform.position).normalized;
+                    pooled.GetComponent<Rigidbody>().velocity = direction * (Velocity + 60);
+                    return pooled;
                 }
                 
 
@@ -864,8 +864,8 @@ namespace Weaponry {
         void SetSpikesData(GameObject obj)
         {
             Info = Constant.WEAPONS_LIST[4] as WeaponsInfo;
-            _data2 = Info.GetTotalFactTwo(_Carweaponlogic.CRT_W_UP_ID, true);
-            obj.GetComponent<Projectile>().SetDamage(_data2, CarName, gameObject, Isplayer);
+            factTwoTotal = Info.GetTotalFactTwo(_Carweaponlogic.CRT_W_UP_ID, true);
+            obj.GetComponent<Projectile>().SetDamage(factTwoTotal, CarName, gameObject, Isplayer);
         }
 
         /// <summary>
@@ -960,19 +960,19 @@ namespace Weaponry {
         {
             var main = obj.GetComponent<ParticleSystem>().main;
             Info = Constant.WEAPONS_LIST[6] as WeaponsInfo;
-            _data2 = Info.GetTotalFactTwo(_Carweaponlogic.CRT_W_UP_ID, true);
+            factTwoTotal = Info.GetTotalFactTwo(_Carweaponlogic.CRT_W_UP_ID, true);
             main.duration = Duration;
             WeaponFlameThrower FlameDamage = obj.GetComponent<WeaponFlameThrower>();
             switch (_Carweaponlogic.CRT_W_UP_ID)
             {
                 case 1:
-                    FlameDamage.SetWeaponDeamage(_data2, Duration, 1, gameObject);
+                    FlameDamage.SetWeaponDeamage(factTwoTotal, Duration, 1, gameObject);
                     break;
                 case 2:
-                    FlameDamage.SetWeaponDeamage(_data2, Duration, 1, gameObject);
+                    FlameDamage.SetWeaponDeamage(factTwoTotal, Duration, 1, gameObject);
                     break;
                 case 3:
-                    FlameDamage.SetWeaponDeamage(_data2, Duration, 2, gameObject);
+                    FlameDamage.SetWeaponDeamage(factTwoTotal, Duration, 2, gameObject);
                     break;
 
             }
@@ -1000,14 +1000,14 @@ namespace Weaponry {
         /// set's the Homingmissile  damage and object velocity by using  GetVelocity() 
         /// method.
         /// </summary>
-        internal GameObject Missile(GameObject _Obj)
+        internal GameObject Missile(GameObject pooled)
         {
             Velocity = GetVelocity()/2;
             if (Velocity < 50)
                 Velocity = 50f;
             if (nearestTargetInFront == null)
             {
-                if (_Obj == null)
+                if (pooled == null)
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, MuzzleFlash);
                     GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity) as GameObject;
@@ -1020,19 +1020,19 @@ namespace Weaponry {
                 else
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, MuzzleFlash);
-                    Transform Projectile = _Obj.transform;
-                    _Obj.GetComponent<HomingMissile>().InitializeData(CarName, Velocity, null);
-                    SetMissileData(_Obj);
+                    Transform missile = pooled.transform;
+                    pooled.GetComponent<HomingMissile>().InitializeData(CarName, Velocity, null);
+                    SetMissileData(pooled);
                     Quaternion rot = Quaternion.Euler(-4, Turrent.eulerAngles.y, 0);
-                    Projectile.position = GunPoint.position;
-                    Projectile.localRotation = rot;
-                    _Obj.transform.localScale = Vector3.one;
-                    return _Obj;
+                    missile.position = GunPoint.position;
+                    missile.localRotation = rot;
+                    pooled.transform.localScale = Vector3.one;
+                    return pooled;
                  }
             }
             else
             {
-                if (_Obj == null)
+                if (pooled == null)
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, MuzzleFlash);
                     GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity) as GameObject;
@@ -1045,14 +1045,14 @@ namespace Weaponry {
                 else
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, MuzzleFlash);
-                    Transform Projectile = _Obj.transform;
-                    _Obj.GetComponent<HomingMissile>().InitializeData(CarName, Velocity, nearestTargetInFront);
-                    SetMissileData(_Obj);
+                    Transform missile = pooled.transform;
+                    pooled.GetComponent<HomingMissile>().InitializeData(CarName, Velocity, nearestTargetInFront);
+                    SetMissileData(pooled);
                     Quaternion rot = Quaternion.Euler(-4, Turrent.eulerAngles.y, 0);
-                    Projectile.position = GunPoint.position;
-                    Projectile.localRotation = rot;
-                    _Obj.transform.localScale = Vector3.one;
-                    return _Obj;
+                    missile.position = GunPoint.position;
+                    missile.localRotation = rot;
+                    pooled.transform.localScale = Vector3.one;
+                    return pooled;
 
                 }
             }
@@ -1061,8 +1061,8 @@ namespace Weaponry {
         void SetMissileData(GameObject obj)
         {
             Info = Constant.WEAPONS_LIST[7] as WeaponsInfo;
-            _data2 = Info.GetTotalFactTwo(_Carweaponlogic.CRT_W_UP_ID, true);
-            obj.GetComponent<Projectile>().SetDamage(_data2, CarName, gameObject, Isplayer);
+            factTwoTotal = Info.GetTotalFactTwo(_Carweaponlogic.CRT_W_UP_ID, true);
+            obj.GetComponent<Projectile>().SetDamage(factTwoTotal, CarName, gameObject, Isplayer);
         }
 
 
@@ -1070,13 +1070,13 @@ namespace Weaponry {
         /// When Player press the button we use to call  the Cannon() method,
         /// based on that method we Instantiate the cannon object.
         /// </summary>
-        internal GameObject Cannon(GameObject _Obj)
+        internal GameObject Cannon(GameObject pooled)
         {
             Velocity = GetVelocity();
             Transform Cannon = null;
             if (nearestTargetInFront == null)
             {
-                if (_Obj == null)
+                if (pooled == null)
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, MuzzleFlash);
                     GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity) as GameObject;
@@ -1092,22 +1092,22 @@ namespace Weaponry {
                 else
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, MuzzleFlash);
-                    _Obj.SetActive(true);
-                    Cannon = _Obj.transform;
-                    SetCannonData(_Obj);
+                    pooled.SetActive(true);
+                    Cannon = pooled.transform;
+                    SetCannonData(pooled);
                     Cannon.position = GunPoint.position;
                     Cannon.rotation = GunPoint.rotation;
                     Cannon.localScale = new Vector3(1.3f,1.3f,1.3f);
                     Vector3 direction = Quaternion.Euler(Turrent.GetChild(0).eulerAngles.x, Turrent.localEulerAngles.y + gameObject.transform.localEulerAngles.y - 90, 0) * Vector3.right;
-                    _Obj.GetComponent<Rigidbody>().velocity = direction * Velocity;
-                    return _Obj;
+                    pooled.GetComponent<Rigidbody>().velocity = direction * Velocity;
+                    return pooled;
 
                 }
                 
             }
             else
             {
-                if (_Obj == null)
+                if (pooled == null)
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, MuzzleFlash);
                     GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity) as GameObject;
@@ -1124,16 +1124,16 @@ namespace Weaponry {
                 else
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, MuzzleFlash);
-                    _Obj.SetActive(true);
-                    Cannon = _Obj.transform;
-                    SetCannonData(_Obj);
+                    pooled.SetActive(true);
+                    Cannon = pooled.transform;
+                    SetCannonData(pooled);
                     Cannon.position = GunPoint.position;
                     Cannon.rotation = GunPoint.rotation;
                     Cannon.localScale = new Vector3(1.3f, 1.3f, 1.3f);
                     Velocity = Vector3.Distance(GunPoint.position, nearestTargetInFront.position) + Velocity;
                     Vector3 direction = (nearestTargetInFront.position - Cannon.position).normalized;
-                    _Obj.GetComponent<Rigidbody>().velocity = direction * (Velocity + 60);
-                    return _Obj;
+                    pooled.GetComponent<Rigidbody>().velocity = direction * (Velocity + 60);
+                    return pooled;
 
                 }
                
@@ -1143,8 +1143,8 @@ namespace Weaponry {
         void SetCannonData(GameObject obj)
         {
             Info = Constant.WEAPONS_LIST[8] as WeaponsInfo;
-            _data2 = Info.GetTotalFactTwo(_Carweaponlogic.CRT_W_UP_ID, true);
-            obj.GetComponent<Projectile>().SetDamage( _data2, CarName, gameObject, Isplayer);
+            factTwoTotal = Info.GetTotalFactTwo(_Carweaponlogic.CRT_W_UP_ID, true);
+            obj.GetComponent<Projectile>().SetDamage( factTwoTotal, CarName, gameObject, Isplayer);
         }
 
 
@@ -1152,7 +1152,7 @@ namespace Weaponry {
         /// When Player press the button we use to call  the IceBall() method,
         /// based on that method we Instantiate the Ice ball object.
         /// </summary>
-        internal GameObject IceBall(GameObject _Obj)
+        internal GameObject IceBall(GameObject pooled)
         {
             Velocity = GetVelocity();
             if (Velocity > 65)
@@ -1160,7 +1160,7 @@ namespace Weaponry {
             Transform IceBall = null;
             if (nearestTargetInFront == null)
             {
-                if (_Obj == null)
+                if (pooled == null)
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, IceMuzzleFlash);
                     GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity) as GameObject;
@@ -1175,20 +1175,20 @@ namespace Weaponry {
                 else
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, IceMuzzleFlash);
-                    _Obj.SetActive(true);
-                    IceBall = _Obj.transform;
-                    SetIceBallData(_Obj);
+                    pooled.SetActive(true);
+                    IceBall = pooled.transform;
+                    SetIceBallData(pooled);
                     IceBall.position = GunPoint.position;
                     IceBall.rotation = GunPoint.rotation;
                     Vector3 direction = Quaternion.Euler(Turrent.GetChild(0).eulerAngles.x, Turrent.localEulerAngles.y + gameObject.transform.localEulerAngles.y - 90, 0) * Vector3.right;
-                    _Obj.GetComponent<Rigidbody>().velocity = direction * Velocity;
-                    return _Obj;
+                    pooled.GetComponent<Rigidbody>().velocity = direction * Velocity;
+                    return pooled;
                 }
                 
             }
             else
             {
-                if (_Obj == null)
+                if (pooled == null)
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, IceMuzzleFlash);
                     GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity) as GameObject;
@@ -1204,15 +1204,15 @@ namespace Weaponry {
                 else
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, IceMuzzleFlash);
-                    _Obj.SetActive(true);
-                    IceBall = _Obj.transform;
-                    SetIceBallData(_Obj);
+                    pooled.SetActive(true);
+                    IceBall = pooled.transform;
+                    SetIceBallData(pooled);
                     IceBall.position = GunPoint.position;
                     IceBall.rotation = GunPoint.rotation;
                     Velocity = Vector3.Distance(GunPoint.position, nearestTargetInFront.position) + Velocity / 2;
                     Vector3 direction = (nearestTargetInFront.position - IceBall.position).normalized;
-                    _Obj.GetComponent<Rigidbody>().velocity = direction * (Velocity + 60);
-                    return _Obj;
+                    pooled.GetComponent<Rigidbody>().velocity = direction * (Velocity + 60);
+                    return pooled;
                 }
 
             }
@@ -1223,8 +1223,8 @@ namespace Weaponry {
         void SetIceBallData(GameObject obj)
         {
             Info = Constant.WEAPONS_LIST[9] as WeaponsInfo;
-            _data2 = Info.GetTotalFactTwo(_Carweaponlogic.CRT_W_UP_ID, true);
-            obj.GetComponent<Iceball>().SetDamage(_data2, gameObject, Isplayer);
+            factTwoTotal = Info.GetTotalFactTwo(_Carweaponlogic.CRT_W_UP_ID, true);
+            obj.GetComponent<Iceball>().SetDamage(factTwoTotal, gameObject, Isplayer);
         }
 
 
@@ -1278,15 +1278,15 @@ namespace Weaponry {
 
             obj.SetActive(false);
         }
-        private GameObject GetMuzzlePoolObject(List<GameObject> Obj, string name)
+        private GameObject GetMuzzlePoolObject(List<GameObject> pool, string name)
         {
-            for (int i = 0; i < Obj.Count; i++)
+            for (int i = 0; i < pool.Count; i++)
             {
-                if (!Obj[i].activeInHierarchy)
+                if (!pool[i].activeInHierarchy)
                 {
-                    if (Obj[i].name.StartsWith(name))
+                    if (pool[i].name.StartsWith(name))
                     {
-                        return Obj[i];
+                        return pool[i];
                     }
                 }
             }
@@ -1295,16 +1295,16 @@ namespace Weaponry {
 
         float GetVelocity()
         {
-            float GetVelcoty = RCCV3.speed;
-            if (GetVelcoty < 40f)
+            float velocity = RCCV3.speed;
+            if (velocity < 40f)
             {
-                GetVelcoty = 50;
+                velocity = 50;
             }
-            else if (GetVelcoty >= 40f)
+            else if (velocity >= 40f)
             {
-                GetVelcoty += 20;
+                velocity += 20;
             }
-            return GetVelcoty;
+            return velocity;
         }
 
         static List<GameObject> _MuzzlePool = new List<GameObject>();
