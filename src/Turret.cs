@@ -754,7 +754,7 @@ namespace Weaponry {
         {
             if (pooled == null)
             {
-                GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity) as GameObject;
+                GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity);
                 Transform laser = Projectile.transform;
                 laser.SetParent(GunPoint);
                 laser.localScale = new Vector3(2.5f, 2.5f, 2.5f);
@@ -802,7 +802,7 @@ namespace Weaponry {
                 if (pooled == null)
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, MuzzleFlash);
-                    GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity) as GameObject;
+                    GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity);
                     Spike = Projectile.transform;
                     SetSpikesData(Projectile);
                     Spike.position = GunPoint.position;
@@ -831,7 +831,7 @@ namespace Weaponry {
                 if (pooled == null)
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, MuzzleFlash);
-                    GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity) as GameObject;
+                    GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity);
                     Spike = Projectile.transform;
                     SetSpikesData(Projectile);
                     Spike.position = GunPoint.position;
@@ -873,7 +873,7 @@ namespace Weaponry {
         /// </summary>
         internal void Oil()
         {
-            GameObject Projectile = Instantiate(projectile, GunPoint.position + new Vector3(0, 1.5f, -3), Quaternion.identity) as GameObject;
+            GameObject Projectile = Instantiate(projectile, GunPoint.position + new Vector3(0, 1.5f, -3), Quaternion.identity);
             Projectile.SetActive(true);
             SetOilData(Projectile);
         }
@@ -913,7 +913,7 @@ namespace Weaponry {
             {
 
                 Transform flame = null;
-                GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity) as GameObject;
+                GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity);
                 flame = Projectile.transform;
                 flame.SetParent(GunPoint);
                 SetFlameData(Projectile, Duration);
@@ -928,8 +928,8 @@ namespace Weaponry {
             {
                 Transform flame1 = null;
                 Transform flame2 = null;
-                GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity) as GameObject;
-                GameObject Projectile1 = Instantiate(projectile, GunPoint.position, Quaternion.identity) as GameObject;
+                GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity);
+                GameObject Projectile1 = Instantiate(projectile, GunPoint.position, Quaternion.identity);
                 flame1 = Projectile.transform;
                 flame2 = Projectile1.transform;
                 Projectile.transform.SetParent(GunPoint);
@@ -1010,7 +1010,7 @@ namespace Weaponry {
                 if (pooled == null)
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, MuzzleFlash);
-                    GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity) as GameObject;
+                    GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity);
                     Projectile.GetComponent<HomingMissile>().InitializeData( CarName, Velocity, null);
                     SetMissileData(Projectile);
                     Quaternion rot = Quaternion.Euler(-4, Turrent.eulerAngles.y, 0);
@@ -1035,7 +1035,7 @@ namespace Weaponry {
                 if (pooled == null)
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, MuzzleFlash);
-                    GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity) as GameObject;
+                    GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity);
                     Projectile.GetComponent<HomingMissile>().InitializeData(CarName, Velocity, nearestTargetInFront);
                     SetMissileData(Projectile);
                     Quaternion rot = Quaternion.Euler(-4, Turrent.eulerAngles.y, 0);
@@ -1079,7 +1079,7 @@ namespace Weaponry {
                 if (pooled == null)
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, MuzzleFlash);
-                    GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity) as GameObject;
+                    GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity);
                     Cannon = Projectile.transform;
                     SetCannonData(Projectile);
                     Cannon.position = GunPoint.position;
@@ -1110,7 +1110,7 @@ namespace Weaponry {
                 if (pooled == null)
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, MuzzleFlash);
-                    GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity) as GameObject;
+                    GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity);
                     Cannon = Projectile.transform;
                     SetCannonData(Projectile);
                     Cannon.position = GunPoint.position;
@@ -1163,7 +1163,7 @@ namespace Weaponry {
                 if (pooled == null)
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, IceMuzzleFlash);
-                    GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity) as GameObject;
+                    GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity);
                     IceBall = Projectile.transform;
                     SetIceBallData(Projectile);
                     IceBall.position = GunPoint.position;
@@ -1191,7 +1191,7 @@ namespace Weaponry {
                 if (pooled == null)
                 {
                     MuzzleFlashEffect(GunPoint, GunPoint.position, Quaternion.identity, IceMuzzleFlash);
-                    GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity) as GameObject;
+                    GameObject Projectile = Instantiate(projectile, GunPoint.position, Quaternion.identity);
                     IceBall = Projectile.transform;
                     SetIceBallData(Projectile);
                     IceBall.position = GunPoint.position;
@@ -1247,7 +1247,7 @@ namespace Weaponry {
             if (GetMuzzlePoolObject(_MuzzlePool, Muzzleprefab.name) == null)
             {
 
-                Transform muzzle = (Instantiate(Muzzleprefab, pos, rot) as GameObject).transform;
+                Transform muzzle = Instantiate(Muzzleprefab, pos, rot).transform;
                 _MuzzlePool.Add(muzzle.gameObject);
                 muzzle.SetParent(parentobj);
                 muzzle.localRotation = Quaternion.Euler(0, -90, 0);
