@@ -219,8 +219,7 @@ namespace Weaponry {
                     {
                         TargetObjects.Add(_AllCars[g].transform);
                         InFront.Add(false);
-                        float dist = Vector3.Distance(Car.localPosition, _AllCars[g].transform.localPosition);
-                        Distance.Add(dist);
+                        Distance.Add(Vector3.Distance(Car.localPosition, _AllCars[g].transform.localPosition));
                     }
                 }
                 carListInitCount++;
@@ -346,8 +345,7 @@ namespace Weaponry {
             for (int g = 0; g < TargetObjects.Count; g++)
             {
 
-                float dist = Vector3.Distance(Car.localPosition, TargetObjects[g].transform.localPosition);
-                Distance[g] = dist;
+                Distance[g] = Vector3.Distance(Car.localPosition, TargetObjects[g].transform.localPosition);
             }
             UpdatenearestObjectINFront();
             UpdatenearestObjectINBack();
