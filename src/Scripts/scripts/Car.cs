@@ -44,7 +44,7 @@ public class Car : MonoBehaviour
 
     private bool termination;
     private IEnumerator terminateSession;
-    private GameObject tempCam;
+    private GameObject rccCamera;
     private DateTime raceTime;
     internal bool checkTermination;
     internal bool isEngineSoundOn;
@@ -184,12 +184,12 @@ public class Car : MonoBehaviour
         if (other.name.StartsWith("Waypoint"))
         {
             string forParsingStr = other.gameObject.name;
-            string pName = other.transform.parent.parent.name;
+            string roadName = other.transform.parent.parent.name;
             forParsingStr = forParsingStr.Substring(8);
             currentWaypoint = Convert.ToInt32(forParsingStr);
             if (isPlayer)
             {
-                CarRoadArrowOnOff(pName, other.transform.tag);
+                CarRoadArrowOnOff(roadName, other.transform.tag);
             }
             if (!raceFinish)
             {
@@ -383,7 +383,7 @@ public class Car : MonoBehaviour
 
     private void FixedUpdate()
     {
-        KeepProjectileOnGround();
+        KeepCarOnGround();
         SetCarToDefaultLayer();
         if (Constant.RACE_START_FLAG && !isTimeStart && !raceFinish)
         {
@@ -418,21 +418,21 @@ public class Car : MonoBehaviour
     void CarWrongDirectionIndicater()
     {
 
-        int waypoint_tmp = 0;
+        int passedWaypoint = 0;
         int nextWay = 0;
-        waypoint_tmp = cpt_waypoint;
-        if ((waypoint_tmp + 1) >= Constant.WAY_POINT_COLLIDER_LIST.Count)
+        passedWaypoint = cpt_waypoint;
+        if ((passedWaypoint + 1) >= Constant.WAY_POINT_COLLIDER_LIST.Count)
         {
             nextWay = 0;
         }
         else
         {
-            nextWay = waypoint_tmp + 1;
+            nextWay = passedWaypoint + 1;
         }
 
-        Transform go_tmp1 = (Transform)Constant.WAY_POINT_COLLIDER_LIST[currentWaypoint];
-        Transform go_tmp2 = (Transform)Constant.WAY_POINT_COLLIDER_LIST[nextWay];
-        Vector3 destination = go_tmp2.position - go_tmp1.position;
+        Transform currentPoint = (Transform)Constant.WAY_POINT_COLLIDER_LIST[currentWaypoint];
+        Transform nextPoint = (Transform)Constant.WAY_POINT_COLLIDER_LIST[nextWay];
+        Vector3 destination = nextPoint.position - currentPoint.position;
         destination.Normalize();
         if (driveForward)
         {
@@ -502,23 +502,23 @@ public class Car : MonoBehaviour
     void SetCamera(bool isStart)
     {
 
-        float tmp = .5f;
-        if (tempCam == null)
-            tempCam = GameObject.Find("RCCCamera");
+        float heightOffset = .5f;
+        if (rccCamera == null)
+            rccCamera = GameObject.Find("RCCCamera");
         if (isStart)
         {
 
-            tempCam.transform.position = new Vector3(transform.position.x, transform.position.y + tmp, transform.position.z);
-            tempCam.transform.Rotate(new Vector3(transform.localEulerAngles.x, transform.localEulerAngles.y, transform.localEulerAngles.z));
+            rccCamera.transform.position = new Vector3(transform.position.x, transform.position.y + heightOffset, transform.position.z);
+            rccCamera.transform.Rotate(new Vector3(transform.localEulerAngles.x, transform.localEulerAngles.y, transform.localEulerAngles.z));
         }
         else
         {
-            tempCam.transform.position = new Vector3(transform.position.x, transform.position.y + tmp, transform.position.z);
-            tempCam.transform.localRotation = transform.localRotation;
+            rccCamera.transform.position = new Vector3(transform.position.x, transform.position.y + heightOffset, transform.position.z);
+            rccCamera.transform.localRotation = transform.localRotation;
         }
 
     }
-    void CarRoadArrowOnOff(string pName, string wpTag)
+    void CarRoadArrowOnOff(string roadName, string wpTag)
     {
 
         bool checkOneWayOnOffFlag = false;
@@ -538,12 +538,12 @@ public class Car : MonoBehaviour
             }
         }
 
-        if (cRoad.Equals("NO") || !cRoad.Equals(pName))
+        if (cRoad.Equals("NO") || !cRoad.Equals(roadName))
         {
             if (checkOneWayOnOffFlag)
             {
-                cRoad = pName;
-                PathCreater.instamce.ArrowShowHide(pName, wpTag);
+                cRoad = roadName;
+                PathCreater.instamce.ArrowShowHide(roadName, wpTag);
             }
         }
 
@@ -592,11 +592,11 @@ public class Car : MonoBehaviour
         audioLaser.Stop();
         audioFlame.Stop();
     }
-    internal void TakeDamage(float damage, GameObject Player, bool IsPlayer, bool IsCar = false)
+    internal void TakeDamage(float damage, GameObject attacker, bool isAttackerPlayer, bool IsCar = false)
     {
         if (!isCrash && !Invincible)
         {
-            Car _PlayerCarScript = Player.GetComponent<Car>();
+            Car attackerCar = attacker.GetComponent<Car>();
 
             if (health > 0.3f)
             {
@@ -614,15 +614,15 @@ public class Car : MonoBehaviour
                 {
                     SetHealthOnDamage(0f, true);
                     isCrash = true;
-                    GameController.instance.CarCrack(gameObject, IsPlayer, IsCar, false);
+                    GameController.instance.CarCrack(gameObject, isAttackerPlayer, IsCar, false);
 
                     if (IsCar)
                     {
-                        if (_PlayerCarScript != null)//KILL
+                        if (attackerCar != null)//KILL
                         {
 
-                            _PlayerCarScript.Totalcarwreckd++;
-                            if (_PlayerCarScript.isPlayer)
+                            attackerCar.Totalcarwreckd++;
+                            if (attackerCar.isPlayer)
                             {
                                 UserRecord.SetTotalKill();
                             }
@@ -634,14 +634,14 @@ public class Car : MonoBehaviour
             {
                 SetHealthOnDamage(0f, true);
                 isCrash = true;
-                GameController.instance.CarCrack(gameObject, IsPlayer, IsCar, false);
+                GameController.instance.CarCrack(gameObject, isAttackerPlayer, IsCar, false);
 
                 if (IsCar)
                 {
-                    if (_PlayerCarScript != null)//KILL
+                    if (attackerCar != null)//KILL
                     {
-                        _PlayerCarScript.Totalcarwreckd++;
-                        if (_PlayerCarScript.isPlayer)
+                        attackerCar.Totalcarwreckd++;
+                        if (attackerCar.isPlayer)
                         {
                             UserRecord.SetTotalKill();
                         }
@@ -666,12 +666,12 @@ public class Car : MonoBehaviour
                 carControl.StartEngineNow();
             }
         }
-        foreach (IceDecalDestroy obj in GameObject.FindObjectsOfType(typeof(IceDecalDestroy)) as IceDecalDestroy[])
+        foreach (IceDecalDestroy iceDecal in GameObject.FindObjectsOfType(typeof(IceDecalDestroy)) as IceDecalDestroy[])
         {
-            if (obj.transform.parent.name == gameObject.name)
-                if (obj != null)
+            if (iceDecal.transform.parent.name == gameObject.name)
+                if (iceDecal != null)
                 {
-                    obj.SetDestroy();
+                    iceDecal.SetDestroy();
                 }
         }
 
@@ -694,12 +694,12 @@ public class Car : MonoBehaviour
                 carControl.StartEngineNow();
             }
         }
-        foreach (IceDecalDestroy obj in GameObject.FindObjectsOfType(typeof(IceDecalDestroy)) as IceDecalDestroy[])
+        foreach (IceDecalDestroy iceDecal in GameObject.FindObjectsOfType(typeof(IceDecalDestroy)) as IceDecalDestroy[])
         {
-            if (obj.transform.parent.name == gameObject.name)
-                if (obj != null)
+            if (iceDecal.transform.parent.name == gameObject.name)
+                if (iceDecal != null)
                 {
-                    Destroy(obj.gameObject);
+                    Destroy(iceDecal.gameObject);
                 }
         }
     }
@@ -932,7 +932,7 @@ public class Car : MonoBehaviour
         }
     }
 
-    internal void InGameTextHit(bool isMainCar, bool isOtherCar)
+    internal void InGameTextHit(bool isTargetPlayer, bool isAttackerPlayer)
     {
         if (tempCallOut.gameObject.activeInHierarchy)
         {
@@ -944,7 +944,7 @@ public class Car : MonoBehaviour
         }
         string msg = string.Empty;
         int randomIndex = 0;
-        if (isMainCar && !isOtherCar)
+        if (isTargetPlayer && !isAttackerPlayer)
         {
             randomIndex = UnityEngine.Random.Range(0, 5);
             msg = Constant.HIT_PLAYER[randomIndex];
@@ -953,7 +953,7 @@ public class Car : MonoBehaviour
             tempCallOut.gameObject.SetActive(true);
             Invoke("HideInGameTextHit", 2f);
         }
-        else if (!isMainCar && isOtherCar)
+        else if (!isTargetPlayer && isAttackerPlayer)
         {
             randomIndex = UnityEngine.Random.Range(0, 6);
             msg = Constant.HIT_AI[randomIndex];
@@ -973,16 +973,16 @@ public class Car : MonoBehaviour
 
     internal void Effect(Collision collision)
     {
-        GameObject tempObj = Instantiate(ContactEffect, collision.transform.position, collision.transform.rotation) as GameObject;
-        tempObj.transform.parent = collision.transform;
-        Destroy(tempObj, 1f);
+        GameObject effect = Instantiate(ContactEffect, collision.transform.position, collision.transform.rotation) as GameObject;
+        effect.transform.parent = collision.transform;
+        Destroy(effect, 1f);
     }
 
-    void Effect_Flash(GameObject temp)
+    void Effect_Flash(GameObject target)
     {
-        GameObject tempObj = Instantiate(ContactEffect, temp.transform.position, temp.transform.rotation) as GameObject;
-        tempObj.transform.parent = temp.transform;
-        Destroy(tempObj, 1f);
+        GameObject effect = Instantiate(ContactEffect, target.transform.position, target.transform.rotation) as GameObject;
+        effect.transform.parent = target.transform;
+        Destroy(effect, 1f);
     }
 
     internal void SetIsCrash(bool flag)
@@ -1112,7 +1112,7 @@ public class Car : MonoBehaviour
             return true;
         }
     }
-    void KeepProjectileOnGround()
+    void KeepCarOnGround()
     {
         if (Physics.Raycast(transform.position, Vector3.down, out hitinfo, 5))
         {
