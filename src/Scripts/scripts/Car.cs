@@ -337,12 +337,10 @@ public class Car : MonoBehaviour
         {
             return;
         }
-        int carWrack = Totalcarwreckd;
-        bool perfactRun = isPerfactRun;
         playerTotalTime = DateTime.Now.Subtract(raceTime);
         playerTotalTime = playerTotalTime - Constant.PAUSE_TIME_SPAN;
         ResultState rs = new ResultState(racePos, playerName, string.Empty, playerTotalTime, isPlayer,
-            raceFinish, totalWayPointTravel, picID, DIST, carWrack, perfactRun, termination)
+            raceFinish, totalWayPointTravel, picID, DIST, Totalcarwreckd, isPerfactRun, termination)
         {
 
         };
@@ -973,14 +971,14 @@ public class Car : MonoBehaviour
 
     internal void Effect(Collision collision)
     {
-        GameObject effect = Instantiate(ContactEffect, collision.transform.position, collision.transform.rotation) as GameObject;
+        GameObject effect = Instantiate(ContactEffect, collision.transform.position, collision.transform.rotation);
         effect.transform.parent = collision.transform;
         Destroy(effect, 1f);
     }
 
     void Effect_Flash(GameObject target)
     {
-        GameObject effect = Instantiate(ContactEffect, target.transform.position, target.transform.rotation) as GameObject;
+        GameObject effect = Instantiate(ContactEffect, target.transform.position, target.transform.rotation);
         effect.transform.parent = target.transform;
         Destroy(effect, 1f);
     }
@@ -1067,8 +1065,7 @@ public class Car : MonoBehaviour
     }
     private float GetHealthPercent(Car _car)
     {
-        float _qwerty = _car.health / _car.maxhealth * 100f;
-        return _qwerty;
+        return _car.health / _car.maxhealth * 100f;
     }
 
     internal void SetToDefaultLayer()
