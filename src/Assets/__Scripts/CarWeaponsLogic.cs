@@ -7,7 +7,7 @@ public class CarWeaponsLogic : MonoBehaviour
     private float DELAY = 1.5f;
     public GameObject shootPointMine;
     public GameObject WaitingWeaponsBox;
-    private List<int> tempList;
+    private List<int> availableWeaponIds;
 
     private GameObject currentWeapons;
     internal int CRT_W_ID;
@@ -27,7 +27,7 @@ public class CarWeaponsLogic : MonoBehaviour
     private WaitForSeconds delay, Nitrodelay;
     private WeaponsInfo info;
     private float _duration, _nitroduration;
-    private int _data1;
+    private int _shotCount;
     private Car _thiscar;
 
     private void Start()
@@ -94,16 +94,16 @@ public class CarWeaponsLogic : MonoBehaviour
 
     private void CheckUnlockItem()
     {
-        int Id = 0;
-        tempList = new List<int>();
+        int lastUnlockedId = 0;
+        availableWeaponIds = new List<int>();
         for (int i = 0; i < 10; i++)
         {
             if (UserRecord.GetWeaponsLock(i) == 1)
             {
                 if (isPlayer && i == 0)
                     continue;
-                tempList.Add(i);
-                Id = i;
+                availableWeaponIds.Add(i);
+                lastUnlockedId = i;
             }
         }
 
@@ -113,21 +113,21 @@ public class CarWeaponsLogic : MonoBehaviour
             {
                 case 2:                 
                 case 3:                                     
-                            Id++;
-                            Id %= 10;
-                            tempList.Add(Id);                                              
+                            lastUnlockedId++;
+                            lastUnlockedId %= 10;
+                            availableWeaponIds.Add(lastUnlockedId);                                              
                     break;
             }
         }
     }
 
-    void OnTriggerEnter(Collider box)
+    void OnTriggerEnter(Collider other)
     {
-        if (box.transform.tag.Equals("MYSTERYBOX"))
+        if (other.transform.tag.Equals("MYSTERYBOX"))
         {
-            box.transform.GetComponent<MysteryBoxLogic>().BoxDeactive();
+            other.transform.GetComponent<MysteryBoxLogic>().BoxDeactive();
 
-            SoundManager.instance.Play3DSound(box.transform.gameObject, SoundManager.instance.SFX_MYSTERY_BOX);
+            SoundManager.instance.Play3DSound(other.transform.gameObject, SoundManager.instance.SFX_MYSTERY_BOX);
             if (MysteryBoxParticle != null)
             {
                 MysteryBoxParticle.Play();
@@ -149,12 +149,12 @@ public class CarWeaponsLogic : MonoBehaviour
             }
 
         }
-        else if (box.tag == "CAR")
+        else if (other.tag == "CAR")
         {
-            Car car = box.transform.parent.parent.GetComponent<Car>();
+            Car car = other.transform.parent.parent.GetComponent<Car>();
             if (!car.isCrash && !car.IsFreeze)
             {
-                Damage_CarGears(box);
+                Damage_CarGears(other);
             }
         }
     }
@@ -170,8 +170,8 @@ public class CarWeaponsLogic : MonoBehaviour
 
     private void OnCarWeapon()
     {
-        int selectId = Random.Range(0, tempList.Count);
-        CRT_W_ID = tempList[selectId];
+        int selectId = Random.Range(0, availableWeaponIds.Count);
+        CRT_W_ID = availableWeaponIds[selectId];
 
         if (isPlayer)
         {
@@ -238,8 +238,8 @@ public class CarWeaponsLogic : MonoBehaviour
                 InitGun();
                 break;
             case 2: // laser
-                WeaponsInfo tempInfo = (WeaponsInfo)Constant.WEAPONS_LIST[2];
-                int range = tempInfo.GetTotalFactOne(CRT_W_UP_ID, true);
+                WeaponsInfo laserInfo = (WeaponsInfo)Constant.WEAPONS_LIST[2];
+                int range = laserInfo.GetTotalFactOne(CRT_W_UP_ID, true);
                 TurretRef.turretLook = TurretLookType.RotateInX_Y;
                 TurretRef.offset = Vector3.zero;
                 TurretRef.FrontRange = range;
@@ -389,22 +389,22 @@ public class CarWeaponsLogic : MonoBehaviour
                     break;
                 case 3: //mine                    
                     GameObject prefabMine = WeaponsList.instance.GetWeapon(CRT_W_ID, CRT_W_UP_ID);
-                    GameObject tempMine = null;
-                    _data1 = info.GetTotalFactOne(CRT_W_UP_ID, true);
+                    GameObject mine = null;
+                    _shotCount = info.GetTotalFactOne(CRT_W_UP_ID, true);
 
-                    for (int i = 0; i < _data1; i++)
+                    for (int i = 0; i < _shotCount; i++)
                     {
-                        tempMine = Instantiate(prefabMine, shootPointMine.transform.position, prefabMine.transform.rotation);
-                        SetLandMineData(tempMine);
+                        mine = Instantiate(prefabMine, shootPointMine.transform.position, prefabMine.transform.rotation);
+                        SetLandMineData(mine);
 
                         delay = new WaitForSeconds(0.5f);
                         yield return delay;
                     }
                     break;
                 case 4: //spike
-                    _data1 = info.GetTotalFactOne(CRT_W_UP_ID, true);
+                    _shotCount = info.GetTotalFactOne(CRT_W_UP_ID, true);
 
-                    for (int i = 0; i < _data1; i++)
+                    for (int i = 0; i < _shotCount; i++)
                     {
                         if (GetPoolObject(_Spikeball) != null)
                         {
@@ -424,13 +424,13 @@ public class CarWeaponsLogic : MonoBehaviour
                     }
                     break;
                 case 5: //oil slick
-                    _data1 = info.GetTotalFactOne(CRT_W_UP_ID, true);
+                    _shotCount = info.GetTotalFactOne(CRT_W_UP_ID, true);
                     TurretRef.OilDropEffect();
-                    for (int i = 0; i < _data1; i++)
+                    for (int i = 0; i < _shotCount; i++)
                     {
                         FireSoundEffect(Current_active_Weapon, null);
                         TurretRef.Oil();
-                        delay = new WaitForSeconds(1.5f / _data1);
+                        delay = new WaitForSeconds(1.5f / _shotCount);
                         yield return delay;
                     }
                     break;
@@ -447,9 +447,9 @@ public class CarWeaponsLogic : MonoBehaviour
                     _thiscar.isFlameAudio = false;
                     break;
                 case 7: // missile
-                    _data1 = info.GetTotalFactOne(CRT_W_UP_ID, true);
+                    _shotCount = info.GetTotalFactOne(CRT_W_UP_ID, true);
 
-                    for (int i = 0; i < _data1; i++)
+                    for (int i = 0; i < _shotCount; i++)
                     {
                         if (GetPoolObject(_Missile) != null)
                         {
@@ -469,9 +469,9 @@ public class CarWeaponsLogic : MonoBehaviour
                     }
                     break;
                 case 8: // cannon
-                    _data1 = info.GetTotalFactOne(CRT_W_UP_ID, true);
+                    _shotCount = info.GetTotalFactOne(CRT_W_UP_ID, true);
 
-                    for (int i = 0; i < _data1; i++)
+                    for (int i = 0; i < _shotCount; i++)
                     {
                         if (GetPoolObject(_CannonBall) != null)
                         {
@@ -491,9 +491,9 @@ public class CarWeaponsLogic : MonoBehaviour
                     }
                     break;
                 case 9: // ice
-                    _data1 = info.GetTotalFactOne(CRT_W_UP_ID, true);
+                    _shotCount = info.GetTotalFactOne(CRT_W_UP_ID, true);
 
-                    for (int i = 0; i < _data1; i++)
+                    for (int i = 0; i < _shotCount; i++)
                     {
                         if (GetPoolObject(_Iceball) != null)
                         {
@@ -545,11 +545,11 @@ public class CarWeaponsLogic : MonoBehaviour
         TurretRef.TurretYtransform = null;
     }
 
-    void SetLandMineData(GameObject tempMine)
+    void SetLandMineData(GameObject mine)
     {
         info = (WeaponsInfo)Constant.WEAPONS_LIST[CRT_W_ID];
         int damage = info.GetTotalFactTwo(CRT_W_UP_ID, true);
-        tempMine.GetComponent<WeaponsLandMine>().SetDamage(damage, gameObject, isPlayer);
+        mine.GetComponent<WeaponsLandMine>().SetDamage(damage, gameObject, isPlayer);
     }
 
     private void InitGun()
@@ -573,10 +573,10 @@ public class CarWeaponsLogic : MonoBehaviour
         {
             if (_thiscar.DefaultShader != null)
             {
-                MeshRenderer[] Mesh_ = TurretRef.rend;
-                for (int i = 0; i < Mesh_.Length; i++)
+                MeshRenderer[] renderers = TurretRef.rend;
+                for (int i = 0; i < renderers.Length; i++)
                 {
-                    Mesh_[i].material.shader = _thiscar.DefaultShader;
+                    renderers[i].material.shader = _thiscar.DefaultShader;
                 }
             }
         }
@@ -638,8 +638,8 @@ public class CarWeaponsLogic : MonoBehaviour
         DeactiveBtn();
 
         //RESET OIL SLICK
-        DecalDestroyer[] decal = FindObjectsOfType<DecalDestroyer>();
-        foreach (DecalDestroyer item in decal)
+        DecalDestroyer[] decals = FindObjectsOfType<DecalDestroyer>();
+        foreach (DecalDestroyer item in decals)
         {
             if (item.transform.parent.name == gameObject.name)
             {
@@ -662,17 +662,17 @@ public class CarWeaponsLogic : MonoBehaviour
         }
     }
 
-    internal GameObject GetPoolObject(List<GameObject> Obj)
+    internal GameObject GetPoolObject(List<GameObject> pool)
     {
-        for (int i = 0; i < Obj.Count; i++)
+        for (int i = 0; i < pool.Count; i++)
         {
-            if (!Obj[i].activeInHierarchy)
-                return Obj[i];
+            if (!pool[i].activeInHierarchy)
+                return pool[i];
         }
         return null;
     }
 
-    void FireSoundEffect(int id, GameObject temp)
+    void FireSoundEffect(int id, GameObject projectile)
     {
         switch (id)
         {
@@ -701,17 +701,17 @@ public class CarWeaponsLogic : MonoBehaviour
     {
         if (isPlayer)
         {
-            Transform nichildpivot = weaponry.GetChild(0);
+            Transform nitroPivot = weaponry.GetChild(0);
             //Disable Nitro trial
             for (int i = 0; i < weaponry.GetChild(0).childCount; i++)
             {
-                nichildpivot.GetChild(i).GetComponent<MeshRenderer>().enabled = false;
+                nitroPivot.GetChild(i).GetComponent<MeshRenderer>().enabled = false;
             }
 
             int nitroupgradeId = UserRecord.GetWeaponsCurrent(0);
-            Transform temp = nichildpivot.GetChild(nitroupgradeId - 1);
-            temp.gameObject.SetActive(true);
-            TurretRef.PlayerGunpoint = temp.GetChild(0).GetChild(1);
+            Transform nitro = nitroPivot.GetChild(nitroupgradeId - 1);
+            nitro.gameObject.SetActive(true);
+            TurretRef.PlayerGunpoint = nitro.GetChild(0).GetChild(1);
 
             StartCoroutine(ActiveNitroForPlayer());
         }
@@ -738,8 +738,8 @@ public class CarWeaponsLogic : MonoBehaviour
     private void SetMysterybox(bool state)
     {
         ISWaitingWeaponsBox = state;
-        Transform temp = WaitingWeaponsBox.transform.GetChild(0);
-        temp.GetComponent<MeshRenderer>().enabled = state;
-        temp.GetComponent<BoxCollider>().enabled = state;
+        Transform box = WaitingWeaponsBox.transform.GetChild(0);
+        box.GetComponent<MeshRenderer>().enabled = state;
+        box.GetComponent<BoxCollider>().enabled = state;
     }
 }
