@@ -304,8 +304,7 @@ public class CarWeaponsLogic : MonoBehaviour
     {
         if (!GetComponent<RCC_CarControllerV3>().AIController)
         {
-            int id = GetIconIndex();
-            GameEvent.instance.AttackButtonLogic(true, id, CRT_W_ID);
+            GameEvent.instance.AttackButtonLogic(true, GetIconIndex(), CRT_W_ID);
         }
         else
         {
@@ -373,7 +372,7 @@ public class CarWeaponsLogic : MonoBehaviour
                         GameEvent.instance.IS_ATTACK_USED = true;
                     if (GetPoolObject(_LaserLine) != null)
                     {
-                        GameObject objectLaser = TurretRef.Laser(GetPoolObject(_LaserLine));
+                        TurretRef.Laser(GetPoolObject(_LaserLine));
                         delay = new WaitForSeconds(7.0f);
                     }
                     else
