@@ -7,7 +7,7 @@ using LitJson;
 public class GameEvent : MonoBehaviour {
 
     public static GameEvent instance;
-    GameObject tempPlayer;
+    GameObject playerCar;
 
 	public GameObject btnAttack;
 	public GameObject btnNitro;
@@ -131,9 +131,9 @@ public class GameEvent : MonoBehaviour {
 
 	void Update()
 	{
-        if (tempPlayer == null)
+        if (playerCar == null)
         {
-            tempPlayer = GameObject.FindGameObjectWithTag("PlayerCar");
+            playerCar = GameObject.FindGameObjectWithTag("PlayerCar");
         }
 
         if (Input.GetKeyDown (KeyCode.M)) {
@@ -176,7 +176,7 @@ public class GameEvent : MonoBehaviour {
 	}
 	//	-----------------------------Life Cycle Method End---|	UI LOGIC  |------------------------------------//
 
-	public void AttackButtonLogic(bool flag,int index ,int Weaponindex)
+	public void AttackButtonLogic(bool show,int index ,int Weaponindex)
 	{
 		CurrentWeaponIndex = Weaponindex;
 		if (attackFill != null) {
@@ -187,11 +187,11 @@ public class GameEvent : MonoBehaviour {
 
 		if (btnAttack != null) {
 			btnAttack.GetComponent<Button>().interactable = true;
-			btnAttack.SetActive (flag);
+			btnAttack.SetActive (show);
 			if (attackFill != null) {
 				attackFill.fillAmount = 1;
 			}
-			if (flag) {
+			if (show) {
 				btnAttack.transform.GetChild (1).GetComponent<Image> ().sprite = spriteWeaponIcon [index];
 				GamePlayUI.instance.InGameTextWeapons (Weaponindex);
 			}
@@ -301,7 +301,7 @@ public class GameEvent : MonoBehaviour {
 	public void BtnAttack()
 	{
 		SoundManager.instance.PlaySfx (SoundManager.instance.SFX_BTN);
-		tempPlayer.GetComponent<CarWeaponsLogic> ().Shoot ();
+		playerCar.GetComponent<CarWeaponsLogic> ().Shoot ();
 
 		if (CurrentWeaponIndex == 2 || CurrentWeaponIndex == 6 || CurrentWeaponIndex == 1) {
 			btnAttack.GetComponent<Button> ().interactable = false;
@@ -311,7 +311,7 @@ public class GameEvent : MonoBehaviour {
 	public void BtnNitro()
 	{
 		SoundManager.instance.PlaySfx (SoundManager.instance.SFX_BTN);
-		tempPlayer.GetComponent<CarWeaponsLogic>().PlayerNitroActive ();
+		playerCar.GetComponent<CarWeaponsLogic>().PlayerNitroActive ();
 		btnNitro.GetComponent<Button> ().interactable = false;
 	}
 
