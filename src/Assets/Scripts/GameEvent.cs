@@ -347,21 +347,18 @@ public class GameEvent : MonoBehaviour {
 
 	public void BtnMusic()
 	{
-		float tempValue = tempMusic.GetComponent<Slider> ().value;
-		UserRecord.SetMusic (tempValue);
+		UserRecord.SetMusic (tempMusic.GetComponent<Slider> ().value);
 		SoundManager.instance.SetMusic ();
 	}
 
 	public void BtnSound()
 	{
-		float tempValue = tempSound.GetComponent<Slider> ().value;
-		UserRecord.SetSound (tempValue);
+		UserRecord.SetSound (tempSound.GetComponent<Slider> ().value);
 	}
 
 	public void BtnSteer()
 	{
-		float tempValue = tempSteer.GetComponent<Slider> ().value;
-		UserRecord.SetSteer (tempValue);
+		UserRecord.SetSteer (tempSteer.GetComponent<Slider> ().value);
 	}
 	public void BtnChangeCamera()
 	{
