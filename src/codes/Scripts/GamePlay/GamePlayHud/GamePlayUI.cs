@@ -152,7 +152,7 @@ public class GamePlayUI : MonoBehaviour
         Constant.SPD_CRT = 0f;
         Transform tempRow = null;
         bool isSet = false;
-        int temppictureId = 0;
+        int pictureId = 0;
         for (int i = 0; i < Constant.RESULT_STATE.Count; i++)
         {
             ResultState rs = (ResultState)Constant.RESULT_STATE[i];
@@ -160,10 +160,10 @@ public class GamePlayUI : MonoBehaviour
 
             RewardLogic(rs, i + 1);
 
-            temppictureId = rs.GetPictureID();
+            pictureId = rs.GetPictureID();
 
             tempRow.GetChild(0).GetComponent<Text>().text = (i + 1).ToString();
-            tempRow.GetChild(1).GetComponent<Image>().sprite = AVATAR[temppictureId];
+            tempRow.GetChild(1).GetComponent<Image>().sprite = AVATAR[pictureId];
             tempRow.GetChild(2).GetComponent<Text>().text = rs.GetPlayerName();
             tempRow.GetChild(3).GetComponent<Text>().text = rs.GetCoin().ToString();
 
@@ -221,22 +221,22 @@ public class GamePlayUI : MonoBehaviour
             }
         }
 
-        float tempValue = UpgradeManager.instance.UpgradeLogic(PLY_RANK);
+        float popupDelay = UpgradeManager.instance.UpgradeLogic(PLY_RANK);
 
-        if (tempValue != 0f)
+        if (popupDelay != 0f)
         {
             isReward = true;
             BannerLogic(true);
             resultScreen.GetComponent<Animator>().SetTrigger("WITH_REWARD");
-            StartCoroutine(TrophyUILogic(tempValue, isSet));
+            StartCoroutine(TrophyUILogic(popupDelay, isSet));
         }
         else
         {
             isReward = false;
-            tempValue = 1f;
+            popupDelay = 1f;
             BannerLogic(false);
             resultScreen.GetComponent<Animator>().SetTrigger("WITH_OUT_REWARD");
-            StartCoroutine(TrophyUILogic(tempValue, isSet));
+            StartCoroutine(TrophyUILogic(popupDelay, isSet));
         }
     }
 
@@ -307,15 +307,14 @@ public class GamePlayUI : MonoBehaviour
         float tempSec = tempTime.Seconds * 1000f;
         float tempMili = tempTime.Milliseconds;
 
-        float tempMileSec = tempMinute + tempSec + tempMili;
-        float millisecondPerKM = tempMileSec / distanceTravel;
-        tempMileSec = millisecondPerKM * Constant.TOTAL_DISTANCE;
+        float totalMilliseconds = tempMinute + tempSec + tempMili;
+        float millisecondPerKM = totalMilliseconds / distanceTravel;
+        totalMilliseconds = millisecondPerKM * Constant.TOTAL_DISTANCE;
 
-        int minute = (int)((tempMileSec / 1000f) / 60f);
-        int sec = (int)((tempMileSec / 1000f) % 60f);
-        int mile = (int)(tempMileSec * 1000f);
-        mile = (int)(tempMileSec % 1000);
-        tempStr = SetTimeFormat(minute, sec, mile);
+        int minute = (int)((totalMilliseconds / 1000f) / 60f);
+        int sec = (int)((totalMilliseconds / 1000f) % 60f);
+        int millisecond = (int)(totalMilliseconds % 1000);
+        tempStr = SetTimeFormat(minute, sec, millisecond);
         return (tempStr);
     }
 
@@ -722,14 +721,14 @@ public class GamePlayUI : MonoBehaviour
         tempInGameNitro.SetActive(false);
     }
 
-    internal void InGameTextKnockDown(string temp)
+    internal void InGameTextKnockDown(string playerName)
     {
         if (tempInGameKnockDown.activeInHierarchy)
         {
             tempInGameKnockDown.SetActive(false);
             CancelInvoke("HideInGameTextKnockDown");
         }
-        tempInGameKnockDown.transform.GetChild(0).GetComponent<Text>().text = "SMASHED " + temp.ToUpper();
+        tempInGameKnockDown.transform.GetChild(0).GetComponent<Text>().text = "SMASHED " + playerName.ToUpper();
         tempInGameKnockDown.SetActive(true);
         Invoke("HideInGameTextKnockDown", 2f);
     }
