@@ -346,7 +346,7 @@ public class GamePlayUI : MonoBehaviour
     internal IEnumerator FloatXp(float wait, int XP)
     {
         yield return new WaitForSeconds(wait);
-        XP = (int)(XP / 4);
+        XP = XP / 4;
 
         GameObject tempXP1 = tempXpFloat.GetChild(0).gameObject;
         tempXP1.transform.localPosition = Vector3.zero;
@@ -411,7 +411,7 @@ public class GamePlayUI : MonoBehaviour
             StartCoroutine(MoveSlider());
         }
         int tempTrophy = 0;
-        int DIFF = (int)(COUNT_TROPHY / 10);
+        int DIFF = COUNT_TROPHY / 10;
         textTrophy.transform.localScale = new Vector3(1.4f, 1.4f, 1.4f);
         if (PLY_RANK == 1 || PLY_RANK == 2 || PLY_RANK == 3)
         {
@@ -453,7 +453,7 @@ public class GamePlayUI : MonoBehaviour
         int tempCoin = 0;
         if (COUNT_COIN > 0)
         {
-            int DIFF = (int)(COUNT_COIN / 20);
+            int DIFF = COUNT_COIN / 20;
             textCoin.transform.localScale = new Vector3(1.4f, 1.4f, 1.4f);
             textCoin.color = clrGreen;
             for (int i = 0; i < 10; i++)
