@@ -52,7 +52,7 @@ public class RaceManager : MonoBehaviour
 
     public void RemoceAICar() {
         for (int i = 0; i < allCars.Length; i++) {
-            if (!allCars[i].GetIsPlayerCar()&&!allCars[i].gameObject.GetComponent<Car>().raceFinish) {
+            if (!allCars[i].GetIsPlayerCar()&&!allCars[i].raceFinish) {
                 allCars[i].gameObject.SetActive(false);
             }
         }
