@@ -74,11 +74,11 @@ public class ArrowNavigation
     }
 
     // A block whose directions gave no arrow has no mesh saved: nothing to show
-    public void SetArrow(bool flag)
+    public void SetArrow(bool show)
     {
         if (arrowMesh != null)
         {
-            arrowMesh.enabled = flag;
+            arrowMesh.enabled = show;
         }
     }
 }
