@@ -176,7 +176,7 @@ public class GamePlayUI : MonoBehaviour
                 }
                 else
                 {
-                    tempRow.GetChild(1).GetComponent<Image>().sprite = AVATAR[18];
+                    tempRow.GetChild(1).GetComponent<Image>().sprite = AVATAR[CarManager.AVATAR_COUNT];
                 }
 
                 if (rs.GetIsTerminated())

@@ -25,7 +25,7 @@ public class CarManager : MonoBehaviour
     private const float START_DELAY = 3f;
     private const float RANK_RATE = 0.1f;
     // GamePlayUI.AVATAR: 0-17 for the AI drivers, 18 the player's
-    private const int AVATAR_COUNT = 18;
+    internal const int AVATAR_COUNT = 18;
 
     void Awake()
     {
